@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+
+namespace MinoZo
+{
+    public class MinoZoEventArgs:EventArgs
+    {
+        public object data { get; set; }
+        public MinoZoEventArgs()
+            : base()
+        { }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace MinoZo
+{
+    internal partial class SendOptionsFull : Form
+    {
+    }
+}
