@@ -10,6 +10,7 @@ namespace MinoZo
 		/// Values run from worst to best outcome, so a larger value means more attachments were
 		/// handled; callers that compare or rank outcomes depend on this order.
 		/// </summary>
+		NotAvailable = -1,
 		NoAttachments = 0,
 		NoneOK = 1,
 		SomeOK = 2,
@@ -223,7 +224,8 @@ namespace MinoZo
 		Warning = 2,
 		Error = 3,
 		Verbose = 4,
-		NoStack = 5
+		NoStack = 5,
+		Debug = 6
 	}
 
 	/// <summary>
