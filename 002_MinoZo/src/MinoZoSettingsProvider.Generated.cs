@@ -3430,6 +3430,45 @@ namespace MinoZo
         }
 
 
+        internal static string RESTUserSettingsEndpointAddress
+        {
+            get
+            {
+                return GetValue("RESTUserSettingsEndpointAddress");
+            }
+            set
+            {
+                SetValue("RESTUserSettingsEndpointAddress", value.ToString());
+            }
+        }
+
+
+        internal static string RESTAccountAutoLoginEndpointAddress
+        {
+            get
+            {
+                return GetValue("RESTAccountAutoLoginEndpointAddress");
+            }
+            set
+            {
+                SetValue("RESTAccountAutoLoginEndpointAddress", value.ToString());
+            }
+        }
+
+
+        internal static string RESTSendToRDocsEndpointAddress
+        {
+            get
+            {
+                return GetValue("RESTSendToRDocsEndpointAddress");
+            }
+            set
+            {
+                SetValue("RESTSendToRDocsEndpointAddress", value.ToString());
+            }
+        }
+
+
         internal static bool BrandEnabled
         {
             get

@@ -849,6 +849,9 @@ namespace MinoZo
 			MinoZoSettingsProvider.LargeMailEndpointAddress = "";
 			MinoZoSettingsProvider.RESTAPIEndpointAddress = "";
 			MinoZoSettingsProvider.RESTPasswordEndpointAddress = "";
+			MinoZoSettingsProvider.RESTUserSettingsEndpointAddress = "";
+			MinoZoSettingsProvider.RESTAccountAutoLoginEndpointAddress = "";
+			MinoZoSettingsProvider.RESTSendToRDocsEndpointAddress = "";
 			#endregion
 
 			MinoZoSettingsProvider.ShowRegistrationWizard = true;
@@ -3618,6 +3621,36 @@ namespace MinoZo
 									else
 									{
 										MinoZoSettingsProvider.RESTAPIEndpointAddress = "";
+									}
+									break;
+								case "RESTUserSettingsEndpointAddress":
+									if (!string.IsNullOrEmpty(endpointAddress))
+									{
+										MinoZoSettingsProvider.RESTUserSettingsEndpointAddress = endpointAddress;
+									}
+									else
+									{
+										MinoZoSettingsProvider.RESTUserSettingsEndpointAddress = "";
+									}
+									break;
+								case "RESTAccountAutoLoginEndpointAddress":
+									if (!string.IsNullOrEmpty(endpointAddress))
+									{
+										MinoZoSettingsProvider.RESTAccountAutoLoginEndpointAddress = endpointAddress;
+									}
+									else
+									{
+										MinoZoSettingsProvider.RESTAccountAutoLoginEndpointAddress = "";
+									}
+									break;
+								case "RESTSendToRDocsEndpointAddress":
+									if (!string.IsNullOrEmpty(endpointAddress))
+									{
+										MinoZoSettingsProvider.RESTSendToRDocsEndpointAddress = endpointAddress;
+									}
+									else
+									{
+										MinoZoSettingsProvider.RESTSendToRDocsEndpointAddress = "";
 									}
 									break;
 								case "Brand":

@@ -2790,6 +2790,42 @@ namespace MinoZo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RESTUserSettingsEndpointAddress {
+            get {
+                return ((string)(this["RESTUserSettingsEndpointAddress"]));
+            }
+            set {
+                this["RESTUserSettingsEndpointAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RESTAccountAutoLoginEndpointAddress {
+            get {
+                return ((string)(this["RESTAccountAutoLoginEndpointAddress"]));
+            }
+            set {
+                this["RESTAccountAutoLoginEndpointAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RESTSendToRDocsEndpointAddress {
+            get {
+                return ((string)(this["RESTSendToRDocsEndpointAddress"]));
+            }
+            set {
+                this["RESTSendToRDocsEndpointAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool BrandEnabled {
             get {
