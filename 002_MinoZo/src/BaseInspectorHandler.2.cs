@@ -4,7 +4,6 @@ using Microsoft.Office.Interop.Outlook;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using Privacy;
 using Redemption;
 
 namespace MinoZo
@@ -706,7 +705,7 @@ namespace MinoZo
                                                                     if (!sendOptionsForm.SystemGeneratedPassword && ((MinoZoSettingsProvider.EncryptionPasswordRetention) && (!string.IsNullOrEmpty(encryptionPassword))))
                                                                     {
                                                                         Connect.Globals.Password = encryptionPassword;
-                                                                        Crypto csp = new Privacy.Crypto();
+                                                                        Crypto csp = new Crypto();
                                                                         MinoZoSettingsProvider.SecurMailCustomPassword = csp.RSAEncrypt(Connect.Globals.Password);
                                                                         MinoZoSettingsProvider.Save();
                                                                     }

@@ -1,8 +1,6 @@
 using Microsoft.Office.Interop.Outlook;
 using Newtonsoft.Json;
 using Redemption;
-using MinoZo.OutlookSearchEngine;
-using RPOutlookAddin;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

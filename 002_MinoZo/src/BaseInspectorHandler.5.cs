@@ -7,16 +7,10 @@ using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Interop.Word;
 using System.Reflection;
 using System.Net.Http.Headers;
-using Policy = MinoZo.Common.Policy;
-using Postmark = MinoZo.Common.Postmark;
 using System.ServiceModel;
 using System.Timers;
 using Redemption;
 using MinoZo;
-using MinoZo.PolicyWizard;
-using MinoZo.RDocsForms;
-using RDocsForms;
-using ExSharpSDK;
 
 namespace MinoZo
 {

@@ -4,17 +4,13 @@ using System.IO;
 using System.Net.Http;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using RosettaDotNet;
 using System.Linq.Expressions;
-using MinoZo.WindowsAPIWrapper;
 
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using MinoZo.Configuration;
 using System.ComponentModel;
 using MinoZo.Properties;
 using System.Linq;
-using MinoZo.Exceptions;
 
 
 namespace MinoZo

@@ -5,7 +5,7 @@ namespace MinoZo
     using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using Connect;
+    using static MinoZo.Connect;
 
     internal partial class GlobalOptionsForm : Form
     {

@@ -90,6 +90,34 @@ namespace MinoZo
         }
 
         /// <summary>
+        /// FixEmbeddedImages turns the ItemSend capture on just before it sends the mail and off
+        /// again when done.
+        /// </summary>
+        internal void EnableItemSendHandler()
+        {
+            try
+            {
+                _outlook.ItemSend += _outlook_ItemSend;
+            }
+            catch (System.Exception ex)
+            {
+                Logger.LogException(ex, ex.Message);
+            }
+        }
+
+        internal void DisableItemSendHandler()
+        {
+            try
+            {
+                _outlook.ItemSend -= _outlook_ItemSend;
+            }
+            catch (System.Exception ex)
+            {
+                Logger.LogException(ex, ex.Message);
+            }
+        }
+
+        /// <summary>
         /// ItemSend handler. It saves the mail so HTMLBody and the attachments reflect the final
         /// content, keeps the HTML in _mailHTML, and adds every embedded attachment (as decided by
         /// RDOUtils.IsEmbeddedAttachment) to _mailAttachments.
@@ -1364,6 +1392,33 @@ namespace MinoZo
         private void _syncObject_SyncStart()
         {
             _inSyncProcess = true;
+        }
+
+        /// <summary>
+        /// Keeps the search properties for OlApplication_AdvancedSearchComplete, which finds them
+        /// by the search tag, and starts the search. The completion handler is hooked on the first
+        /// search.
+        /// </summary>
+        internal void StartParentSearch(string scope, string filter, bool searchSubFolders, string tag, SearchObjectProperties searchProps)
+        {
+            try
+            {
+                if (!_searchEventInit)
+                {
+                    _outlook.AdvancedSearchComplete += OlApplication_AdvancedSearchComplete;
+                    _searchEventInit = true;
+                }
+                if (_searchPropertiesList == null)
+                {
+                    _searchPropertiesList = new Dictionary<int, SearchObjectProperties>();
+                }
+                _searchPropertiesList.Add(_searchKey++, searchProps);
+                _search = _outlook.AdvancedSearch(scope, filter, searchSubFolders, tag);
+            }
+            catch (System.Exception ex)
+            {
+                Logger.LogException(ex, ex.Message);
+            }
         }
 
         /// <summary>

@@ -19,6 +19,28 @@ namespace MinoZo
 		//MAPI tag of the transport message headers (unicode)
 		private const int PrTransportMessageHeaders = 0x007D001F;
 
+		/// <summary>
+		/// Takes the Inbox and the Receipts, Contracts and Activities folders from Globals (each
+		/// null while its feature is off) and handles every item that arrives in the Inbox.
+		/// </summary>
+		internal InboxItemsHandler()
+		{
+			_missing = Type.Missing;
+			try
+			{
+				_inbox = Connect.Globals.InboxFolder;
+				_receipts = Connect.Globals.ReceiptsFolder;
+				_contracts = Connect.Globals.ContractsFolder;
+				_activities = Connect.Globals.ActivitiesFolder;
+				_items = _inbox.Items;
+				_items.ItemAdd += _items_ItemAdd;
+			}
+			catch (Exception ex)
+			{
+				Logger.LogException(ex, ex.Message);
+			}
+		}
+
 		#region  Disposers
 
 		//this destructor will run only if the Dispose method
@@ -33,6 +55,30 @@ namespace MinoZo
 		{
 			Dispose(true);
 			GC.SuppressFinalize(this);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+			if (!_disposed)
+			{
+				if (disposing && _items != null)
+				{
+					try
+					{
+						_items.ItemAdd -= _items_ItemAdd;
+					}
+					catch (Exception ex)
+					{
+						Logger.LogException(ex, ex.Message);
+					}
+				}
+				_items = null;
+				_inbox = null;
+				_receipts = null;
+				_contracts = null;
+				_activities = null;
+				_disposed = true;
+			}
 		}
 		#endregion Disposers
 

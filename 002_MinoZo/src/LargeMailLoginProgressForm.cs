@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Connect;
+using static MinoZo.Connect;
 
 namespace MinoZo
 {

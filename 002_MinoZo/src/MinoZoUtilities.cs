@@ -6,16 +6,6 @@ using System.Windows.Forms;
 
 namespace MinoZo
 {
-    [ComVisible(true)]
-    public delegate void MinoZoSendRegisteredEventHandler(object sender, EventArgs e);
-    [ComVisible(true)]
-    public delegate void MinoZoMAPISendEventHandler(object sender, EventArgs e);
-    [ComVisible(true)]
-    public delegate void MinoZoSentItemsAddEventHandler(object sender, EventArgs e);
-    [ComVisible(true)]
-    public delegate void MinoZoSentProcessingStartedEventHandler(object sender, EventArgs e);
-    [ComVisible(true)]
-    public delegate void MinoZoSentProcessingFinishedEventHandler(object sender, EventArgs e);
 
 
 

@@ -3,8 +3,6 @@ using System.Net.Http.Headers;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Interop.Word;
-using Policy = MinoZo.Common.Policy;
-using Postmark = MinoZo.Common.Postmark;
 using System.Reflection;
 
 namespace MinoZo

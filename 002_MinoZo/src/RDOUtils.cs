@@ -1031,7 +1031,8 @@ namespace MinoZo
         internal enum IconIndex
         {
             Forward = 0x106,
-            Reply = 0x105
+            Reply = 0x105,
+            ReplyAll = 0x105
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Connect;
+using static MinoZo.Connect;
 using MinoZo.Properties;
 
 namespace MinoZo

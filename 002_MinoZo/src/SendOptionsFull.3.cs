@@ -17,7 +17,6 @@ using System.Drawing.Text;
 using System.Diagnostics.CodeAnalysis;
 using System.Media;
 using System.Net.Http.Headers;
-using Deki;
 using static MinoZo.MinoZoSignatures;
 
 namespace MinoZo

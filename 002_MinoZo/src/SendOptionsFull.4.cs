@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Connect;
+using static MinoZo.Connect;
 using Microsoft.Win32;
 using Redemption;
 

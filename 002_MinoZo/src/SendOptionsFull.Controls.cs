@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Web;
 using System.Timers;
 using MinoZo.Properties;
-using Connect;
+using static MinoZo.Connect;
 
 namespace MinoZo
 {
@@ -867,12 +867,12 @@ namespace MinoZo
             {
                 if (_signaturePadImage != null)
                 {
-                    bool success = SignaturePad.SaveSignaturePadImage(_signaturePadImage);
+                    bool success = SignaturePad.SaveSignaturePadImage(_signaturePadImage, false);
                 }
             }
             else
             {
-                bool success = SignaturePad.DeleteSignaturePadImage();
+                bool success = SignaturePad.DeleteSignaturePadImage(false);
             }
 
             // Encryption takes priority over e-sign. Next come registered, then unmarked. If
@@ -1014,7 +1014,7 @@ namespace MinoZo
                                     if (numUnitsRemaining <= 5)
                                     {
                                         labelMessagesRemaining.Text = (string.Format(Resources.MessagesRemaining, numUnitsRemaining.ToString()));
-                                        string strReturn = MinoZoSettingsProvider.UpgradeLink;
+                                        string strReturn = MinoZoSettingsProvider.UpgradeLink.ToString();
                                     }
                                     // At 0, sending is blocked and the tooltip shows the
                                     // lowercased plan range. A count above 0 clears the block and

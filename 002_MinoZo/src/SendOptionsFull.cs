@@ -1,10 +1,6 @@
 using Microsoft.Win32;
-using nQuant;
 using Redemption;
 using MinoZo.Properties;
-using MinoZoBrands;
-using MinoZoFiltering;
-using RPFilter;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4185,5 +4185,29 @@ namespace MinoZo.Properties {
                 return ResourceManager.GetString("XPostCleanMetadata", resourceCulture);
             }
         }
+        
+        public static string RegistrationActivationText {
+            get {
+                return ResourceManager.GetString("RegistrationActivationText", resourceCulture);
+            }
+        }
+        
+        public static string SendUsingSideNote {
+            get {
+                return ResourceManager.GetString("SendUsingSideNote", resourceCulture);
+            }
+        }
+        
+        public static string DisableLanmeLioSideNoteRecommendations {
+            get {
+                return ResourceManager.GetString("DisableLanmeLioSideNoteRecommendations", resourceCulture);
+            }
+        }
+        
+        public static string LargeMailSendingPleaseWait {
+            get {
+                return ResourceManager.GetString("LargeMailSendingPleaseWait", resourceCulture);
+            }
+        }
     }
 }
