@@ -1,0 +1,56 @@
+#!/usr/bin/env bash
+# Starts MinoZo the way Outlook would: builds, starts the LanmeLio service stand-in on a free loopback port, writes
+# an admin config pointing every endpoint at it, then runs the example Outlook host with the add-in, reading one
+# command a line from standard input (type help). Usage: ./start.sh [data folder]   (default: $TMPDIR/minozo-host;
+# the mail the host sends is written as .eml files into <data folder>/outbox)
+set -euo pipefail
+ROOT=$(cd "$(dirname "$0")" && pwd)
+DATA=$(mkdir -p "${1:-${TMPDIR:-/tmp}/minozo-host}" && cd "${1:-${TMPDIR:-/tmp}/minozo-host}" && pwd)
+cd "$ROOT"
+
+echo "building..." >&2
+dotnet build MinoZo.sln -nologo -v q -clp:NoSummary >&2
+for p in stubs/LanmeLioService/LanmeLioService.csproj stubs/OutlookHost/OutlookHost.csproj; do
+  grep -q "$(basename "$p")" MinoZo.sln || dotnet build "$p" -nologo -v q -clp:NoSummary >&2
+done
+SERVICE=stubs/LanmeLioService/bin/Debug/net48/LanmeLioService.exe
+HOSTDIR=stubs/OutlookHost/bin/Debug/net48
+
+export MONO_IOMAP=all
+SVC_PID=
+trap '[ -n "$SVC_PID" ] && kill "$SVC_PID" 2>/dev/null; true' EXIT
+
+# The service stand-in on a free port (a port that refuses connections; retried if another program takes it first).
+for try in 1 2 3 4 5; do
+  PORT=$(( 20000 + RANDOM % 40000 ))
+  (exec 3<>"/dev/tcp/127.0.0.1/$PORT") 2>/dev/null && continue
+  mono "$SERVICE" "$PORT" > "$DATA/service.log" 2>&1 &
+  SVC_PID=$!
+  for i in $(seq 50); do
+    grep -q listening "$DATA/service.log" 2>/dev/null && break
+    kill -0 "$SVC_PID" 2>/dev/null || break
+    sleep 0.2
+  done
+  grep -q listening "$DATA/service.log" && break
+  kill "$SVC_PID" 2>/dev/null || true; SVC_PID=
+done
+[ -n "$SVC_PID" ] || { echo "the service stand-in did not start; see $DATA/service.log" >&2; exit 1; }
+URL="http://127.0.0.1:$PORT"
+echo "service stand-in: $URL (log $DATA/service.log)" >&2
+
+# The admin config (XMLUtilities.GetInitialSettings): Base64 of the XML, beside the add-in's assembly.
+CONFIG="$HOSTDIR/MinoZoOfficeConfig.xml"
+{
+  echo '<?xml version="1.0" encoding="utf-8"?>'
+  echo '<MinoZoConfiguration>'
+  for s in RESTAPIEndpointAddress LargeMailEndpointAddress RESTPasswordEndpointAddress RESTUserSettingsEndpointAddress \
+           RESTAccountAutoLoginEndpointAddress RESTSendToRDocsEndpointAddress; do
+    echo "  <setting name=\"$s\" endpointAddress=\"$URL\" />"
+  done
+  echo '</MinoZoConfiguration>'
+} | base64 -w0 > "$CONFIG"
+echo "admin config: $ROOT/$CONFIG" >&2
+
+run=(mono "$HOSTDIR/OutlookHost.exe" --data "$DATA" --outbox "$DATA/outbox")
+if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
+"${run[@]}"
