@@ -2,7 +2,8 @@
 # Starts MinoZo the way Outlook would: builds, starts the LanmeLio service stand-in on a free loopback port, writes
 # an admin config pointing every endpoint at it, then runs the example Outlook host with the add-in, reading one
 # command a line from standard input (type help). Usage: ./start.sh [data folder]   (default: $TMPDIR/minozo-host;
-# the mail the host sends is written as .eml files into <data folder>/outbox)
+# the mail the host sends is written as .eml files into <data folder>/outbox, the add-in's settings and log go
+# into <data folder>/config)
 set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 DATA=$(mkdir -p "${1:-${TMPDIR:-/tmp}/minozo-host}" && cd "${1:-${TMPDIR:-/tmp}/minozo-host}" && pwd)
@@ -10,13 +11,12 @@ cd "$ROOT"
 
 echo "building..." >&2
 dotnet build MinoZo.sln -nologo -v q -clp:NoSummary >&2
-for p in stubs/LanmeLioService/LanmeLioService.csproj stubs/OutlookHost/OutlookHost.csproj; do
-  grep -q "$(basename "$p")" MinoZo.sln || dotnet build "$p" -nologo -v q -clp:NoSummary >&2
-done
 SERVICE=stubs/LanmeLioService/bin/Debug/net48/LanmeLioService.exe
 HOSTDIR=stubs/OutlookHost/bin/Debug/net48
 
 export MONO_IOMAP=all
+# The add-in's per-user files (settings, log; Mono's ApplicationData) go into the data folder too.
+export XDG_CONFIG_HOME="$DATA/config"
 SVC_PID=
 trap '[ -n "$SVC_PID" ] && kill "$SVC_PID" 2>/dev/null; true' EXIT
 

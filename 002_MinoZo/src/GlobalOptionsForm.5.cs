@@ -330,12 +330,12 @@ namespace MinoZo
                     Connect.Globals.SafeSendersList = _safeSendersRules;
                     // This uses the stored location, so if the move above failed, the list is
                     // written to the old location.
-                    RulesFileProvider rulesfileObject = new RulesFileProvider(Properties.Resources.SafeSenders, Properties.Resources.Senders, Properties.Resources.Sender, MinoZoSettingsProvider.SafeSendersFileLocation);
+                    RulesFileProvider rulesfileObject = new RulesFileProvider(Properties.Resources.SafeSenders, Properties.Resources.Senders, Properties.Resources.Sender, Utilities.GetSafeSendersFile());
                     if (rulesfileObject.Result)
                     { 
                         rulesfileObject.AddNodes(_safeSendersRules);
-                        if (File.Exists(MinoZoSettingsProvider.SafeSendersFileLocation))
-                            File.Delete(MinoZoSettingsProvider.SafeSendersFileLocation);
+                        if (File.Exists(Utilities.GetSafeSendersFile()))
+                            File.Delete(Utilities.GetSafeSendersFile());
                         rulesfileObject.Save();
                     }
                 }

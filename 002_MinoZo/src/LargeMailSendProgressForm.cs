@@ -19,6 +19,8 @@ namespace MinoZo
         private LargeMailMessageProperties _messageProps;
         private List<AttachmentProperties> _attachments;
         private string _signatureFile = "";
+        private List<string> _files = new List<string>();
+        private List<string> _fileLinks = new List<string>();
 
         internal LargeMailSendProgressForm(LargeMailMessageProperties messageProps, ref List<AttachmentProperties> attachments, string sigFile)
         {
@@ -110,6 +112,8 @@ namespace MinoZo
                 return;
             }
             worker.ReportProgress(files.Count + 1);
+            _files = files;
+            _fileLinks = fileLinks;
             e.Result = DialogResult.OK;
         }
 
@@ -129,6 +133,10 @@ namespace MinoZo
             {
                 result = (DialogResult)e.Result;
             }
+            if (result == DialogResult.OK)
+            {
+                AddLinksToSentCopy();
+            }
             try
             {
                 LargeMailResultEvent?.Invoke(this, new LargeMailResultEventArgs(result, _messageProps));
@@ -136,6 +144,40 @@ namespace MinoZo
             catch (Exception ex)
             {
                 Logger.LogException(ex, ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// The Sent Items copy lists the shared files by name; each name becomes the link to its
+        /// uploaded file.
+        /// </summary>
+        private void AddLinksToSentCopy()
+        {
+            Redemption.RDOMail sentCopy = null;
+            try
+            {
+                sentCopy = Connect.Globals.RDOSession.GetMessageFromID(_messageProps.SentMailEntryID);
+                string html = sentCopy.HTMLBody;
+                string newline = Properties.Resources.HTMLNewline;
+                for (int i = 0; i < _files.Count && i < _fileLinks.Count; i++)
+                {
+                    string line = newline + Path.GetFileName(_files[i]) + newline;
+                    int at = html.LastIndexOf(line, StringComparison.Ordinal);
+                    if (at >= 0)
+                    {
+                        html = html.Substring(0, at) + newline + "<a href=\"" + _fileLinks[i] + "\">" + Path.GetFileName(_files[i]) + "</a>" + newline + html.Substring(at + line.Length);
+                    }
+                }
+                sentCopy.HTMLBody = html;
+                sentCopy.Save();
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex, ex.Message);
+            }
+            finally
+            {
+                Utilities.DisposeCOMObject(sentCopy);
             }
         }
     }

@@ -3469,6 +3469,19 @@ namespace MinoZo
         }
 
 
+        internal static string RESTAdvancedRSignEndpointAddress
+        {
+            get
+            {
+                return GetValue("RESTAdvancedRSignEndpointAddress");
+            }
+            set
+            {
+                SetValue("RESTAdvancedRSignEndpointAddress", value.ToString());
+            }
+        }
+
+
         internal static bool BrandEnabled
         {
             get

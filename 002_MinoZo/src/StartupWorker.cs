@@ -345,6 +345,12 @@ namespace MinoZo
                     _workResults = BackgroundWorkResults.WorkFailure;
                     _started = false;
                 }
+                catch (Exception ex)
+                {
+                    Logger.LogException(ex, ex.Message);
+                    _workResults = BackgroundWorkResults.WorkFailure;
+                    _started = false;
+                }
                 finally
                 {
                     sweepEnd(_workResults);

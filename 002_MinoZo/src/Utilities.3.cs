@@ -230,7 +230,12 @@ namespace MinoZo
                     }
                 }
                 REST_Interfaces interfaces = new REST_Interfaces();
-                string uri = interfaces.Default_REST_Advanced_RSign_Endpoint(REST_Endpoint_Platform.Production).TrimEnd('/') + interfaces.AdvancedRSign;
+                string host = MinoZoSettingsProvider.RESTAdvancedRSignEndpointAddress;
+                if (string.IsNullOrEmpty(host))
+                {
+                    host = interfaces.Default_REST_Advanced_RSign_Endpoint(REST_Endpoint_Platform.Production);
+                }
+                string uri = host.TrimEnd('/') + interfaces.AdvancedRSign;
                 WebForm webForm = new WebForm(uri);
                 webForm.Show();
             }

@@ -158,14 +158,30 @@ namespace MinoZo
                 Connect.Globals.RulesList.Clear();
                 Connect.Globals.SendByLanmeLioRulesList.Clear();
 
+                // The stock files ship beside the add-in (its install folder, CodeBase, as the add-in
+                // may run from a shadow copy); a file in the rules folder comes first.
+                string addinFolder = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
                 string recommendsFile = GetRecommendsRulesFile(recommendsFolder, lang);
+                if (!File.Exists(recommendsFile))
+                {
+                    recommendsFile = GetRecommendsRulesFile(addinFolder, lang);
+                }
                 if (!File.Exists(recommendsFile))
                 {
                     lang = Properties.Resources.EnglishCode;
                     recommendsFile = GetRecommendsRulesFile(recommendsFolder, lang);
+                    if (!File.Exists(recommendsFile))
+                    {
+                        recommendsFile = GetRecommendsRulesFile(addinFolder, lang);
+                    }
                 }
                 XMLUtilities.GetRulesSettings(recommendsFile, lang);
-                XMLUtilities.GetSendByLanmeLioRulesSettings(Path.Combine(rulesPath, Properties.Resources.SendByLanmeLioRulesFileName + Properties.Resources.XMLFileExtension));
+                string sendByFile = Path.Combine(rulesPath, Properties.Resources.SendByLanmeLioRulesFileName + Properties.Resources.XMLFileExtension);
+                if (!File.Exists(sendByFile))
+                {
+                    sendByFile = Path.Combine(addinFolder, Path.GetFileName(sendByFile));
+                }
+                XMLUtilities.GetSendByLanmeLioRulesSettings(sendByFile);
                 XMLUtilities.GetDomainAgesSettings(Path.Combine(rulesPath, Properties.Resources.Domains + Properties.Resources.XMLFileExtension));
                 XMLUtilities.GetDomainCreationDateTerms(Path.Combine(rulesPath, DomainCreationTermsFileName));
                 XMLUtilities.GetSafeSendersSettings(GetSafeSendersFile());
@@ -450,7 +466,7 @@ namespace MinoZo
         /// The safe-senders file: the location setting when it names an existing file, else the
         /// safe-senders file in the rules folder.
         /// </summary>
-        private static string GetSafeSendersFile()
+        internal static string GetSafeSendersFile()
         {
             string location = MinoZoSettingsProvider.SafeSendersFileLocation;
             if (!string.IsNullOrEmpty(location) && File.Exists(location))

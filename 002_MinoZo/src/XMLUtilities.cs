@@ -852,6 +852,7 @@ namespace MinoZo
 			MinoZoSettingsProvider.RESTUserSettingsEndpointAddress = "";
 			MinoZoSettingsProvider.RESTAccountAutoLoginEndpointAddress = "";
 			MinoZoSettingsProvider.RESTSendToRDocsEndpointAddress = "";
+			MinoZoSettingsProvider.RESTAdvancedRSignEndpointAddress = "";
 			#endregion
 
 			MinoZoSettingsProvider.ShowRegistrationWizard = true;
@@ -3651,6 +3652,16 @@ namespace MinoZo
 									else
 									{
 										MinoZoSettingsProvider.RESTSendToRDocsEndpointAddress = "";
+									}
+									break;
+								case "RESTAdvancedRSignEndpointAddress":
+									if (!string.IsNullOrEmpty(endpointAddress))
+									{
+										MinoZoSettingsProvider.RESTAdvancedRSignEndpointAddress = endpointAddress;
+									}
+									else
+									{
+										MinoZoSettingsProvider.RESTAdvancedRSignEndpointAddress = "";
 									}
 									break;
 								case "Brand":

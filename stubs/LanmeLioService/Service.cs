@@ -47,6 +47,7 @@ namespace LanmeLioService
         private readonly Dictionary<string, Document> _documents = new Dictionary<string, Document>();
         private readonly JArray _outbox = new JArray();
         private int _tokenLifetimeSeconds = 86400;
+        private long _uploadLimitBytes = 5L * 1024 * 1024 * 1024;
 
         public Service(string baseUrl)
         {
@@ -99,6 +100,7 @@ namespace LanmeLioService
                 if (r.Method == "GET" && p.StartsWith("/portal/")) return Portal(r.Segments[1]);
                 if (r.Method == "GET" && p.StartsWith("/docs/")) return ShowDocument(r.Segments);
                 if (r.Method == "GET" && p.StartsWith("/files/")) return Download(r.Segments[1]);
+                if (r.Method == "POST" && p == "/account/rsignautologin") return RSignAutoLogin(r.Form);
                 if (p.StartsWith("/test/")) return TestControl(r);
 
                 Account a = Authorised(r);
@@ -239,6 +241,16 @@ namespace LanmeLioService
             return Reply.Page(200, "Reset password", "<p>The password of " + HttpUtility.HtmlEncode(email) + " was changed.</p>");
         }
 
+        /// <summary>RSign's auto-login: the form posted by the add-in's page (email, token) signs in with a live token of that address.</summary>
+        private Reply RSignAutoLogin(System.Collections.Specialized.NameValueCollection form)
+        {
+            Tuple<string, DateTime> token;
+            if (form["token"] == null || !_tokens.TryGetValue(form["token"], out token) || token.Item2 <= DateTime.UtcNow ||
+                !token.Item1.Equals((form["email"] ?? "").Trim(), StringComparison.OrdinalIgnoreCase))
+                return Reply.Page(401, "RSign", "<p>The sign-in was refused: the token is unknown, expired or not that address's.</p>");
+            return Reply.Page(200, "RSign", "<p>Signed in to RSign as " + HttpUtility.HtmlEncode(token.Item1) + ".</p>");
+        }
+
         private Reply UpdateDetails(Account a, JObject body)
         {
             a.FirstName = (string)body["FirstName"] ?? a.FirstName;
@@ -372,6 +384,7 @@ namespace LanmeLioService
         {
             string name = r.Query["fileName"];
             if (string.IsNullOrEmpty(name)) return Reply.Message(400, "A file name is required.");
+            if (r.Body.Length > _uploadLimitBytes) return Reply.Message(413, "The file " + name + " is larger than the File Share limit of " + _uploadLimitBytes + " bytes.");
             string id = NewCode();
             _files[id] = new StoredFile { Name = name, Owner = a.Email, Data = r.Body };
             return Reply.Json(200, new { FileId = id, FileName = name, Size = r.Body.Length });
@@ -406,7 +419,8 @@ namespace LanmeLioService
 
         /// <summary>
         /// Test control: POST /test/units {Email, Units, Product: ""|"RDocs"|"RSign"} sets paid units;
-        /// POST /test/token-lifetime?seconds=N sets the lifetime of new tokens; GET /test/outbox
+        /// POST /test/token-lifetime?seconds=N sets the lifetime of new tokens; POST /test/upload-limit?bytes=N
+        /// sets the File Share size limit per file (5 GB); GET /test/outbox
         /// lists the mail the service would have sent.
         /// </summary>
         private Reply TestControl(Request r)
@@ -416,6 +430,11 @@ namespace LanmeLioService
             {
                 _tokenLifetimeSeconds = int.Parse(r.Query["seconds"]);
                 return Reply.Json(200, new { Seconds = _tokenLifetimeSeconds });
+            }
+            if (r.Method == "POST" && r.Path == "/test/upload-limit")
+            {
+                _uploadLimitBytes = long.Parse(r.Query["bytes"]);
+                return Reply.Json(200, new { Bytes = _uploadLimitBytes });
             }
             if (r.Method == "POST" && r.Path == "/test/units")
             {

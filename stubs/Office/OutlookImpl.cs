@@ -63,7 +63,12 @@ namespace OfficeStandIn
 			AddIn = new Core.COMAddInClass(addInProgId, addInProgId) { Connect = true };
 			addIns.List.Add(AddIn);
 			if (withExplorer) { var e = new OutlookExplorer(this, Folder(store.Inbox)); ExplorerList.List.Add(e); activeExplorer = e; }
+			running.Remove(store);
+			running.Add(store, this);
 		}
+		static readonly ConditionalWeakTable<MailStore, OutlookApplication> running = new ConditionalWeakTable<MailStore, OutlookApplication>();
+		/// <summary>The Outlook running over a store (MAPI libraries such as Redemption reach it this way), or null.</summary>
+		public static OutlookApplication ForStore(MailStore store) { OutlookApplication a; return store != null && running.TryGetValue(store, out a) ? a : null; }
 		public OutlookApplication(string outboxDirectory, string userName, string userAddress, string addInProgId = "PribeDex.Connect")
 			: this(new MailStore(outboxDirectory, userName, userAddress), addInProgId) { }
 
@@ -79,7 +84,8 @@ namespace OfficeStandIn
 		public Inspectors Inspectors { get { return InspectorList; } }
 		public Explorer ActiveExplorer() { return ExplorerList.List.Contains(activeExplorer) ? activeExplorer : ExplorerList.List.FirstOrDefault(); }
 		public Inspector ActiveInspector() { return InspectorList.List.Contains(activeInspector) ? activeInspector : InspectorList.List.LastOrDefault(); }
-		public dynamic CreateItem(OlItemType ItemType) { return new OutlookMail(this, new StoreMessage(Store)); }
+		// A new item starts a conversation: it has no conversation index until it is sent (replies and forwards carry one).
+		public dynamic CreateItem(OlItemType ItemType) { return new OutlookMail(this, new StoreMessage(Store) { ConversationIndex = "" }); }
 		public Core.COMAddIns COMAddIns { get { return addIns; } }
 		public Core.LanguageSettings LanguageSettings { get; } = new Core.LanguageSettingsClass();
 

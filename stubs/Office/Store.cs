@@ -125,6 +125,7 @@ namespace OfficeStandIn
 		{
 			if (string.IsNullOrEmpty(message.SenderEmailAddress)) { message.SenderName = CurrentUserName; message.SenderEmailAddress = CurrentUserAddress; }
 			message.Sent = true; message.UnRead = false; message.SentOn = message.ReceivedTime = DateTime.Now;
+			if (string.IsNullOrEmpty(message.ConversationIndex)) message.ConversationIndex = StoreMessage.NewConversationIndex();
 			if (message.GetProp(0x1035001E) == null) message.SetProp(0x1035001E, "<" + Guid.NewGuid().ToString("N") + "@" + (CurrentUserAddress ?? "@localhost").Split('@').Last() + ">");
 			Directory.CreateDirectory(OutboxDirectory);
 			string path = Path.Combine(OutboxDirectory, DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + "-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".eml");
@@ -244,10 +245,15 @@ namespace OfficeStandIn
 		public StoreMessage(MailStore store)
 		{
 			this.store = store;
+			ConversationIndex = NewConversationIndex();
+		}
+		/// <summary>A conversation index header block (22 bytes: reserved, time, GUID) as hex.</summary>
+		public static string NewConversationIndex()
+		{
 			var ci = new byte[22]; ci[0] = 1;
 			Array.Copy(BitConverter.GetBytes(DateTime.UtcNow.ToFileTimeUtc()).Reverse().ToArray(), 0, ci, 1, 5);
 			Array.Copy(Guid.NewGuid().ToByteArray(), 0, ci, 6, 16);
-			ConversationIndex = BitConverter.ToString(ci).Replace("-", "");
+			return BitConverter.ToString(ci).Replace("-", "");
 		}
 
 		string Display(int type) { return string.Join("; ", Recipients.Where(r => r.Type == type).Select(r => string.IsNullOrEmpty(r.Name) ? r.Address : r.Name)); }

@@ -25,7 +25,7 @@ namespace OutlookHost
 			"commands: compose to=..;cc=..;subject=..;body=..;attach=path1|path2 | click <controlId> [explorer|inspector] | get <controlId> [explorer|inspector]\n" +
 			"  | send | reply [explorer|inspector] | forward [explorer|inspector] | receive <file.eml> | options | list <folder> (Inbox, Drafts, Outbox,\n" +
 			"  Sent Items, Deleted Items or a subfolder path like Inbox/Receipts) | select <n> | api <method> [args] | help | quit\n" +
-			"the add-in's dialogs: dialog (show the topmost window) | press <button/checkbox/radio text or name> | type <field name> <text> | close";
+			"the add-in's dialogs: dialog (show the topmost window) | press <button/checkbox/radio/tree node/label text or name> | type <field name> <text> | close";
 
 		readonly StringBuilder output = new StringBuilder();
 		Control ui;
@@ -105,7 +105,6 @@ namespace OutlookHost
 					Print("ribbon " + id + ": " + (r.IsEmpty ? "no custom UI" : string.Join(", ", r.Items.Select(i => i.Key))));
 				}
 				Call("OnStartupComplete", () => AddIn.OnStartupComplete(ref custom));
-				Started = true;
 				var explorer = (OutlookExplorer)App.ActiveExplorer();
 				if (explorer != null)
 				{
@@ -116,6 +115,7 @@ namespace OutlookHost
 				}
 				string log = LogFile();
 				if (log != null) Print("add-in log: " + log);
+				Started = true;
 				return TakeOutput();
 			});
 		}
@@ -147,14 +147,26 @@ namespace OutlookHost
 		public string Run(string commandLine)
 		{
 			if (ui == null || !ui.InvokeRequired) return Execute(commandLine);
+			// Outlook takes the next command once it has started and the earlier ones are done, unless a dialog waits for
+			// the user (the dialog commands are for that).
+			if (!Regex.IsMatch(commandLine ?? "", @"^\s*(dialog|press|type|close|help)\b", RegexOptions.IgnoreCase))
+				WaitUntil(() => (Started || Stopped) && pending.All(p => p.IsCompleted), null);
 			var before = OnUi(TopDialog);
 			var done = ui.BeginInvoke(new System.Action(() => Dispatch(commandLine)));
-			while (!done.AsyncWaitHandle.WaitOne(200))
+			lock (pending) { pending.RemoveAll(p => p.IsCompleted); if (!WaitUntil(() => done.IsCompleted, before)) pending.Add(done); }
+			return TakeOutput();
+		}
+		readonly List<IAsyncResult> pending = new List<IAsyncResult>();
+		/// <summary>Waits until done() or until a modal dialog other than `before` is open (reported; returns false).</summary>
+		bool WaitUntil(Func<bool> done, Form before)
+		{
+			while (!done())
 			{
 				var d = OnUi(TopDialog);
-				if (d != null && d != before) { OnUi(() => { Poll(); return 0; }); break; }
+				if (d != null && d != before) { OnUi(() => { Poll(); return 0; }); return false; }
+				Thread.Sleep(100);
 			}
-			return TakeOutput();
+			return true;
 		}
 
 		void Dispatch(string line)
@@ -328,7 +340,8 @@ namespace OutlookHost
 			var insp = CurrentInspector;
 			if (insp == null) { Print("no inspector open"); return; }
 			var mail = insp.Mail;
-			try { mail.Send(); }
+			// Outlook's Send button commits the window's item to the store (Drafts) before the item's Send event.
+			try { if (mail.EntryID == "") mail.Save(); mail.Send(); }
 			catch (System.Exception e) { Print("not sent: " + Unwrap(e).Message); return; }
 			Print(mail.Sent ? "sent" : "cancelled" + (insp.IsOpen ? "" : " (window closed)"));
 		}
@@ -469,27 +482,35 @@ namespace OutlookHost
 				else if (c is CheckBox) Print("   checkbox \"" + Plain(c.Text) + "\" " + (((CheckBox)c).Checked ? "[x]" : "[ ]") + (c.Enabled ? "" : " (disabled)"));
 				else if (c is RadioButton) Print("   radio \"" + Plain(c.Text) + "\" " + (((RadioButton)c).Checked ? "(o)" : "( )") + (c.Enabled ? "" : " (disabled)"));
 				else if (c is TextBoxBase || c is ComboBox) Print("   field " + c.Name + " = \"" + (c is TextBox && ((TextBox)c).PasswordChar != '\0' || c is TextBox && ((TextBox)c).UseSystemPasswordChar ? new string('*', c.Text.Length) : c.Text) + "\"");
+				else if (c is LinkLabel) Print("   link \"" + Plain(c.Text) + "\"" + (c.Enabled ? "" : " (disabled)"));
 				else if (c is Label && Plain(c.Text) != "") Print("   text: " + Plain(c.Text));
+				else if (c is TreeView) Print("   tree: " + string.Join(" | ", Nodes(((TreeView)c).Nodes).Select(n => Plain(n.Text) + (n.IsSelected ? " (selected)" : ""))));
 			}
 		}
 		Control Find(string what, Func<Control, bool> kind)
 		{
 			var w = TopWindow();
 			if (w == null) { Print("no dialog open"); return null; }
-			var c = All(w).Where(x => x.Visible && kind(x)).FirstOrDefault(x => string.Equals(Plain(x.Text), what.Trim(), StringComparison.OrdinalIgnoreCase) || x.Name == what.Trim());
+			var c = All(w).Where(x => x.Visible && kind(x)).OrderBy(x => x is ButtonBase ? 0 : 1).FirstOrDefault(x => string.Equals(Plain(x.Text), what.Trim(), StringComparison.OrdinalIgnoreCase) || x.Name == what.Trim());
 			if (c == null) Print("no \"" + what + "\" in \"" + w.Text + "\"");
 			return c;
 		}
-		/// <summary>Clicks a button, toggles a checkbox or selects a radio button of the topmost window, by its text or name.</summary>
+		static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) { return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))); }
+		/// <summary>Clicks a button, toggles a checkbox or selects a radio button of the topmost window, by its text or name;
+		/// failing those, selects a tree node (a page of an options tree) or clicks a (link) label or picture (by name), as the add-in's forms use these as links.</summary>
 		void Press(string what)
 		{
-			var c = Find(what.Trim('"'), x => x is ButtonBase);
+			var w = TopWindow();
+			var node = w == null ? null : All(w).OfType<TreeView>().Where(t => t.Visible).SelectMany(t => Nodes(t.Nodes)).FirstOrDefault(n => string.Equals(Plain(n.Text), what.Trim('"').Trim(), StringComparison.OrdinalIgnoreCase));
+			if (node != null && !All(w).Any(x => x.Visible && x is ButtonBase && string.Equals(Plain(x.Text), what.Trim('"').Trim(), StringComparison.OrdinalIgnoreCase)))
+			{ node.TreeView.SelectedNode = node; Print("selected \"" + Plain(node.Text) + "\""); return; }
+			var c = Find(what.Trim('"'), x => x is ButtonBase || x is Label || x is PictureBox);
 			if (c == null) return;
 			if (!c.Enabled) { Print("\"" + what + "\" is disabled"); return; }
 			Print("pressed \"" + Plain(c.Text) + "\"");
+			// A mouse click: a checkbox toggles and a radio button checks itself (AutoCheck), then Click is raised.
 			if (c is Button) ((Button)c).PerformClick();
-			else if (c is CheckBox) ((CheckBox)c).Checked = !((CheckBox)c).Checked;
-			else if (c is RadioButton) ((RadioButton)c).Checked = true;
+			else typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
 		}
 		void TypeText(string name, string text)
 		{

@@ -115,10 +115,12 @@ namespace Redemption.Impl
 			pending = null;
 			m.Delete(!Rdo.Given(DeleteFlags) || Convert.ToInt32(DeleteFlags) != (int)redDeleteFlags.dfMoveToDeletedItems);
 		}
-		/// <summary>Redemption shows the item in the running Outlook; the store offers no way to its Outlook, so this fails.</summary>
+		/// <summary>Redemption shows the item in the running Outlook (an inspector on it); fails when no Outlook runs over the store.</summary>
 		public void Display()
 		{
-			throw new COMException("Error in IMAPIFormMgr::LoadForm: MAPI_E_NO_SUPPORT", unchecked((int)0x80040102));
+			OutlookApplication app = OutlookApplication.ForStore(S);
+			if (app == null) throw new COMException("Error in IMAPIFormMgr::LoadForm: MAPI_E_NO_SUPPORT", unchecked((int)0x80040102));
+			app.Mail(m).Display(false);
 		}
 		public int GetIDsFromNames(string GUID, object ID) { return S.GetIDsFromNames(GUID, ID is string ? ID : Convert.ToInt32(ID)); }
 		/// <summary>Imports an RFC 822 (.eml) file into this message.</summary>

@@ -2826,6 +2826,18 @@ namespace MinoZo.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RESTAdvancedRSignEndpointAddress {
+            get {
+                return ((string)(this["RESTAdvancedRSignEndpointAddress"]));
+            }
+            set {
+                this["RESTAdvancedRSignEndpointAddress"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool BrandEnabled {
             get {

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using OfficeStandIn;
+using Xunit;
+
+namespace MinoZo.Tests
+{
+	/// <summary>Job 14 (the timer's start-up work and sweeps) and job 15 (sorting mail as it arrives in the Inbox).</summary>
+	[Collection("Addin")]
+	public class SweepAndInboxTests : IDisposable
+	{
+		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+		static readonly Type Settings = typeof(Connect).Assembly.GetType("MinoZo.MinoZoSettingsProvider");
+		readonly AddinFixture _f;
+		/// <summary>In the subject of every message a test puts into the store; Dispose takes them out again.</summary>
+		readonly string _tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+		public SweepAndInboxTests(AddinFixture f) { _f = f; }
+		public void Dispose()
+		{
+			List<StoreMessage> mine;
+			lock (_f.Host.Store.Sync) mine = _f.Host.Store.AllFolders().SelectMany(f => f.Messages.Concat(f.HiddenMessages)).Where(m => m.Subject.Contains(_tag)).ToList();
+			foreach (var m in mine) m.Folder?.Remove(m);
+		}
+
+		static object Setting(string name) { return Settings.GetProperty(name, Any).GetValue(null); }
+		static void Setting(string name, object value)
+		{
+			Settings.GetProperty(name, Any).SetValue(null, value);
+			Settings.GetMethod("Save", Any).Invoke(null, null);
+		}
+		static string Decoded(string setting)
+		{
+			return (string)typeof(Connect).Assembly.GetType("MinoZo.Utilities").GetMethod("GetDecodedString", Any).Invoke(null, new[] { Setting(setting) });
+		}
+		static readonly PropertyInfo Handler = typeof(Connect).GetProperty("IncomingItemsHandler", Any);
+		object Field(string name) { return _f.Host.OnUi(() => typeof(Connect).GetField(name, Any).GetValue(_f.Host.AddIn)); }
+		static void Wait(Func<bool> done, int seconds = 20)
+		{
+			for (var end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end;) Thread.Sleep(100);
+		}
+		/// <summary>Waits until the timer's first tick is over (the Inbox handler is hooked then).</summary>
+		void AfterFirstTick() { Wait(() => !(bool)Field("_startup")); }
+		/// <summary>The next tick runs the start-up work again, as the first one does, with a new start-up worker.</summary>
+		void RearmFirstTick()
+		{
+			AfterFirstTick();
+			_f.Host.OnUi(() => { typeof(Connect).GetField("_worker", Any).SetValue(_f.Host.AddIn, null); typeof(Connect).GetField("_startup", Any).SetValue(_f.Host.AddIn, true); return 0; });
+		}
+
+		/// <summary>Receives an .eml built here; the subject is made unique so the message can be found.</summary>
+		string Receive(string from, string subject, string headers = "", string body = "Hello")
+		{
+			subject += " " + _tag + Guid.NewGuid().ToString("N").Substring(0, 4);
+			string path = Path.Combine(_f.DataDir, subject.Replace(' ', '_').Replace(":", "") + ".eml");
+			File.WriteAllText(path, "From: " + from + "\r\nTo: test.user@example.com\r\nSubject: " + subject + "\r\n" + headers
+				+ "Date: Sun, 13 Dec 2026 10:00:00 +0000\r\nContent-Type: text/plain; charset=utf-8\r\n\r\n" + body + "\r\n");
+			Assert.Contains("received into Inbox", _f.Run("receive " + path));
+			return subject;
+		}
+		/// <summary>The Inbox subfolder holding the message, "" for the Inbox itself, null when it is in neither.</summary>
+		string FolderOf(string subject)
+		{
+			var inbox = _f.Host.Store.Inbox;
+			lock (_f.Host.Store.Sync)
+			{
+				if (inbox.Messages.Any(m => m.Subject == subject)) return "";
+				return inbox.SubFolders.FirstOrDefault(f => f.Messages.Any(m => m.Subject == subject))?.Name;
+			}
+		}
+
+		/// <summary>What a registered send leaves in Sent Items: the sent message (to the service) and the hidden copy as
+		/// the user wrote it, both carrying the send's PribeDexSentMail id.</summary>
+		string RegisteredSendInSentItems()
+		{
+			var store = _f.Host.Store;
+			string id = Guid.NewGuid().ToString("N"), subject = "Registered offer " + _tag;
+			var sent = new StoreMessage(store) { Subject = subject, Sent = true, SenderName = "Test User", SenderEmailAddress = "test.user@example.com" };
+			sent.Recipients.Add(new StoreRecipient(sent) { Name = "MinoZo", Address = "registered@minozo.com", Type = 1, Resolved = true });
+			sent.SetUserProperty("PribeDexSentMail", id);
+			var copy = new StoreMessage(store) { Subject = subject, SenderName = "Test User", SenderEmailAddress = "test.user@example.com" };
+			copy.Recipients.Add(new StoreRecipient(copy) { Name = "Bob", Address = "bob@example.org", Type = 1, Resolved = true });
+			copy.SetUserProperty("PribeDexSentMail", id);
+			copy.AddAttachment("regdata.txt", new byte[] { 1 });
+			store.SentItems.Add(sent);
+			store.SentItems.Add(copy, true);
+			return subject;
+		}
+
+		[Fact]
+		public void FirstTickSweepsInboxAndRebuildsRegisteredSentCopy()
+		{
+			string seal = (string)Setting("DigitalSealAddress"), account = (string)Setting("UserAccount");
+			try
+			{
+				AfterFirstTick();
+				// Mail already in the Inbox when the sweep runs: the arrival handler must not sort it first.
+				_f.Host.OnUi(() => { ((IDisposable)Handler.GetValue(_f.Host.AddIn))?.Dispose(); Handler.SetValue(_f.Host.AddIn, null); return 0; });
+				Receive("admin@minozo.com", "Your account", "", "Welcome.\r\nRPAuth: 1111111111222222222233333333334444444444\r\nRPAccount: acct-14\r\nThanks");
+				string receipt = Receive("receipts@minozo.com", "Receipt for: offer");
+				string registered = RegisteredSendInSentItems() + " - MinoZo Registered";
+				RearmFirstTick();
+				AfterFirstTick();
+				Assert.Equal("LanmeLio Receipts", FolderOf(receipt));
+				Assert.NotNull(_f.Host.Store.Inbox.GetFolder("LanmeLio Activities"));
+				Assert.Equal("1111111111222222222233333333334444444444", Decoded("DigitalSealAddress"));
+				Assert.Equal("acct-14", Decoded("UserAccount"));
+				Assert.NotNull(_f.Host.OnUi(() => Handler.GetValue(_f.Host.AddIn)));
+				StoreMessage rebuilt = null;
+				Wait(() => (rebuilt = _f.Host.Store.SentItems.Messages.ToList().FirstOrDefault(m => m.Subject == registered)) != null);
+				Assert.NotNull(rebuilt);
+				Assert.Equal("bob@example.org", rebuilt.Recipients.Single().Address);
+				Assert.Empty(rebuilt.Attachments);
+			}
+			finally
+			{
+				Setting("DigitalSealAddress", seal);
+				Setting("UserAccount", account);
+			}
+		}
+
+		[Fact]
+		public void OfflineFirstTickShowsOfflineDialogOnceAndSavesDontShow()
+		{
+			var ns = (OutlookNameSpace)_f.Host.App.GetNamespace("MAPI");
+			bool show = (bool)Setting("ShowOfflineDialog");
+			try
+			{
+				Setting("ShowOfflineDialog", true);
+				ns.Offline = true;
+				RearmFirstTick();
+				string dialog = "";
+				Wait(() => (dialog = _f.Run("dialog")).Contains("(modal)"));
+				Assert.Contains("checkbox \"Don't show this again\" [x]", dialog);
+				_f.Run("press OK");
+				AfterFirstTick();
+				Assert.False((bool)Setting("ShowOfflineDialog"));
+				RearmFirstTick();
+				AfterFirstTick();
+				Assert.Contains("no dialog open", _f.Run("dialog"));
+			}
+			finally
+			{
+				ns.Offline = false;
+				var globals = typeof(Connect).GetProperty("Globals", Any).GetValue(null);
+				globals.GetType().GetProperty("OutlookOffline", Any).SetValue(globals, false);
+				Setting("ShowOfflineDialog", show);
+			}
+		}
+
+		[Fact]
+		public void QueuedDraftsAreDeletedOneATick()
+		{
+			AfterFirstTick();
+			var drafts = _f.Host.Store.Drafts;
+			var a = new StoreMessage(_f.Host.Store) { Subject = "draft a " + _tag };
+			var b = new StoreMessage(_f.Host.Store) { Subject = "draft b " + _tag };
+			drafts.Add(a);
+			drafts.Add(b);
+			var queue = typeof(Connect).GetMethod("AddItemToDeleteList", Any);
+			_f.Host.OnUi(() => { queue.Invoke(_f.Host.AddIn, new object[] { a.EntryID }); queue.Invoke(_f.Host.AddIn, new object[] { b.EntryID }); return 0; });
+			Func<int> left = () => { lock (_f.Host.Store.Sync) return drafts.Messages.Count(m => m == a || m == b); };
+			Wait(() => left() < 2);
+			Assert.Equal(1, left());
+			Wait(() => left() == 0);
+			Assert.Equal(0, left());
+		}
+
+		[Fact]
+		public void AcknowledgementMailArrivingIsReadIntoSettings()
+		{
+			string seal = (string)Setting("DigitalSealAddress"), account = (string)Setting("UserAccount");
+			try
+			{
+				AfterFirstTick();
+				string subject = Receive("acknowledge@minozo.com", "Digital seal authorised", "", "Your seal.\r\nRPAuth: abcdefghij0123456789abcdefghij0123456789 more\r\nRPAccount: acct-15\r\n");
+				Assert.Equal("abcdefghij0123456789abcdefghij0123456789", Decoded("DigitalSealAddress"));
+				Assert.Equal("acct-15", Decoded("UserAccount"));
+				Assert.Equal("", FolderOf(subject));
+			}
+			finally
+			{
+				Setting("DigitalSealAddress", seal);
+				Setting("UserAccount", account);
+			}
+		}
+
+		/// <summary>Arriving mail by sender and report-type header (defaults: receipts, contracts and green/yellow
+		/// activities have folders; red activities stay).</summary>
+		[Theory]
+		[InlineData("receipts@minozo.com", "", "LanmeLio Receipts")]
+		[InlineData("documents@rsign.com", "", "LanmeLio Contracts")]
+		[InlineData("notifications@minozo.com", "X-MinoZo-Report-Type: green\r\n", "LanmeLio Activities")]
+		[InlineData("notifications@minozo.com", "X-MinoZo-Report-Type: yellow\r\n", "LanmeLio Activities")]
+		[InlineData("notifications@minozo.com", "X-MinoZo-Report-Type: red\r\n", "")]
+		[InlineData("friend@example.org", "", "")]
+		public void ArrivingMailIsSortedByKind(string from, string headers, string folder)
+		{
+			AfterFirstTick();
+			Assert.Equal(folder, FolderOf(Receive(from, "Sorting", headers)));
+		}
+	}
+}
