@@ -44,7 +44,7 @@ CONFIG="$HOSTDIR/MinoZoOfficeConfig.xml"
   echo '<?xml version="1.0" encoding="utf-8"?>'
   echo '<MinoZoConfiguration>'
   for s in RESTAPIEndpointAddress LargeMailEndpointAddress RESTPasswordEndpointAddress RESTUserSettingsEndpointAddress \
-           RESTAccountAutoLoginEndpointAddress RESTSendToRDocsEndpointAddress; do
+           RESTAccountAutoLoginEndpointAddress RESTSendToRDocsEndpointAddress RESTAdvancedRSignEndpointAddress; do
     echo "  <setting name=\"$s\" endpointAddress=\"$URL\" />"
   done
   echo '</MinoZoConfiguration>'

@@ -91,7 +91,8 @@ namespace MinoZo.Tests
         {
             var xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<MinoZoConfiguration>\n");
             foreach (string s in new[] { "RESTAPIEndpointAddress", "LargeMailEndpointAddress", "RESTPasswordEndpointAddress",
-                "RESTUserSettingsEndpointAddress", "RESTAccountAutoLoginEndpointAddress", "RESTSendToRDocsEndpointAddress" })
+                "RESTUserSettingsEndpointAddress", "RESTAccountAutoLoginEndpointAddress", "RESTSendToRDocsEndpointAddress",
+                "RESTAdvancedRSignEndpointAddress" })
                 xml.AppendFormat("  <setting name=\"{0}\" endpointAddress=\"{1}\" />\n", s, url);
             xml.Append("</MinoZoConfiguration>\n");
             string dir = Path.GetDirectoryName(typeof(Connect).Assembly.Location);
