@@ -408,20 +408,7 @@ namespace MinoZo
         /// </summary>
         internal static string Base64Decode(string encodedText)
         {
-            string decoded = "";
-            try
-            {
-                if (!string.IsNullOrEmpty(encodedText))
-                {
-                    decoded = Encoding.UTF8.GetString(Convert.FromBase64String(encodedText.Trim()));
-                }
-            }
-            catch (Exception ex)
-            {
-                Logger.LogException(ex, ex.Message);
-                decoded = "";
-            }
-            return decoded;
+            return GetDecodedString(encodedText?.Trim());
         }
 
         private static string GetRulesLanguage()

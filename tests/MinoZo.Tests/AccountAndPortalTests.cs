@@ -54,13 +54,12 @@ namespace MinoZo.Tests
         public void Dispose()
         {
             CloseDialogs();
+            _f.CloseComposeWindows();
             _f.Host.OnUi(() =>
             {
-                foreach (var insp in _f.Host.App.InspectorList.List.ToList())
-                    try { insp.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard); } catch (Exception) { }
                 for (int i = 0; i < AccountSettings.Length; i++) Setting(AccountSettings[i], _oldSettings[i]);
                 Token = _oldToken;
-                Static("MinoZoSettingsProvider", "Save");
+                AddinFixture.Static("MinoZoSettingsProvider", "Save");
                 return 0;
             });
             _f.Host.Store.CurrentUserAddress = _oldAddress;
@@ -395,23 +394,14 @@ namespace MinoZo.Tests
             }
         }
 
-        private static object Static(string type, string member, params object[] args)
-        {
-            Type t = Addin.GetType("MinoZo." + type, true);
-            PropertyInfo p = t.GetProperty(member, Any);
-            if (p != null && args.Length == 0) return p.GetValue(null);
-            if (p != null) { p.SetValue(null, args[0]); return null; }
-            return t.GetMethods(Any).First(m => m.Name == member && m.GetParameters().Length == args.Length).Invoke(null, args);
-        }
-
-        private static object Setting(string name) { return Static("MinoZoSettingsProvider", name); }
-        private static void Setting(string name, object value) { Static("MinoZoSettingsProvider", name, value); }
-        private static string Resource(string name) { return (string)Static("Properties.Resources", name); }
+        private static object Setting(string name) { return AddinFixture.Static("MinoZoSettingsProvider", name); }
+        private static void Setting(string name, object value) { AddinFixture.Static("MinoZoSettingsProvider", name, value); }
+        private static string Resource(string name) { return (string)AddinFixture.Static("Properties.Resources", name); }
 
         private static object Token
         {
-            get { object g = Static("Connect", "Globals"); return g.GetType().GetProperty("LargeMailToken", Any).GetValue(g); }
-            set { object g = Static("Connect", "Globals"); g.GetType().GetProperty("LargeMailToken", Any).SetValue(g, value); }
+            get { object g = AddinFixture.Static("Connect", "Globals"); return g.GetType().GetProperty("LargeMailToken", Any).GetValue(g); }
+            set { object g = AddinFixture.Static("Connect", "Globals"); g.GetType().GetProperty("LargeMailToken", Any).SetValue(g, value); }
         }
 
         private static string Decrypt(string setting)

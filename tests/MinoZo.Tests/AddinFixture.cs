@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
+using OfficeStandIn;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -101,6 +106,80 @@ namespace MinoZo.Tests
 
         /// <summary>Runs one host command (see OutlookHost.Host.Usage); returns when it is done or a dialog waits.</summary>
         public string Run(string command) { return Host.Run(command); }
+
+        /// <summary>The service account the tests share.</summary>
+        public const string Email = "test.user@example.com", Password = "Pass1234!";
+
+        /// <summary>The shared account exists at the service and is validated (its activation links opened).</summary>
+        public void ValidatedAccount()
+        {
+            Service.Post("/api/account/register", "{\"Email\":\"" + Email + "\",\"Password\":\"" + Password + "\",\"FirstName\":\"Test\",\"LastName\":\"User\"}");
+            foreach (Match m in Regex.Matches(Service.Get("/test/outbox"), @"http[^""\s]*ConfirmEmail\?code=\w+"))
+                try { Service.Get(new Uri(m.Value).PathAndQuery); } catch (AggregateException) { }
+        }
+
+        /// <summary>A test's own call to the service: the shared account's paid units ("" for sends, or "RDocs"/"RSign").</summary>
+        public void SetUnits(int units, string product = "")
+        {
+            Service.Post("/test/units", "{\"Email\":\"" + Email + "\",\"Units\":" + units + (product == "" ? "" : ",\"Product\":\"" + product + "\"") + "}");
+        }
+
+        /// <summary>The add-in holds a token of the shared account: it logs on and saves the token when it holds none.</summary>
+        public void HoldToken()
+        {
+            Host.OnUi(() =>
+            {
+                if (Utilities.IsLargeMailLoggedOn()) return 0;
+                Assert.True(Connect.Globals.LargeMailAPI.GetToken(Email, Password), "no token for " + Email);
+                Utilities.SaveLargeMailToken();
+                return 0;
+            });
+        }
+
+        /// <summary>The messages the transport delivers while action runs.</summary>
+        public List<StoreMessage> Delivered(Action action)
+        {
+            var sent = new List<StoreMessage>();
+            Action<StoreMessage, string> h = (m, p) => { lock (sent) sent.Add(m); };
+            Host.Store.MessageTransmitted += h;
+            try { action(); }
+            finally { Host.Store.MessageTransmitted -= h; }
+            lock (sent) return sent.ToList();
+        }
+
+        /// <summary>Closes, discarding them, the compose windows a test left open.</summary>
+        public void CloseComposeWindows()
+        {
+            Host.OnUi(() =>
+            {
+                foreach (var insp in Host.App.InspectorList.List.ToList())
+                    try { insp.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard); } catch (Exception) { }
+                return 0;
+            });
+        }
+
+        private const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        /// <summary>A static property of the add-in read (no args) or set (one arg), else its static method called, by name
+        /// (e.g. a setting of MinoZoSettingsProvider chosen by a test row).</summary>
+        public static object Static(string type, string member, params object[] args)
+        {
+            Type t = typeof(Connect).Assembly.GetType("MinoZo." + type, true);
+            PropertyInfo p = t.GetProperty(member, Any);
+            if (p != null && args.Length == 0) return p.GetValue(null);
+            if (p != null) { p.SetValue(null, args[0]); return null; }
+            return t.GetMethods(Any).First(m => m.Name == member && m.GetParameters().Length == args.Length).Invoke(null, args);
+        }
+
+        /// <summary>The registration data the service reads: the regdata attachment, RSA-wrapped AES key, then the AES text.</summary>
+        public static string RegData(StoreMessage m)
+        {
+            var att = m.Attachments.Single(a => a.FileName == Properties.Resources.RegistrationDataAttachmentFile);
+            string[] lines = Encoding.ASCII.GetString(att.GetData()).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            var crypto = new Crypto();
+            string key = crypto.RSADecrypt(lines[0]);
+            return crypto.AESDecrypt(lines[1], Regex.Match(key, "<Key>(.*?)</Key>").Groups[1].Value, Regex.Match(key, "<IV>(.*?)</IV>").Groups[1].Value);
+        }
 
         public void Dispose()
         {

@@ -69,7 +69,7 @@ namespace MinoZo.Tests
             _d.LogOn();
             _d.Run("compose to=a@external.org;subject=Api error;body=Hi");
             string entry = _f.Host.OnUi(() => { var m = ((OfficeStandIn.OutlookInspector)_f.Host.App.ActiveInspector()).Mail; m.Save(); return m.EntryID; });
-            var sent = _d.Delivered(() => Assert.Contains(answer, _d.Run("api " + call.Replace("{entry}", entry))));
+            var sent = _f.Delivered(() => Assert.Contains(answer, _d.Run("api " + call.Replace("{entry}", entry))));
             Assert.Empty(sent);
             Assert.Contains("no dialog open", _d.Dialog());
         }
@@ -87,7 +87,7 @@ namespace MinoZo.Tests
             _d.Run("compose to=a@external.org;subject=Api send;body=Hi");
             SendRegisteredReturn ret = null;
             var sent = new List<OfficeStandIn.StoreMessage>();
-            RegisteredDriver.With(new object[] { "DataShieldEnabled", false }, () => sent = _d.Delivered(() => ret = _f.Host.OnUi(() =>
+            RegisteredDriver.With(new object[] { "DataShieldEnabled", false }, () => sent = _f.Delivered(() => ret = _f.Host.OnUi(() =>
             {
                 var wrappers = (System.Collections.SortedList)typeof(Connect).GetField("_inspWrap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_f.Host.AddIn);
                 object handler = wrappers.Values.Cast<object>().Single(h => h.GetType().GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
@@ -98,7 +98,7 @@ namespace MinoZo.Tests
             Assert.NotNull(ret);
             var m = Assert.Single(sent);
             Assert.Equal("a@external.org.minozo.com", Assert.Single(m.Recipients).Address);
-            Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), type), RegisteredDriver.RegData(m));
+            Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), type), AddinFixture.RegData(m));
             Assert.Contains("no dialog open", _d.Dialog());
         }
     }

@@ -29,7 +29,7 @@ namespace MinoZo.Tests
         [InlineData("SmartTags", false, "hand", "X-MinoZo-Smart-Tags")]
         public void ESignMethodAndSequentialGoIntoTheRegistrationData(string method, bool sequential, string esign, string extra)
         {
-            var sent = _d.Delivered(() =>
+            var sent = _f.Delivered(() =>
             {
                 _d.ComposeAndClick("to=bob@example.org;cc=dave@example.org;subject=Please sign;body=See attached;attach=" + _doc);
                 _d.Run("press eSign");
@@ -37,7 +37,7 @@ namespace MinoZo.Tests
                 if (sequential) _d.Run("press checkBoxESignSequential");
                 _d.Press("Send");
             });
-            string reg = SendDriver.RegData(Assert.Single(sent));
+            string reg = AddinFixture.RegData(Assert.Single(sent));
             Assert.Equal(esign, SendDriver.Header(reg, "X-MinoZo-ESign"));
             Assert.Equal(sequential ? "true" : null, SendDriver.Header(reg, "X-MinoZo-Sign-Sequential"));
             if (extra != null) Assert.Equal("true", SendDriver.Header(reg, extra));
@@ -49,7 +49,7 @@ namespace MinoZo.Tests
             using (_d.Settings("eSignOffNeedsAttachment", true))
             {
                 string text = null;
-                var sent = _d.Delivered(() =>
+                var sent = _f.Delivered(() =>
                 {
                     _d.ComposeAndClick("to=bob@example.org;subject=Please sign;body=No document");
                     _d.Run("press eSign");
@@ -65,20 +65,20 @@ namespace MinoZo.Tests
         public void ApiESignOptionSendsHandSign()
         {
             _d.LogOn();
-            var sent = _d.Delivered(() =>
+            var sent = _f.Delivered(() =>
             {
                 _d.Run("compose to=carol@example.org;subject=API sign;body=x;attach=" + _doc);
                 _d.SendFromApi(new SendRegisteredOptions { SendMarked = true, ESign = true });
                 _d.Settle();
             });
-            Assert.Equal("hand", SendDriver.Header(SendDriver.RegData(Assert.Single(sent)), "X-MinoZo-ESign"));
+            Assert.Equal("hand", SendDriver.Header(AddinFixture.RegData(Assert.Single(sent)), "X-MinoZo-ESign"));
         }
 
         [Fact]
         public void DrawnSignatureIsSavedAndEmbedded()
         {
             string last = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MinoZo", "LastSignature.png");
-            var sent = _d.Delivered(() =>
+            var sent = _f.Delivered(() =>
             {
                 _d.ComposeAndClick("to=bob@example.org;subject=Signed;body=Hello");
                 _f.Host.OnUi(() =>
@@ -110,7 +110,7 @@ namespace MinoZo.Tests
         {
             using (_d.Settings("StoreSideNote", store))
             {
-                var sent = _d.Delivered(() =>
+                var sent = _f.Delivered(() =>
                 {
                     _d.ComposeAndClick("to=bob@example.org;subject=With note " + store + ";body=Hello");
                     _d.Run("press SideNote");
@@ -118,7 +118,7 @@ namespace MinoZo.Tests
                     _d.Run("type textBoxSideNote Only for Bob");
                     _d.Press("Send");
                 });
-                string reg = SendDriver.RegData(Assert.Single(sent));
+                string reg = AddinFixture.RegData(Assert.Single(sent));
                 Assert.Equal("To;" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Only for Bob")), SendDriver.Header(reg, "X-MinoZo-SideNote-To"));
                 // The stored copy waits among Sent Items' hidden items until the sweep shows it.
                 lock (_f.Host.Store.Sync)
@@ -131,7 +131,7 @@ namespace MinoZo.Tests
         public void EmptySideNoteIsRefused()
         {
             string text = null;
-            var sent = _d.Delivered(() =>
+            var sent = _f.Delivered(() =>
             {
                 _d.ComposeAndClick("to=bob@example.org;subject=Empty note;body=Hello");
                 _d.Run("press SideNote");
@@ -147,7 +147,7 @@ namespace MinoZo.Tests
         {
             using (_d.Settings("DisappearingInkViews", 3, "DisappearingInkViewTime", 45))
             {
-                var sent = _d.Delivered(() =>
+                var sent = _f.Delivered(() =>
                 {
                     _d.ComposeAndClick("to=bob@example.org;subject=Ink;body=Hello");
                     _d.Run("press Disappearing Ink");
@@ -155,7 +155,7 @@ namespace MinoZo.Tests
                     _d.Run("type textBoxDisappearingInk Gone soon");
                     _d.Press("Send");
                 });
-                string reg = SendDriver.RegData(Assert.Single(sent));
+                string reg = AddinFixture.RegData(Assert.Single(sent));
                 Assert.Equal("True", SendDriver.Header(reg, "X-MinoZo-Disappearing-Ink"));
                 Assert.Equal(Convert.ToBase64String(Encoding.UTF8.GetBytes("Gone soon")), SendDriver.Header(reg, "X-MinoZo-Disappearing-Ink-Custom-Text"));
                 Assert.Equal("3", SendDriver.Header(reg, "X-MinoZo-Disappearing-Ink-Views"));

@@ -14,8 +14,6 @@ namespace MinoZo.Tests
     /// <summary>Drives the Send Registered button and its dialogs for the encrypt/e-sign/note tests.</summary>
     internal sealed class SendDriver
     {
-        public const string Email = "test.user@example.com", Password = "Pass1234!";
-        private static readonly Assembly Addin = typeof(Connect).Assembly;
         private readonly AddinFixture _f;
         private readonly ITestOutputHelper _out;
 
@@ -38,16 +36,6 @@ namespace MinoZo.Tests
             return null;
         }
 
-        public static object Static(string type, string member, params object[] args)
-        {
-            Type t = Addin.GetType("MinoZo." + type, true);
-            PropertyInfo p = t.GetProperty(member, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-            if (p != null && args.Length == 0) return p.GetValue(null);
-            if (p != null) { p.SetValue(null, args[0]); return null; }
-            return t.GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(m => m.Name == member && m.GetParameters().Length == args.Length).Invoke(null, args);
-        }
-
         /// <summary>Sets settings for one test; Dispose puts the old values back.</summary>
         public IDisposable Settings(params object[] nameValuePairs)
         {
@@ -55,31 +43,24 @@ namespace MinoZo.Tests
             for (int i = 0; i < nameValuePairs.Length; i += 2)
             {
                 string name = (string)nameValuePairs[i];
-                old.Add(Tuple.Create(name, Static("MinoZoSettingsProvider", name)));
-                Static("MinoZoSettingsProvider", name, nameValuePairs[i + 1]);
+                old.Add(Tuple.Create(name, AddinFixture.Static("MinoZoSettingsProvider", name)));
+                AddinFixture.Static("MinoZoSettingsProvider", name, nameValuePairs[i + 1]);
             }
-            return new Restore(() => { foreach (var o in old) Static("MinoZoSettingsProvider", o.Item1, o.Item2); });
+            return new Restore(() => { foreach (var o in old) AddinFixture.Static("MinoZoSettingsProvider", o.Item1, o.Item2); });
         }
         private sealed class Restore : IDisposable { private readonly Action _a; public Restore(Action a) { _a = a; } public void Dispose() { _a(); } }
 
         /// <summary>The service account exists, is validated, has paid units, and the add-in holds its token.</summary>
         public void LogOn()
         {
-            var s = _f.Service;
-            s.Post("/api/account/register", "{\"Email\":\"" + Email + "\",\"Password\":\"" + Password + "\",\"FirstName\":\"Test\",\"LastName\":\"User\"}");
-            foreach (Match m in Regex.Matches(s.Get("/test/outbox"), @"http[^""\s]*ConfirmEmail\?code=\w+"))
-                try { s.Get(new Uri(m.Value).PathAndQuery); } catch (AggregateException) { }
-            s.Post("/test/units", "{\"Email\":\"" + Email + "\",\"Units\":100}");
+            _f.ValidatedAccount();
+            _f.SetUnits(100);
             _f.Host.OnUi(() =>
             {
-                if ((bool)Static("Utilities", "IsLargeMailLoggedOn")) return 0;
-                if (_oldToken == null) _oldToken = new[] { Globals("LargeMailToken") };
-                object api = Globals("LargeMailAPI");
-                MethodInfo getToken = api.GetType().GetMethod("GetToken", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(string) }, null);
-                Assert.True((bool)getToken.Invoke(api, new object[] { Email, Password }), "no token for " + Email);
-                Static("Utilities", "SaveLargeMailToken");
+                if (_oldToken == null && !Utilities.IsLargeMailLoggedOn()) _oldToken = new[] { Globals("LargeMailToken") };
                 return 0;
             });
+            _f.HoldToken();
         }
 
         public string Run(string command)
@@ -128,13 +109,8 @@ namespace MinoZo.Tests
             }
             Globals("Password", _session[0]);
             Globals("EncryptionReceiveOptions", _session[1]);
-            if (_oldToken != null) _f.Host.OnUi(() => { Globals("LargeMailToken", _oldToken[0]); Static("Utilities", "SaveLargeMailToken"); return 0; });
-            _f.Host.OnUi(() =>
-            {
-                foreach (var insp in _f.Host.App.InspectorList.List.ToList())
-                    try { insp.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard); } catch (Exception) { }
-                return 0;
-            });
+            if (_oldToken != null) _f.Host.OnUi(() => { Globals("LargeMailToken", _oldToken[0]); Utilities.SaveLargeMailToken(); return 0; });
+            _f.CloseComposeWindows();
         }
 
         /// <summary>What Connect does for an API call once it found the item's window: the handler's CallSendRegisteredExtended.</summary>
@@ -148,35 +124,6 @@ namespace MinoZo.Tests
                 object ret = handler.GetType().GetMethod("CallSendRegisteredExtended", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SendRegisteredOptions) }, null).Invoke(handler, new object[] { options });
                 return (SendRegisteredReturn)ret;
             });
-        }
-
-        /// <summary>The messages the transport delivers while action runs.</summary>
-        public List<StoreMessage> Delivered(Action action)
-        {
-            var sent = new List<StoreMessage>();
-            Action<StoreMessage, string> h = (m, p) => { lock (sent) sent.Add(m); };
-            _f.Host.Store.MessageTransmitted += h;
-            try { action(); }
-            finally { _f.Host.Store.MessageTransmitted -= h; }
-            lock (sent) return sent.ToList();
-        }
-
-        /// <summary>The registration data the service reads: the regdata attachment, RSA/AES-decrypted.</summary>
-        public static string RegData(StoreMessage m)
-        {
-            var att = m.Attachments.First(a => a.FileName == "regdata.txt");
-            string[] lines = Encoding.ASCII.GetString(att.GetData()).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            object crypto = Activator.CreateInstance(Addin.GetType("MinoZo.Crypto"), true);
-            string keyLine = (string)Invoke(crypto, "RSADecrypt", lines[0]);
-            string key = Regex.Match(keyLine, "<Key>(.*?)</Key>").Groups[1].Value, iv = Regex.Match(keyLine, "<IV>(.*?)</IV>").Groups[1].Value;
-            return (string)Invoke(crypto, "AESDecrypt", lines[1], key, iv);
-        }
-
-        public static object Invoke(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(m => m.Name == method && m.GetParameters().Length == args.Length && m.GetParameters().All(p => p.ParameterType == typeof(string)))
-                .Invoke(target, args);
         }
 
         public static string Header(string regData, string name)
@@ -199,10 +146,10 @@ namespace MinoZo.Tests
         {
             using (_d.Settings("EncryptionPasswordRetention", true, "SystemGeneratedPasswordDefault", false))
             {
-                string stored = (string)SendDriver.Static("MinoZoSettingsProvider", "SecurMailCustomPassword");
+                string stored = (string)AddinFixture.Static("MinoZoSettingsProvider", "SecurMailCustomPassword");
                 try
                 {
-                    var sent = _d.Delivered(() =>
+                    var sent = _f.Delivered(() =>
                     {
                         Assert.Contains("checkbox \"Encrypt\"", _d.ComposeAndClick("to=bob@example.org;subject=Encrypted custom;body=Secret text"));
                         _d.Run("press Encrypt");
@@ -214,14 +161,13 @@ namespace MinoZo.Tests
                     Assert.Equal("bob@example.org.minozo.com", m.Recipients.Single().Address);
                     Assert.Contains(m.Attachments, a => a.FileName.EndsWith(".secure"));
                     Assert.DoesNotContain("Secret text", m.Body + m.HTMLBody);
-                    string reg = SendDriver.RegData(m);
+                    string reg = AddinFixture.RegData(m);
                     Assert.Equal("Sup3rSecret!", SendDriver.Header(reg, "X-MinoZo-Password"));
                     Assert.Null(SendDriver.Header(reg, "X-MinoZo-Send-TLS"));
                     Assert.Equal(m.Attachments.First(a => a.FileName.EndsWith(".secure")).FileName, SendDriver.Header(reg, "X-MinoZo-Encryption"));
-                    object crypto = Activator.CreateInstance(typeof(Connect).Assembly.GetType("MinoZo.Crypto"), true);
-                    Assert.Equal("Sup3rSecret!", SendDriver.Invoke(crypto, "RSADecrypt", (string)SendDriver.Static("MinoZoSettingsProvider", "SecurMailCustomPassword")));
+                    Assert.Equal("Sup3rSecret!", new Crypto().RSADecrypt(MinoZoSettingsProvider.SecurMailCustomPassword));
                 }
-                finally { SendDriver.Static("MinoZoSettingsProvider", "SecurMailCustomPassword", stored); }
+                finally { AddinFixture.Static("MinoZoSettingsProvider", "SecurMailCustomPassword", stored); }
             }
         }
 
@@ -246,7 +192,7 @@ namespace MinoZo.Tests
         [InlineData("Transmission encryption", true, true, true)]
         public void ModeAndSealGoIntoTheRegistrationData(string mode, bool seal, bool tls, bool sealHeaders)
         {
-            var sent = _d.Delivered(() =>
+            var sent = _f.Delivered(() =>
             {
                 _d.ComposeAndClick("to=bob@example.org;subject=Mode;body=Secret text");
                 _d.Run("press Encrypt");
@@ -254,7 +200,7 @@ namespace MinoZo.Tests
                 if (seal) _d.Run("press Sign with Digital Seal");
                 _d.Press("Send");
             });
-            string reg = SendDriver.RegData(Assert.Single(sent));
+            string reg = AddinFixture.RegData(Assert.Single(sent));
             Assert.Equal(tls, SendDriver.Header(reg, "X-MinoZo-Send-TLS") != null);
             Assert.Equal(sealHeaders, SendDriver.Header(reg, "X-MinoZo-Seal-Hash") != null);
             Assert.Equal(sealHeaders ? "HMACSHA1" : null, SendDriver.Header(reg, "X-MinoZo-Seal-Signature"));
@@ -272,16 +218,16 @@ namespace MinoZo.Tests
         [InlineData("SendRegisteredSecureOnlyDefault", "press Registered", null, "1")]
         public void SettingsSelectTheSecureDialogAndItsAnswerTheMode(string setting, string steps, string password, string extra)
         {
-            using (_d.Settings(setting, true, "SystemGeneratedPasswordDefault", false, "AutoPasswordDefault", SendDriver.Static("MinoZoSettingsProvider", "AutoPasswordDefault")))
+            using (_d.Settings(setting, true, "SystemGeneratedPasswordDefault", false, "AutoPasswordDefault", AddinFixture.Static("MinoZoSettingsProvider", "AutoPasswordDefault")))
             {
-                var sent = _d.Delivered(() =>
+                var sent = _f.Delivered(() =>
                 {
                     _d.ComposeAndClick("to=bob@example.org;subject=" + setting + ";body=Secret text");
                     foreach (string step in steps.Split('|')) _d.Run(step);
                     _d.Press("Send");
                 });
                 var m = Assert.Single(sent);
-                string reg = SendDriver.RegData(m);
+                string reg = AddinFixture.RegData(m);
                 Assert.Equal(password, SendDriver.Header(reg, "X-MinoZo-Password"));
                 Assert.Equal(password != null, m.Attachments.Any(a => a.FileName.EndsWith(".secure")));
                 // SecureFull and the registered/secure dialog leave the receive mode as the last send set it.
@@ -301,19 +247,19 @@ namespace MinoZo.Tests
             var options = new SendRegisteredOptions { SendMarked = true, Encrypted = true,
                 APIEncryptionSettings = new APIEncryptionSettings { Password = "Api5ecret!", TransmissionLevel = true } };
             string output = null;
-            var sent = _d.Delivered(() =>
+            var sent = _f.Delivered(() =>
             {
                 _d.Run("compose to=carol@example.org;subject=API encrypted;body=Secret text");
-                _f.Service.Post("/test/units", "{\"Email\":\"" + SendDriver.Email + "\",\"Units\":0}");
+                _f.SetUnits(0);
                 // After the send the handler closes its window with user32 PostMessage, which Mono lacks: the
                 // return then reports that failure, so the delivered message is what is checked.
                 _d.SendFromApi(options);
                 output = _d.Settle();
-                _f.Service.Post("/test/units", "{\"Email\":\"" + SendDriver.Email + "\",\"Units\":100}");
+                _f.SetUnits(100);
             });
             Assert.DoesNotContain("dialog opened", output);
             // The API path hands the service the password and mode in the registration data (no local .eml encryption).
-            string reg = SendDriver.RegData(Assert.Single(sent));
+            string reg = AddinFixture.RegData(Assert.Single(sent));
             Assert.Equal("Api5ecret!", SendDriver.Header(reg, "X-MinoZo-Password"));
             Assert.Equal("true", SendDriver.Header(reg, "X-MinoZo-Send-TLS"));
             Assert.Equal("1", SendDriver.Header(reg, "X-MinoZo-Registration-Type"));

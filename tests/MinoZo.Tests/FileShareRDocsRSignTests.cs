@@ -24,7 +24,7 @@ namespace MinoZo.Tests
     [Collection("Addin")]
     public class FileShareRDocsRSignTests : IDisposable
     {
-        private const string Email = "test.user@example.com", Password = "Pass1234!";
+        private const string Email = AddinFixture.Email, Password = AddinFixture.Password;
         private readonly AddinFixture _f;
         private readonly ITestOutputHelper _out;
         private readonly string _dir, _opened, _oldPath;
@@ -214,13 +214,10 @@ namespace MinoZo.Tests
         /// credentials are stored as the login dialog stores them, and the add-in holds a token (a new one when fresh).</summary>
         private void LogOn(int rdocsUnits = 0, bool fresh = false)
         {
-            var s = _f.Service;
-            s.Post("/api/account/register", "{\"Email\":\"" + Email + "\",\"Password\":\"" + Password + "\",\"FirstName\":\"Test\",\"LastName\":\"User\"}");
-            foreach (Match m in Regex.Matches(s.Get("/test/outbox"), @"http[^""\s]*ConfirmEmail\?code=\w+"))
-                try { s.Get(new Uri(m.Value).PathAndQuery); } catch (AggregateException) { }
-            s.Post("/test/units", "{\"Email\":\"" + Email + "\",\"Units\":100}");
-            s.Post("/test/units", "{\"Email\":\"" + Email + "\",\"Units\":" + rdocsUnits + ",\"Product\":\"RDocs\"}");
-            if (rdocsUnits > 0) _restore.Add(() => s.Post("/test/units", "{\"Email\":\"" + Email + "\",\"Units\":0,\"Product\":\"RDocs\"}"));
+            _f.ValidatedAccount();
+            _f.SetUnits(100);
+            _f.SetUnits(rdocsUnits, "RDocs");
+            if (rdocsUnits > 0) _restore.Add(() => _f.SetUnits(0, "RDocs"));
             _f.Host.OnUi(() =>
             {
                 if (!_credentialsSet)

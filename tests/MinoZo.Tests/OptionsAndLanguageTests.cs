@@ -22,7 +22,7 @@ namespace MinoZo.Tests
     [Collection("Addin")]
     public class OptionsAndLanguageTests
     {
-        private const string OptionsButton = "click MINOZO4C1FAEB8E379432BB7C5F4EB10DE2088 explorer", Email = "test.user@example.com", Password = "Pass1234!";
+        private const string OptionsButton = "click MINOZO4C1FAEB8E379432BB7C5F4EB10DE2088 explorer", Email = AddinFixture.Email, Password = AddinFixture.Password;
         private const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         private static readonly Assembly Addin = typeof(Connect).Assembly;
         private readonly AddinFixture _f;
@@ -31,23 +31,15 @@ namespace MinoZo.Tests
 
         private string Run(string command) { string t = _f.Run(command); _out.WriteLine("> " + command + "\n" + t); return t; }
         private T Ui<T>(Func<T> f) { return _f.Host.OnUi(f); }
-        private static object Static(string type, string member, params object[] args)
-        {
-            Type t = Addin.GetType("MinoZo." + type, true);
-            PropertyInfo p = t.GetProperty(member, Any);
-            if (p != null && args.Length == 0) return p.GetValue(null);
-            if (p != null) { p.SetValue(null, args[0]); return null; }
-            return t.GetMethods(Any).First(m => m.Name == member && m.GetParameters().Length == args.Length).Invoke(null, args);
-        }
-        private static object Globals(string member) { object g = Static("Connect", "Globals"); return g.GetType().GetProperty(member, Any).GetValue(g); }
-        private static string SettingsFile { get { return (string)Static("MinoZoSettingsProvider", "_filePath"); } }
+        private static object Globals(string member) { object g = AddinFixture.Static("Connect", "Globals"); return g.GetType().GetProperty(member, Any).GetValue(g); }
+        private static string SettingsFile { get { return (string)AddinFixture.Static("MinoZoSettingsProvider", "_filePath"); } }
         private static string Saved(string name) { return XDocument.Load(SettingsFile).Descendants("setting").First(e => (string)e.Attribute("name") == name).Value.Trim(); }
         private sealed class Undo : IDisposable { private readonly Action _a; public Undo(Action a) { _a = a; } public void Dispose() { _a(); } }
 
         /// <summary>Saves the settings file now; Dispose writes it back and makes the add-in read it again.</summary>
         private IDisposable KeepSettings()
         {
-            Ui(() => Static("MinoZoSettingsProvider", "Save"));
+            Ui(() => AddinFixture.Static("MinoZoSettingsProvider", "Save"));
             byte[] bytes = File.ReadAllBytes(SettingsFile);
             return new Undo(() => Ui(() =>
             {
@@ -66,12 +58,7 @@ namespace MinoZo.Tests
                 string d = _f.Run("dialog");
                 _f.Run(d.Contains("button \"Cancel\"") ? "press Cancel" : d.Contains("button \"OK\"") ? "press OK" : "close");
             }
-            Ui(() =>
-            {
-                foreach (var insp in _f.Host.App.InspectorList.List.ToList())
-                    try { insp.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard); } catch (Exception) { }
-                return 0;
-            });
+            _f.CloseComposeWindows();
         }
 
         private string OpenOptions()
@@ -167,8 +154,8 @@ namespace MinoZo.Tests
         [Fact]
         public void ListEntriesAreAddedAndRemovedAndOkWritesTheirFiles()
         {
-            string rules = (string)Static("Utilities", "GetDefaultRulesPath");
-            var files = new[] { (string)Static("Utilities", "GetSafeSendersFile"), (string)Static("Utilities", "GetDefaultRightRecipientPath"),
+            string rules = (string)AddinFixture.Static("Utilities", "GetDefaultRulesPath");
+            var files = new[] { (string)AddinFixture.Static("Utilities", "GetSafeSendersFile"), (string)AddinFixture.Static("Utilities", "GetDefaultRightRecipientPath"),
                 Path.Combine(rules, "SendByLanmeLioRules.xml"), "" };
             var old = files.ToDictionary(f => f, f => File.Exists(f) ? File.ReadAllBytes(f) : null);
             Func<int, string> read = i => File.Exists(files[i]) ? File.ReadAllText(files[i]) : "";
@@ -235,13 +222,13 @@ namespace MinoZo.Tests
             using (KeepSettings())
                 try
                 {
-                    Ui(() => Static("MinoZoSettingsProvider", "RecommendsTrackReenableTime", DateTime.Now.AddDays(1)));
+                    Ui(() => AddinFixture.Static("MinoZoSettingsProvider", "RecommendsTrackReenableTime", DateTime.Now.AddDays(1)));
                     OpenOptions();
                     Page(6);
                     Assert.True(Control<Button>("buttonResetTrackSnooze").Enabled);
                     Run("press buttonResetTrackSnooze");
                     Assert.False(Control<Button>("buttonResetTrackSnooze").Enabled);
-                    Assert.Equal(DateTime.MinValue, (DateTime)Static("MinoZoSettingsProvider", "RecommendsTrackReenableTime"));
+                    Assert.Equal(DateTime.MinValue, (DateTime)AddinFixture.Static("MinoZoSettingsProvider", "RecommendsTrackReenableTime"));
 
                     Page(16);
                     Run("press Sync");
@@ -280,22 +267,12 @@ namespace MinoZo.Tests
         /// <summary>The add-in holds a token of the test account; returns a token of the test's own.</summary>
         private string LogOn()
         {
-            var s = _f.Service;
-            s.Post("/api/account/register", "{\"Email\":\"" + Email + "\",\"Password\":\"" + Password + "\",\"FirstName\":\"Test\",\"LastName\":\"User\"}");
-            foreach (Match m in Regex.Matches(s.Get("/test/outbox"), @"http[^""\s]*ConfirmEmail\?code=\w+"))
-                try { s.Get(new Uri(m.Value).PathAndQuery); } catch (AggregateException) { }
-            Ui(() =>
-            {
-                if ((bool)Static("Utilities", "IsLargeMailLoggedOn")) return 0;
-                object api = Globals("LargeMailAPI");
-                Assert.True((bool)api.GetType().GetMethod("GetToken", Any, null, new[] { typeof(string), typeof(string) }, null).Invoke(api, new object[] { Email, Password }));
-                Static("Utilities", "SaveLargeMailToken");
-                return 0;
-            });
+            _f.ValidatedAccount();
+            _f.HoldToken();
             using (var http = new HttpClient())
             {
                 var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "grant_type", "password" }, { "username", Email }, { "password", Password } });
-                return Regex.Match(http.PostAsync(s.Url + "/Token", form).Result.Content.ReadAsStringAsync().Result, "\"access_token\":\"(\\w+)\"").Groups[1].Value;
+                return Regex.Match(http.PostAsync(_f.Service.Url + "/Token", form).Result.Content.ReadAsStringAsync().Result, "\"access_token\":\"(\\w+)\"").Groups[1].Value;
             }
         }
 
@@ -374,7 +351,7 @@ namespace MinoZo.Tests
                 Assert.Contains(shows, shown);
             };
             if (setter) LogOn();
-            using (new Undo(() => Ui(() => { Static("Utilities", "SetAddinLanguage"); Static("Utilities", "InitRuleAndDomainFiles", true); return 0; })))
+            using (new Undo(() => Ui(() => { AddinFixture.Static("Utilities", "SetAddinLanguage"); AddinFixture.Static("Utilities", "InitRuleAndDomainFiles", true); return 0; })))
             using (KeepSettings())
             using (InstallGerman())
                 try

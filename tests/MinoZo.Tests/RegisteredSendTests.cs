@@ -13,22 +13,11 @@ namespace MinoZo.Tests
     /// <summary>The registered send as the user runs it (job 3, its pre-send checks of job 11) and from the COM API (jobs 21, 22).</summary>
     internal sealed class RegisteredDriver
     {
-        public const string Email = "test.user@example.com", Password = "Pass1234!";
-        public static readonly Assembly Addin = typeof(Connect).Assembly;
         private readonly AddinFixture _f;
         private readonly ITestOutputHelper _out;
         public RegisteredDriver(AddinFixture f, ITestOutputHelper o) { _f = f; _out = o; }
 
-        public static object Static(string type, string member, params object[] args)
-        {
-            Type t = Addin.GetType("MinoZo." + type, true);
-            PropertyInfo p = t.GetProperty(member, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-            if (p == null) return t.GetMethods(BindingFlags.Static | BindingFlags.NonPublic).First(m => m.Name == member && m.GetParameters().Length == args.Length).Invoke(null, args);
-            if (args.Length == 0) return p.GetValue(null);
-            p.SetValue(null, args[0]);
-            return null;
-        }
-        public static string Resource(string name) { return (string)Static("Properties.Resources", name); }
+        public static string Resource(string name) { return (string)AddinFixture.Static("Properties.Resources", name); }
 
         /// <summary>Runs body with settings changed, then puts the old values back.</summary>
         public static void With(object[] nameValuePairs, Action body)
@@ -38,32 +27,20 @@ namespace MinoZo.Tests
             {
                 for (int i = 0; i < nameValuePairs.Length; i += 2)
                 {
-                    old[(string)nameValuePairs[i]] = Static("MinoZoSettingsProvider", (string)nameValuePairs[i]);
-                    Static("MinoZoSettingsProvider", (string)nameValuePairs[i], nameValuePairs[i + 1]);
+                    old[(string)nameValuePairs[i]] = AddinFixture.Static("MinoZoSettingsProvider", (string)nameValuePairs[i]);
+                    AddinFixture.Static("MinoZoSettingsProvider", (string)nameValuePairs[i], nameValuePairs[i + 1]);
                 }
                 body();
             }
-            finally { foreach (var o in old) Static("MinoZoSettingsProvider", o.Key, o.Value); }
+            finally { foreach (var o in old) AddinFixture.Static("MinoZoSettingsProvider", o.Key, o.Value); }
         }
 
         /// <summary>A validated service account with the given paid units, whose token the add-in holds.</summary>
         public void LogOn(int units = 100)
         {
-            var s = _f.Service;
-            s.Post("/api/account/register", "{\"Email\":\"" + Email + "\",\"Password\":\"" + Password + "\",\"FirstName\":\"Test\",\"LastName\":\"User\"}");
-            foreach (Match m in Regex.Matches(s.Get("/test/outbox"), @"http[^""\s]*ConfirmEmail\?code=\w+"))
-                try { s.Get(new Uri(m.Value).PathAndQuery); } catch (AggregateException) { }
-            s.Post("/test/units", "{\"Email\":\"" + Email + "\",\"Units\":" + units + "}");
-            _f.Host.OnUi(() =>
-            {
-                if ((bool)Static("Utilities", "IsLargeMailLoggedOn")) return 0;
-                object api = typeof(Connect).GetProperty("Globals", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                api = api.GetType().GetProperty("LargeMailAPI", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(api);
-                Assert.True((bool)api.GetType().GetMethod("GetToken", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(string), typeof(string) }, null)
-                    .Invoke(api, new object[] { Email, Password }));
-                Static("Utilities", "SaveLargeMailToken");
-                return 0;
-            });
+            _f.ValidatedAccount();
+            _f.SetUnits(units);
+            _f.HoldToken();
         }
 
         public string Run(string command)
@@ -82,29 +59,6 @@ namespace MinoZo.Tests
             return text.Append(_f.Host.TakeOutput()).ToString();
         }
 
-        /// <summary>The messages the transport delivers while action runs.</summary>
-        public List<StoreMessage> Delivered(Action action)
-        {
-            var sent = new List<StoreMessage>();
-            Action<StoreMessage, string> h = (m, p) => { lock (sent) sent.Add(m); };
-            _f.Host.Store.MessageTransmitted += h;
-            try { action(); }
-            finally { _f.Host.Store.MessageTransmitted -= h; }
-            lock (sent) return sent.ToList();
-        }
-
-        /// <summary>The decrypted registration data of a registered message (RSA-wrapped AES key, then the AES text).</summary>
-        public static string RegData(StoreMessage m)
-        {
-            var att = m.Attachments.Single(a => a.FileName == Resource("RegistrationDataAttachmentFile"));
-            string[] lines = Encoding.ASCII.GetString(att.GetData()).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            object crypto = Activator.CreateInstance(Addin.GetType("MinoZo.Crypto"), true);
-            Func<string, object[], string> call = (name, a) => (string)crypto.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(x => x.Name == name && x.GetParameters().Length == a.Length && x.GetParameters().All(p => p.ParameterType == typeof(string))).Invoke(crypto, a);
-            string key = call("RSADecrypt", new object[] { lines[0] });
-            return call("AESDecrypt", new object[] { lines[1], Regex.Match(key, "<Key>(.*?)</Key>").Groups[1].Value, Regex.Match(key, "<IV>(.*?)</IV>").Groups[1].Value });
-        }
-
         /// <summary>The add-in's COM object, as another program gets it: COMAddIns("PribeDex.Connect").Object.</summary>
         public MinoZoUtilities ComObject()
         {
@@ -121,12 +75,7 @@ namespace MinoZo.Tests
                 if (d.Contains("no dialog open")) break;
                 _f.Run(d.Contains("button \"Cancel\"") ? "press Cancel" : d.Contains("button \"No\"") ? "press No" : d.Contains("button \"OK\"") ? "press OK" : "close");
             }
-            _f.Host.OnUi(() =>
-            {
-                foreach (var insp in _f.Host.App.InspectorList.List.ToList())
-                    try { insp.Close(Microsoft.Office.Interop.Outlook.OlInspectorClose.olDiscard); } catch (Exception) { }
-                return 0;
-            });
+            _f.CloseComposeWindows();
             _f.Host.TakeOutput();
         }
     }
@@ -156,12 +105,12 @@ namespace MinoZo.Tests
                 _d.Run("compose to=alice@external.org; bob@other.net; carol@example.com;subject=Quarterly report;body=Numbers inside");
                 Assert.Contains("window \"MinoZo ONE for Outlook\"", _d.Run("click MinoZoSendRegistered inspector"));
                 Assert.Matches("button \"Send\"\\s*$", _d.Dialog());
-                var sent = _d.Delivered(() => _d.PressAndConfirm("Send"));
+                var sent = _f.Delivered(() => _d.PressAndConfirm("Send"));
 
                 var m = Assert.Single(sent);
                 Assert.Equal(new[] { "alice@external.org.minozo.com", "bob@other.net.minozo.com", "carol@example.com.minozo.com" }, m.Recipients.Select(r => r.Address));
                 Assert.Equal("Quarterly report", m.Subject);
-                Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), "1"), RegisteredDriver.RegData(m));
+                Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), "1"), AddinFixture.RegData(m));
                 Assert.Equal(2, events.Count);
                 Assert.Equal("1:" + m.EntryID, events[1]);
                 StoreMessage copy;
@@ -186,8 +135,8 @@ namespace MinoZo.Tests
             _d.Run("compose to=a@external.org;subject=Mode;body=Hi");
             _d.Run("click MinoZoSendRegistered inspector");
             _d.Run("press " + mode);
-            var m = Assert.Single(_d.Delivered(() => _d.PressAndConfirm("Send")));
-            Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), type), RegisteredDriver.RegData(m));
+            var m = Assert.Single(_f.Delivered(() => _d.PressAndConfirm("Send")));
+            Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), type), AddinFixture.RegData(m));
         }
 
         [Fact]
@@ -218,7 +167,7 @@ namespace MinoZo.Tests
             {
                 _d.Run("compose to=a@external.org; c@example.com;subject=Split;body=Hi");
                 _d.Run("click MinoZoSendRegistered inspector");
-                var sent = _d.Delivered(() => _d.PressAndConfirm("Send"));
+                var sent = _f.Delivered(() => _d.PressAndConfirm("Send"));
                 var reg = sent.Where(m => m.Attachments.Any(a => a.FileName == "regdata.txt")).ToList();
                 Assert.Equal(registered, Assert.Single(reg).Recipients.Select(r => r.Address));
                 var other = sent.Except(reg).ToList();
@@ -262,7 +211,7 @@ namespace MinoZo.Tests
             {
                 _d.Run("compose to=" + Fresh("unknown-domain.org") + ";subject=Shield;body=Hi");
                 _d.Run("click MinoZoSendRegistered inspector");
-                var sent = _d.Delivered(() =>
+                var sent = _f.Delivered(() =>
                 {
                     _d.Run("press Send");
                     Assert.Contains("Data Shield", _d.Dialog());

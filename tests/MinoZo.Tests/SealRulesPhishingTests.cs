@@ -206,8 +206,8 @@ namespace MinoZo.Tests
             if (pdf)
             {
                 new RegisteredDriver(_f, _out).LogOn();
-                _f.Service.Post("/test/units", "{\"Email\":\"" + RegisteredDriver.Email + "\",\"Units\":5,\"Product\":\"RDocs\"}");
-                _restore.Add(() => _f.Service.Post("/test/units", "{\"Email\":\"" + RegisteredDriver.Email + "\",\"Units\":0,\"Product\":\"RDocs\"}"));
+                _f.SetUnits(5, "RDocs");
+                _restore.Add(() => _f.SetUnits(0, "RDocs"));
                 attach = ";attach=" + Path.Combine(_f.DataDir, "report.pdf");
                 File.WriteAllText(Path.Combine(_f.DataDir, "report.pdf"), "%PDF-1.4\n%%EOF\n");
             }

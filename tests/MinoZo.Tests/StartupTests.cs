@@ -111,7 +111,7 @@ namespace MinoZo.Tests
             var insp = Ui(() => (OutlookInspector)_f.Host.App.ActiveInspector());
             Assert.NotNull(WrapperOf(insp));
             Assert.Contains("window \"MinoZo ONE for Outlook\"", Run("click MinoZoSendRegistered inspector"));
-            Assert.NotEmpty(_d.Delivered(() => _d.PressAndConfirm("Send")));
+            Assert.NotEmpty(_f.Delivered(() => _d.PressAndConfirm("Send")));
             string draft = insp.Mail.EntryID;
             Assert.NotEqual("", draft);
             // The add-in closes the window with a posted WM_CLOSE, a Windows message: here the user closes it.
