@@ -137,7 +137,7 @@ namespace MinoZo.Tests
             Run("press Submit");
             Wait("updated");
             Run("press OK");
-            Assert.Contains("textBoxDisplayName = \"Anna Berg\"", Run("dialog"));
+            Assert.Contains("textBoxDisplayName = \"Anna Berg\"", Wait("textBoxDisplayName = \"Anna Berg\""));
             Assert.Contains("\"UserName\":\"Anna Berg\"", ServiceGet("/api/v1/UserApplicationSettings", ServiceToken()));
             Run("press Log Out");
             Assert.Contains("checkbox \"Logged in\" [ ]", Run("dialog"));
