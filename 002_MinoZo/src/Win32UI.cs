@@ -36,15 +36,26 @@ namespace MinoZo
 
 		/// <summary>
 		/// Posts the message without waiting for it. Returns 0 when it was posted, otherwise the
-		/// Win32 error code.
+		/// Win32 error code (ERROR_MOD_NOT_FOUND or ERROR_PROC_NOT_FOUND when user32 can't be called).
 		/// </summary>
 		internal static int PostMessageSafe(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam)
 		{
-			if (PostMessage(hWnd, msg, wParam, lParam))
+			try
 			{
-				return 0;
+				if (PostMessage(hWnd, msg, wParam, lParam))
+				{
+					return 0;
+				}
+				return Marshal.GetLastWin32Error();
 			}
-			return Marshal.GetLastWin32Error();
+			catch (DllNotFoundException)
+			{
+				return 126;
+			}
+			catch (EntryPointNotFoundException)
+			{
+				return 127;
+			}
 		}
 
 		[DllImport("ntdll.dll")]

@@ -57,6 +57,7 @@ namespace OfficeStandIn
 		/// (a Simple MAPI start).</summary>
 		public OutlookApplication(MailStore store, string addInProgId = "PribeDex.Connect", bool withExplorer = true)
 		{
+			ComRelease.Install();
 			Store = store;
 			NameSpace = new OutlookNameSpace(this);
 			InspectorList = new OutlookInspectors(this);
