@@ -74,28 +74,26 @@ namespace MinoZo.Tests
             Assert.Contains("no dialog open", _d.Dialog());
         }
 
-        /// <summary>What the API runs for the item's window once Connect has found it (Connect's own lookup releases the
-        /// items with Marshal.ReleaseComObject, which throws on Mono for the stand-in objects): sent registered or
-        /// unmarked as the options say, with no dialog. (The WM_CLOSE it posts afterwards throws on Mono, which turns
-        /// Success false there, so Success is not asserted.)</summary>
+        /// <summary>Another program sends the open item registered through the API: with options it goes out registered or
+        /// unmarked as they say, with no dialog; without them SendOptionsFull asks first. The call reports success.</summary>
         [Theory]
-        [InlineData(true, "1")]
-        [InlineData(false, "2")]
-        public void ExtendedSendFollowsTheOptionsWithoutADialog(bool sendMarked, string type)
+        [InlineData("SendItemRegisteredExtended {entry} \"\" OtherProgram {\"SendMarked\":true}", "1", "{\"ErrorMessage\":\"\",\"Success\":true}")]
+        [InlineData("SendItemRegisteredExtended {entry} \"\" OtherProgram {\"SendMarked\":false}", "2", "{\"ErrorMessage\":\"\",\"Success\":true}")]
+        [InlineData("SendItemRegistered {entry} \"\" OtherProgram", "1", "SendItemRegistered => True")]
+        public void ApiSendsTheItemRegisteredAndReportsSuccess(string call, string type, string answer)
         {
             _d.LogOn();
             _d.Run("compose to=a@external.org;subject=Api send;body=Hi");
-            SendRegisteredReturn ret = null;
+            string entry = _f.Host.OnUi(() => { var m = ((OfficeStandIn.OutlookInspector)_f.Host.App.ActiveInspector()).Mail; m.Save(); return m.EntryID; });
+            string text = "";
             var sent = new List<OfficeStandIn.StoreMessage>();
-            RegisteredDriver.With(new object[] { "DataShieldEnabled", false }, () => sent = _f.Delivered(() => ret = _f.Host.OnUi(() =>
+            RegisteredDriver.With(new object[] { "DataShieldEnabled", false }, () => sent = _f.Delivered(() =>
             {
-                var wrappers = (System.Collections.SortedList)typeof(Connect).GetField("_inspWrap", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_f.Host.AddIn);
-                object handler = wrappers.Values.Cast<object>().Single(h => h.GetType().GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                    .First(p => p.Name == "Inspector").GetValue(h) == _f.Host.App.ActiveInspector());
-                return (SendRegisteredReturn)handler.GetType().GetMethod("CallSendRegisteredExtended", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SendRegisteredOptions) }, null)
-                    .Invoke(handler, new object[] { new SendRegisteredOptions { SendMarked = sendMarked } });
-            })));
-            Assert.NotNull(ret);
+                text = _d.Run("api " + call.Replace("{entry}", entry));
+                if (_d.Dialog().Contains("MinoZo ONE for Outlook")) text += _d.PressAndConfirm("Send");
+                for (int i = 0; i < 50 && !text.Contains(" => "); i++) { System.Threading.Thread.Sleep(100); text += _f.Host.TakeOutput(); }
+            }));
+            Assert.Contains(answer, text);
             var m = Assert.Single(sent);
             Assert.Equal("a@external.org.minozo.com", Assert.Single(m.Recipients).Address);
             Assert.Contains(string.Format(RegisteredDriver.Resource("XPostRegistrationType"), type), AddinFixture.RegData(m));

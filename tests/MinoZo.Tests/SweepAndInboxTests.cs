@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using OfficeStandIn;
 using Xunit;
+using Xunit.Abstractions;
 
 namespace MinoZo.Tests
 {
@@ -18,9 +19,11 @@ namespace MinoZo.Tests
 		readonly AddinFixture _f;
 		/// <summary>In the subject of every message a test puts into the store; Dispose takes them out again.</summary>
 		readonly string _tag = Guid.NewGuid().ToString("N").Substring(0, 8);
-		public SweepAndInboxTests(AddinFixture f) { _f = f; }
+		readonly RegisteredDriver _d;
+		public SweepAndInboxTests(AddinFixture f, ITestOutputHelper o) { _f = f; _d = new RegisteredDriver(f, o); }
 		public void Dispose()
 		{
+			_d.CleanUp();
 			List<StoreMessage> mine;
 			lock (_f.Host.Store.Sync) mine = _f.Host.Store.AllFolders().SelectMany(f => f.Messages.Concat(f.HiddenMessages)).Where(m => m.Subject.Contains(_tag)).ToList();
 			foreach (var m in mine) m.Folder?.Remove(m);
@@ -72,26 +75,23 @@ namespace MinoZo.Tests
 			}
 		}
 
-		/// <summary>What a registered send leaves in Sent Items: the sent message (to the service) and the hidden copy as
-		/// the user wrote it, both carrying the send's PribeDexSentMail id.</summary>
-		string RegisteredSendInSentItems()
+		/// <summary>The Sent Items messages of a registered send (visible, hidden) whose subject starts with subject.</summary>
+		Tuple<List<StoreMessage>, List<StoreMessage>> SentItems(string subject)
 		{
-			var store = _f.Host.Store;
-			string id = Guid.NewGuid().ToString("N"), subject = "Registered offer " + _tag;
-			var sent = new StoreMessage(store) { Subject = subject, Sent = true, SenderName = "Test User", SenderEmailAddress = "test.user@example.com" };
-			sent.Recipients.Add(new StoreRecipient(sent) { Name = "MinoZo", Address = "registered@minozo.com", Type = 1, Resolved = true });
-			sent.SetUserProperty("PribeDexSentMail", id);
-			var copy = new StoreMessage(store) { Subject = subject, SenderName = "Test User", SenderEmailAddress = "test.user@example.com" };
-			copy.Recipients.Add(new StoreRecipient(copy) { Name = "Bob", Address = "bob@example.org", Type = 1, Resolved = true });
-			copy.SetUserProperty("PribeDexSentMail", id);
-			copy.AddAttachment("regdata.txt", new byte[] { 1 });
-			store.SentItems.Add(sent);
-			store.SentItems.Add(copy, true);
-			return subject;
+			lock (_f.Host.Store.Sync)
+				return Tuple.Create(_f.Host.Store.SentItems.Messages.Where(m => m.Subject.StartsWith(subject)).ToList(),
+					_f.Host.Store.SentItems.HiddenMessages.Where(m => m.Subject.StartsWith(subject)).ToList());
+		}
+		/// <summary>The periodic pass: the tick that counts to 20 signals the worker; waits until its sweep is over.</summary>
+		void PeriodicPass()
+		{
+			_f.Host.OnUi(() => { typeof(Connect).GetField("_sentItemsScanCounter", Any).SetValue(_f.Host.AddIn, 19); return 0; });
+			Wait(() => (int)Field("_sentItemsScanCounter") != 19);
+			Wait(() => !(bool)Field("_inSweeper"));
 		}
 
 		[Fact]
-		public void FirstTickSweepsInboxAndRebuildsRegisteredSentCopy()
+		public void StartupSweepSortsInboxAndEachPassLeavesOneRegisteredSentCopy()
 		{
 			string seal = (string)Setting("DigitalSealAddress"), account = (string)Setting("UserAccount");
 			try
@@ -100,20 +100,34 @@ namespace MinoZo.Tests
 				// Mail already in the Inbox when the sweep runs: the arrival handler must not sort it first.
 				_f.Host.OnUi(() => { ((IDisposable)Handler.GetValue(_f.Host.AddIn))?.Dispose(); Handler.SetValue(_f.Host.AddIn, null); return 0; });
 				Receive("admin@minozo.com", "Your account", "", "Welcome.\r\nRPAuth: 1111111111222222222233333333334444444444\r\nRPAccount: acct-14\r\nThanks");
-				string receipt = Receive("receipts@minozo.com", "Receipt for: offer");
-				string registered = RegisteredSendInSentItems() + " - MinoZo Registered";
+				string[] receipts = { Receive("receipts@minozo.com", "Receipt for: offer"), Receive("receipts@minozo.com", "Receipt for: order") };
+				string activity = Receive("notifications@minozo.com", "Activity", "X-MinoZo-Report-Type: green\r\n");
+				string subject = "Registered offer " + _tag;
+				_d.LogOn();
+				RegisteredDriver.With(new object[] { "DataShieldEnabled", false }, () =>
+				{
+					_d.Run("compose to=bob@example.org;subject=" + subject + ";body=Hi");
+					_d.Run("click MinoZoSendRegistered inspector");
+					Assert.Single(_f.Delivered(() => _d.PressAndConfirm("Send")));
+				});
 				RearmFirstTick();
 				AfterFirstTick();
-				Assert.Equal("LanmeLio Receipts", FolderOf(receipt));
-				Assert.NotNull(_f.Host.Store.Inbox.GetFolder("LanmeLio Activities"));
+				Assert.Equal(new[] { "LanmeLio Receipts", "LanmeLio Receipts" }, receipts.Select(FolderOf));
+				Assert.Equal("LanmeLio Activities", FolderOf(activity));
 				Assert.Equal("1111111111222222222233333333334444444444", Decoded("DigitalSealAddress"));
 				Assert.Equal("acct-14", Decoded("UserAccount"));
 				Assert.NotNull(_f.Host.OnUi(() => Handler.GetValue(_f.Host.AddIn)));
-				StoreMessage rebuilt = null;
-				Wait(() => (rebuilt = _f.Host.Store.SentItems.Messages.ToList().FirstOrDefault(m => m.Subject == registered)) != null);
-				Assert.NotNull(rebuilt);
-				Assert.Equal("bob@example.org", rebuilt.Recipients.Single().Address);
-				Assert.Empty(rebuilt.Attachments);
+				Wait(() => SentItems(subject).Item1.Count == 1 && SentItems(subject).Item2.Count == 0);
+				for (int pass = 0; pass < 2; pass++)
+				{
+					var sent = SentItems(subject);
+					var rebuilt = Assert.Single(sent.Item1);
+					Assert.Equal(subject + " - MinoZo Registered", rebuilt.Subject);
+					Assert.Equal("bob@example.org", rebuilt.Recipients.Single().Address);
+					Assert.Empty(rebuilt.Attachments);
+					Assert.Empty(sent.Item2);
+					PeriodicPass();
+				}
 			}
 			finally
 			{
