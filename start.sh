@@ -3,7 +3,7 @@
 # an admin config pointing every endpoint at it, then runs the example Outlook host with the add-in, reading one
 # command a line from standard input (type help). Usage: ./start.sh [data folder]   (default: $TMPDIR/minozo-host;
 # the mail the host sends is written as .eml files into <data folder>/outbox, the add-in's settings and log go
-# into <data folder>/config)
+# into <data folder>/config; the <setting .../> lines of an optional <data folder>/admin-settings.xml join the admin config)
 set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 DATA=$(mkdir -p "${1:-${TMPDIR:-/tmp}/minozo-host}" && cd "${1:-${TMPDIR:-/tmp}/minozo-host}" && pwd)
@@ -47,6 +47,8 @@ CONFIG="$HOSTDIR/MinoZoOfficeConfig.xml"
            RESTAccountAutoLoginEndpointAddress RESTSendToRDocsEndpointAddress RESTAdvancedRSignEndpointAddress; do
     echo "  <setting name=\"$s\" endpointAddress=\"$URL\" />"
   done
+  # An administrator's own settings: the <setting .../> lines of <data folder>/admin-settings.xml, when there is one.
+  if [ -f "$DATA/admin-settings.xml" ]; then grep -o '<setting[^>]*/>' "$DATA/admin-settings.xml" | sed 's/^/  /' || true; fi
   echo '</MinoZoConfiguration>'
 } | base64 -w0 > "$CONFIG"
 echo "admin config: $ROOT/$CONFIG" >&2

@@ -1,6 +1,7 @@
 // Stands in for Outlook as the add-in's host: loads MinoZo.Connect into the Office stand-in's Application, loads its
 // ribbons and calls the callbacks their XML names (by reflection, as Office does by name), and carries out the typed
-// commands (compose, click, get, send, reply, forward, receive, options, list, select, api, quit), printing what
+// commands (compose, click, get, send, reply, forward, receive, options, list, open, show, select, offline, api,
+// events, quit), printing what
 // Outlook would show.
 using System;
 using System.Collections.Generic;
@@ -24,8 +25,11 @@ namespace OutlookHost
 		public const string Usage =
 			"commands: compose to=..;cc=..;subject=..;body=..;attach=path1|path2 | click <controlId> [explorer|inspector] | get <controlId> [explorer|inspector]\n" +
 			"  | send | reply [explorer|inspector] | forward [explorer|inspector] | receive <file.eml> | options | list <folder> (Inbox, Drafts, Outbox,\n" +
-			"  Sent Items, Deleted Items or a subfolder path like Inbox/Receipts) | select <n> | api <method> [args] | help | quit\n" +
-			"the add-in's dialogs: dialog (show the topmost window) | press <button/checkbox/radio/tree node/label text or name> | type <field name> <text> | close";
+			"  Sent Items, Deleted Items or a subfolder path like Inbox/Receipts) | open <n> / show <n> (the listed item: its window / its headers,\n" +
+			"  body and attachments) | select <n> (in the Inbox) | offline on|off | api <method> [args] | events (print the COM object's events)\n" +
+			"  | help | quit\n" +
+			"the add-in's dialogs: dialog (show the topmost window) | press <button/checkbox/radio/tree node/label text or name> | type <field name> <text>\n" +
+			"  | close (the dialog; with none open, the current mail window, as its close button does)";
 
 		readonly StringBuilder output = new StringBuilder();
 		Control ui;
@@ -187,7 +191,7 @@ namespace OutlookHost
 				case "dialog": var w = TopWindow(); if (w == null) Print("no dialog open"); else DescribeWindow(w); return;
 				case "press": Press(rest); return;
 				case "type": TypeText(Arg(args, 0, "control name"), sp < 0 ? "" : Regex.Replace(rest, @"^""[^""]*""\s*|^\S+\s*", "")); return;
-				case "close": var c = TopWindow(); if (c == null) Print("no dialog open"); else { c.Close(); Print("closed \"" + c.Text + "\""); } return;
+				case "close": var c = TopWindow(); if (c != null) { c.Close(); Print("closed \"" + c.Text + "\""); } else if (Started && !Stopped) CloseInspector(); else Print("no dialog open"); return;
 			}
 			if (!Started || Stopped) { Print(Stopped ? "Outlook is not running" : "Outlook is still starting"); return; }
 			switch (cmd)
@@ -200,6 +204,10 @@ namespace OutlookHost
 				case "receive": Receive(rest); break;
 				case "options": Options(); break;
 				case "list": List(rest); break;
+				case "open": var o = Listed(Arg(args, 0, "item number")); if (o != null) Open(App.Mail(o)); break;
+				case "show": var m = Listed(Arg(args, 0, "item number")); if (m != null) DescribeItem(m, true); break;
+				case "offline": Offline(Arg(args, 0, "on or off")); break;
+				case "events": Events(); break;
 				case "select": Select(int.Parse(Arg(args, 0, "item number"))); break;
 				case "api": Api(Arg(args, 0, "method"), args.Skip(1).ToArray()); break;
 				default: Print("unknown command: " + cmd); Print(Usage); break;
@@ -346,6 +354,24 @@ namespace OutlookHost
 			Print(mail.Sent ? "sent" : "cancelled" + (insp.IsOpen ? "" : " (window closed)"));
 		}
 
+		/// <summary>The mail window's close button: the item's Close, then the window's (the add-in's clean-up runs); changes are not saved.</summary>
+		void CloseInspector()
+		{
+			var insp = CurrentInspector;
+			if (insp == null) { Print("no dialog or mail window open"); return; }
+			string caption = insp.Caption;
+			insp.Close(OlInspectorClose.olDiscard);
+			Print(insp.IsOpen ? "the window \"" + caption + "\" stays open (the close was cancelled)" : "closed the window \"" + caption + "\"");
+		}
+
+		/// <summary>Work offline (File, Work Offline): the namespace's Offline.</summary>
+		void Offline(string onOff)
+		{
+			if (onOff != "on" && onOff != "off") { Print("offline on|off"); return; }
+			((OutlookNameSpace)App.GetNamespace("MAPI")).Offline = onOff == "on";
+			Print("Outlook is " + (onOff == "on" ? "offline" : "online"));
+		}
+
 		/// <summary>Reply/Forward: the repurposed command's callback first; unless it cancels, Outlook's own action opens the response.</summary>
 		void Respond(string verb, string where)
 		{
@@ -420,22 +446,35 @@ namespace OutlookHost
 			List<StoreMessage> items; int hidden;
 			lock (Store.Sync) { items = f.Messages.ToList(); hidden = f.HiddenMessages.Count; }
 			Print(f.Name + ": " + items.Count + " item(s)" + (hidden > 0 ? " (+" + hidden + " hidden)" : "") + (f.SubFolders.Count > 0 ? "; subfolders: " + string.Join(", ", f.SubFolders.Select(x => x.Name)) : ""));
-			int n = 0;
-			foreach (var m in items)
+			listed = items;
+			foreach (var m in items) DescribeItem(m, false);
+		}
+		List<StoreMessage> listed;
+		/// <summary>Item n of the last list (the Inbox when nothing was listed).</summary>
+		StoreMessage Listed(string n)
+		{
+			if (listed == null) lock (Store.Sync) listed = Store.Inbox.Messages.ToList();
+			int i;
+			if (!int.TryParse(n, out i) || i < 1 || i > listed.Count) { Print("the last list has " + listed.Count + " item(s)"); return null; }
+			if (listed[i - 1].Folder == null) { Print("item " + i + " is no longer in the store"); return null; }
+			return listed[i - 1];
+		}
+		/// <summary>A listed item as Outlook shows it: subject, sender, recipients with their types, headers, attachments (and its body).</summary>
+		void DescribeItem(StoreMessage m, bool withBody)
+		{
+			Print((listed.IndexOf(m) + 1) + ". \"" + m.Subject + "\"" + (m.Sent ? "" : " (unsent)") + (m.UnRead ? " (unread)" : "") + " entry id " + m.EntryID);
+			if (!string.IsNullOrEmpty(m.SenderEmailAddress)) Print("   from: " + m.SenderName + " <" + m.SenderEmailAddress + ">");
+			foreach (var r in m.Recipients) Print("   " + (r.Type == 1 ? "To" : r.Type == 2 ? "CC" : r.Type == 3 ? "BCC" : "type " + r.Type) + ": " + (r.Name == r.Address || r.Name == "" ? r.Address : r.Name + " <" + r.Address + ">"));
+			var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+			foreach (var h in Mime.Unfold(m.TransportHeaders)) { seen.Add(h.Key + ":" + h.Value); Print("   header " + h.Key + ": " + h.Value); }
+			foreach (var p in m.Props.ToList())
 			{
-				Print(++n + ". \"" + m.Subject + "\"" + (m.Sent ? "" : " (unsent)") + (m.UnRead ? " (unread)" : "") + " entry id " + m.EntryID);
-				if (!string.IsNullOrEmpty(m.SenderEmailAddress)) Print("   from: " + m.SenderName + " <" + m.SenderEmailAddress + ">");
-				foreach (var r in m.Recipients) Print("   " + (r.Type == 1 ? "To" : r.Type == 2 ? "CC" : r.Type == 3 ? "BCC" : "type " + r.Type) + ": " + (r.Name == r.Address || r.Name == "" ? r.Address : r.Name + " <" + r.Address + ">"));
-				var seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-				foreach (var h in Mime.Unfold(m.TransportHeaders)) { seen.Add(h.Key + ":" + h.Value); Print("   header " + h.Key + ": " + h.Value); }
-				foreach (var p in m.Props.ToList())
-				{
-					var name = Store.GetNameFromID(p.Key);
-					if (name != null && name[0] == MailStore.PS_INTERNET_HEADERS && p.Value != null && !name[1].StartsWith("#") && seen.Add(name[1] + ":" + p.Value))
-						Print("   header " + name[1] + ": " + p.Value);
-				}
-				foreach (var a in m.Attachments) Print("   attachment: " + a.FileName + (a.DisplayName != a.FileName ? " (\"" + a.DisplayName + "\")" : "") + ", " + a.Size + " bytes");
+				var name = Store.GetNameFromID(p.Key);
+				if (name != null && name[0] == MailStore.PS_INTERNET_HEADERS && p.Value != null && !name[1].StartsWith("#") && seen.Add(name[1] + ":" + p.Value))
+					Print("   header " + name[1] + ": " + p.Value);
 			}
+			foreach (var a in m.Attachments) Print("   attachment: " + a.FileName + (a.DisplayName != a.FileName ? " (\"" + a.DisplayName + "\")" : "") + ", " + a.Size + " bytes");
+			if (withBody) Print("   body:\n" + Regex.Replace((m.Body ?? "").Replace("\r\n", "\n").TrimEnd(), "^", "   | ", RegexOptions.Multiline));
 		}
 
 		/// <summary>Another program using the add-in's COM object: COMAddIns("PribeDex.Connect").Object, method called by name.</summary>
@@ -453,6 +492,24 @@ namespace OutlookHost
 				Print(m.Name + " => " + (m.ReturnType == typeof(void) ? "(void)" : result == null ? "null" : result.ToString()));
 			}
 			catch (System.Exception e) { Print("! " + m.Name + " threw " + Unwrap(e)); }
+		}
+
+		bool subscribed;
+		/// <summary>Another program subscribing to the COM object's events: each one is printed as it is raised ("index:id").</summary>
+		void Events()
+		{
+			object index = App.AddIn.ProgId;
+			var obj = App.COMAddIns.Item(ref index).Object;
+			if (obj == null) { Print("COMAddIns(\"" + App.AddIn.ProgId + "\").Object is null"); return; }
+			if (subscribed) { Print("already subscribed"); return; }
+			foreach (var e in obj.GetType().GetEvents())
+			{
+				string name = e.Name;
+				Action<object, EventArgs> a = (sender, args) => Print("event " + name + ": " + sender);
+				e.AddEventHandler(obj, Delegate.CreateDelegate(e.EventHandlerType, a.Target, a.Method));
+				Print("subscribed to " + name);
+			}
+			subscribed = true;
 		}
 
 		// ---- the add-in's dialogs: real windows; they are reported (nobody sees them under xvfb) and can be operated by commands
