@@ -1134,8 +1134,8 @@ namespace MinoZo
                                                                                         // These two properties mark the image as inline
                                                                                         // content under the tag that the HTML now
                                                                                         // references.
-                                                                                        attachment[0x3712001E] = Properties.Resources.MIMETag;
-                                                                                        attachment[0x3716001E] = mimeTag;
+                                                                                        attachment[0x370E001E] = Properties.Resources.MIMETag;
+                                                                                        attachment[0x3712001E] = mimeTag;
                                                                                         attachment = null;
                                                                                     }
 

@@ -137,6 +137,20 @@ namespace MinoZo
             {
                 AddLinksToSentCopy();
             }
+            // The send has ended: the copies RemoveExistingLargeMailAttachments saved in the temp
+            // folder go, so that the next file of the same name keeps its name.
+            foreach (AttachmentProperties attachment in _attachments)
+            {
+                try
+                {
+                    if (attachment != null && !string.IsNullOrEmpty(attachment.FilePath) && attachment.FilePath == Path.Combine(Path.GetTempPath(), Path.GetFileName(attachment.FilePath)))
+                        File.Delete(attachment.FilePath);
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogException(ex, ex.Message);
+                }
+            }
             try
             {
                 LargeMailResultEvent?.Invoke(this, new LargeMailResultEventArgs(result, _messageProps));

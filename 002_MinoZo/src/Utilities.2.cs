@@ -382,7 +382,8 @@ namespace MinoZo
 
         /// <summary>
         /// The SideNote block kept at the top of the stored sent copy: the SideNote heading, the
-        /// To, Cc and Bcc lists it went to, then the note text (HTML-encoded, line breaks kept).
+        /// To, Cc and Bcc lists it went to, then the note text (turned back from the dialog's wire
+        /// form, whose aliases stand for ':', ',' and line breaks, then HTML-encoded, line breaks kept).
         /// </summary>
         internal static string MergeStoredSideNoteInfo(string htmlBody, string sideNoteText, object to, bool toChecked, object cc, bool ccChecked, object bcc, bool bccChecked)
         {
@@ -406,7 +407,8 @@ namespace MinoZo
                 {
                     sb.Append(HttpUtility.HtmlEncode(Properties.Resources.Bcc + ": " + bccList)).Append(newline);
                 }
-                string text = HttpUtility.HtmlEncode(sideNoteText ?? "").Replace("\r\n", "\n").Replace("\n", newline);
+                string typed = (sideNoteText ?? "").Replace(Properties.Resources.ColonAlias, ":").Replace(Properties.Resources.CommaAlias, ",").Replace(Properties.Resources.NewlineAlias, Environment.NewLine);
+                string text = HttpUtility.HtmlEncode(typed).Replace("\r\n", "\n").Replace("\n", newline);
                 sb.Append(text).Append("</p>").Append(newline);
             }
             catch (Exception ex)

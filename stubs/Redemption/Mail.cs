@@ -2,6 +2,7 @@
 // stand-in's StoreMessage: an item seen through Outlook and through RDO is the same StoreMessage with one EntryID.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -16,6 +17,8 @@ namespace Redemption.Impl
 		// A message made by RDOItems.Add joins its folder when it is first saved (as MAPI's SaveChanges).
 		StoreFolder pending;
 		bool pendingHidden;
+		// An opened message is transacted (as MAPI's): attachments removed through it leave the stored message on Save (or Send).
+		internal readonly List<StoreAttachment> removed = new List<StoreAttachment>();
 		internal MailObj(StoreMessage m, StoreFolder pending = null, bool hidden = false) { this.m = m; this.pending = pending; pendingHidden = hidden; }
 		internal static MailObj Wrap(StoreMessage m)
 		{
@@ -38,7 +41,7 @@ namespace Redemption.Impl
 				else m.SetProp(tag, v);
 			}
 		}
-		public RDOAttachments Attachments { get { return new AttachmentsObj(m); } }
+		public RDOAttachments Attachments { get { return new AttachmentsObj(m, removed); } }
 		public object To { get { return m.To; } }
 		public object CC { get { return m.CC; } }
 		public object BCC { get { return m.BCC; } }
@@ -90,8 +93,8 @@ namespace Redemption.Impl
 		public RDOAddressEntry SentOnBehalfOf { get { return Sender; } set { Sender = value; } }
 
 		/// <summary>MAPI CopyTo: every property, the recipients (replacing the target's) and the attachments.</summary>
-		public void CopyTo(object DestObj) { CopyInto(m, ((MailObj)DestObj).m); }
-		internal static void CopyInto(StoreMessage s, StoreMessage d)
+		public void CopyTo(object DestObj) { CopyInto(m, ((MailObj)DestObj).m, removed); }
+		internal static void CopyInto(StoreMessage s, StoreMessage d, List<StoreAttachment> removed = null)
 		{
 			d.MessageClass = s.MessageClass; d.Subject = s.Subject; d.Body = s.Body; d.HTMLBody = s.HTMLBody; d.BodyFormat = s.BodyFormat;
 			d.SenderName = s.SenderName; d.SenderEmailAddress = s.SenderEmailAddress; d.Importance = s.Importance; d.ConversationIndex = s.ConversationIndex;
@@ -100,7 +103,7 @@ namespace Redemption.Impl
 			foreach (var n in s.UserProperties) if (!d.UserProperties.Contains(n)) d.UserProperties.Add(n);
 			d.Recipients.Clear();
 			foreach (var r in s.Recipients) RecipientsObj.CopyTo(r, d);
-			foreach (var a in s.Attachments) AttachmentsObj.CopyTo(a, d);
+			foreach (var a in s.Attachments) if (removed == null || !removed.Contains(a)) AttachmentsObj.CopyTo(a, d);
 		}
 		/// <summary>A new conversation index, or the parent's index with a child block appended.</summary>
 		public void CreateConversationIndex(object ParentMessage = null, object Reserved = null)
@@ -130,8 +133,10 @@ namespace Redemption.Impl
 		{
 			if (m.Folder == null && pending != null) pending.Add(m, pendingHidden);
 			pending = null;
+			Commit();
 			m.LastModificationTime = DateTime.Now;
 		}
+		void Commit() { foreach (var a in removed) m.Attachments.Remove(a); removed.Clear(); }
 		/// <summary>Saves the message as an RFC 822 (.eml) file.</summary>
 		public void SaveAs(string Path, object Type = null) { File.WriteAllText(Path, m.ToMime(), new UTF8Encoding(false)); }
 		/// <summary>Submits through the store's transport (an .eml in the outbox directory, then Sent Items), as Outlook's Send;
@@ -140,6 +145,7 @@ namespace Redemption.Impl
 		{
 			bool delete = DeleteAfterSubmit;
 			pending = null;
+			Commit();
 			S.Transmit(m);
 			if (delete) m.Delete(true);
 		}
@@ -202,19 +208,22 @@ namespace Redemption.Impl
 	internal class AttachmentsObj : RDOAttachments
 	{
 		readonly StoreMessage m;
-		internal AttachmentsObj(StoreMessage m) { this.m = m; }
-		public int Count { get { return m.Attachments.Count; } }
+		readonly List<StoreAttachment> removed;
+		internal AttachmentsObj(StoreMessage m, List<StoreAttachment> removed) { this.m = m; this.removed = removed; }
+		/// <summary>The message's attachments as the opened message sees them: without those removed and not yet saved.</summary>
+		List<StoreAttachment> Seen { get { return m.Attachments.Except(removed).ToList(); } }
+		public int Count { get { return Seen.Count; } }
 		[System.Runtime.CompilerServices.IndexerName("_Item")]
 		public RDOAttachment this[object Index] { get { return Item(Index); } }
-		public RDOAttachment Item(object Index) { return new AttObj(m.Attachments[Convert.ToInt32(Index) - 1]); }
+		public RDOAttachment Item(object Index) { return new AttObj(Seen[Convert.ToInt32(Index) - 1]); }
 		/// <summary>Attaches a file (by value, under DisplayName when given) or a copy of another attachment.</summary>
 		public RDOAttachment Add(object Source, object Type = null, object Position = null, object DisplayName = null)
 		{
 			if (Source is AttObj) return new AttObj(CopyTo(((AttObj)Source).a, m));
 			return new AttObj(m.AddAttachment((string)Source, Rdo.Given(DisplayName) ? DisplayName.ToString() : null));
 		}
-		public void Remove(int Index) { m.Attachments.RemoveAt(Index - 1); }
-		public IEnumerator GetEnumerator() { return m.Attachments.Select(a => new AttObj(a)).ToList().GetEnumerator(); }
+		public void Remove(int Index) { removed.Add(Seen[Index - 1]); }
+		public IEnumerator GetEnumerator() { return Seen.Select(a => new AttObj(a)).ToList().GetEnumerator(); }
 		internal static StoreAttachment CopyTo(StoreAttachment a, StoreMessage d)
 		{
 			var n = new StoreAttachment(d) { FileName = a.FileName, DisplayName = a.DisplayName, PathName = a.PathName, Data = a.Data, Type = a.Type };

@@ -93,8 +93,9 @@ namespace MinoZo.Tests
                 _d.Press("Send");
             });
             var m = Assert.Single(sent);
-            Assert.Single(m.Attachments, a => a.FileName.EndsWith(".png"));
-            Assert.Contains("<img src=\"cid:", m.HTMLBody);
+            var png = Assert.Single(m.Attachments, a => a.FileName.EndsWith(".png"));
+            Assert.Equal("image/png", png.MimeTag);
+            Assert.Contains("<img src=\"cid:" + png.ContentID + "\"", m.HTMLBody);
             Assert.True(File.Exists(last), last);
         }
 
@@ -115,15 +116,15 @@ namespace MinoZo.Tests
                     _d.ComposeAndClick("to=bob@example.org;subject=With note " + store + ";body=Hello");
                     _d.Run("press SideNote");
                     _d.Run("press To");
-                    _d.Run("type textBoxSideNote Only for Bob");
+                    _d.Run("type textBoxSideNote Note: numbers, dates and totals are final");
                     _d.Press("Send");
                 });
                 string reg = AddinFixture.RegData(Assert.Single(sent));
-                Assert.Equal("To;" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Only for Bob")), SendDriver.Header(reg, "X-MinoZo-SideNote-To"));
+                Assert.Equal("To;" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Note&o; numbers&c; dates and totals are final")), SendDriver.Header(reg, "X-MinoZo-SideNote-To"));
                 // The stored copy waits among Sent Items' hidden items until the sweep shows it.
                 lock (_f.Host.Store.Sync)
                     Assert.Equal(store, _f.Host.Store.SentItems.Messages.Concat(_f.Host.Store.SentItems.HiddenMessages)
-                        .Any(x => x.Subject == "With note " + store && x.HTMLBody.Contains("Only for Bob")));
+                        .Any(x => x.Subject == "With note " + store && x.HTMLBody.Contains("Note: numbers, dates and totals are final")));
             }
         }
 

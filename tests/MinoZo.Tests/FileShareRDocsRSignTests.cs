@@ -68,19 +68,25 @@ namespace MinoZo.Tests
         public void Job7_LargeAttachmentIsSharedAndTheSentCopyLinksIt()
         {
             LogOn();
-            string subject = "Share " + Guid.NewGuid().ToString("N").Substring(0, 6), file = BigFile();
-            SendLarge(subject, file);
-            Assert.Contains("window \"" + Res.FileShare + "\"", WaitForDialog(Plain(string.Format(Res.LargeMailSuccess, subject))));
-            Run("press OK");
+            string file = BigFile();
+            // A second send of the same file keeps its name: the first send's temp copy is gone.
+            for (int i = 0; i < 2; i++)
+            {
+                string subject = "Share " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                SendLarge(subject, file);
+                Assert.Contains("window \"" + Res.FileShare + "\"", WaitForDialog(Plain(string.Format(Res.LargeMailSuccess, subject))));
+                Run("press OK");
 
-            Match mail = Regex.Match(_f.Service.Log, "MAIL to bob@example.org: " + subject + @"\s+From " + Email + @": (\S+)");
-            Assert.True(mail.Success, "the service sent no File Share mail");
-            string link = mail.Groups[1].Value;
-            using (var http = new HttpClient())
-                Assert.Equal(File.ReadAllBytes(file), http.GetByteArrayAsync(link).Result);
-            StoreMessage sent = Messages(_f.Host.Store.SentItems).Single(m => m.Subject.StartsWith(subject));
-            Assert.Contains("href=\"" + link + "\"", sent.HTMLBody);
-            Assert.DoesNotContain(Messages(_f.Host.Store.Drafts), m => m.Subject == subject);
+                Match mail = Regex.Match(_f.Service.Log, "MAIL to bob@example.org: " + subject + @"\s+From " + Email + @": (\S+)");
+                Assert.True(mail.Success, "the service sent no File Share mail");
+                string link = mail.Groups[1].Value;
+                using (var http = new HttpClient())
+                    Assert.Equal(File.ReadAllBytes(file), http.GetByteArrayAsync(link).Result);
+                StoreMessage sent = Messages(_f.Host.Store.SentItems).Single(m => m.Subject.StartsWith(subject));
+                Assert.Contains("href=\"" + link + "\">" + Path.GetFileName(file) + "</a>", sent.HTMLBody);
+                Assert.DoesNotContain(Messages(_f.Host.Store.Drafts), m => m.Subject == subject);
+                Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileName(file))), "the temp copy was left");
+            }
         }
 
         [Theory]
@@ -95,10 +101,11 @@ namespace MinoZo.Tests
                 _restore.Add(() => _f.Service.Post("/test/upload-limit?bytes=5368709120", ""));
             }
             else Set("LargeMailEndpointAddress", ClosedPort());
-            string subject = "Share fails " + failure;
-            SendLarge(subject, BigFile());
+            string subject = "Share fails " + failure, file = BigFile();
+            SendLarge(subject, file);
             string told = WaitForDialog(Plain(string.Format(Res.LargeMailFailure, subject)));
             Assert.Contains("button \"Yes\"", told);
+            Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), Path.GetFileName(file))), "the temp copy was left");
             Assert.DoesNotContain(_f.Service.Log, "MAIL to bob@example.org: " + subject);
             Assert.DoesNotContain(Messages(_f.Host.Store.SentItems), m => m.Subject.StartsWith(subject));
             // Outlook closes the compose window once the share started (a posted WM_CLOSE, which Mono cannot deliver).
@@ -106,6 +113,7 @@ namespace MinoZo.Tests
             Assert.False(IsOpen(subject));
             Run("press Yes");
             Assert.True(IsOpen(subject), "the mail was not reopened");
+            Assert.Equal(Path.GetFileName(file), _f.Host.OnUi(() => _f.Host.App.InspectorList.List.Single(i => i.IsOpen && i.Mail.Subject == subject).Mail.Message.Attachments.Single().FileName));
         }
 
         // ---- job 8: RDocs
