@@ -17,8 +17,8 @@ HOSTDIR=stubs/OutlookHost/bin/Debug/net48
 export MONO_IOMAP=all
 # The add-in's per-user files (settings, log; Mono's ApplicationData) go into the data folder too.
 export XDG_CONFIG_HOME="$DATA/config"
-SVC_PID=
-trap '[ -n "$SVC_PID" ] && kill "$SVC_PID" 2>/dev/null; true' EXIT
+SVC_PID= WHOIS_PID= RULES=
+trap '[ -n "$SVC_PID" ] && kill "$SVC_PID" 2>/dev/null; [ -n "$WHOIS_PID" ] && kill "$WHOIS_PID" 2>/dev/null; true' EXIT
 
 # The service stand-in on a free port (a port that refuses connections; retried if another program takes it first).
 for try in 1 2 3 4 5; do
@@ -38,6 +38,24 @@ done
 URL="http://127.0.0.1:$PORT"
 echo "service stand-in: $URL (log $DATA/service.log)" >&2
 
+# The WHOIS stand-in on 127.0.0.1 at port 43, the port the add-in's code asks (binding it needs root). When it is up,
+# the add-in's domain list in <data folder>/rules (domains.xml, Base64; the admin config names that rules folder)
+# names it as the WHOIS server of these TLDs, and DomainCreationTerms.dat the lines of its records that date a domain.
+mono stubs/Whois/bin/Debug/net48/Whois.exe 127.0.0.1 > "$DATA/whois.log" 2>&1 &
+WHOIS_PID=$!
+for i in $(seq 50); do grep -q listening "$DATA/whois.log" && break; kill -0 "$WHOIS_PID" 2>/dev/null || break; sleep 0.2; done
+if grep -q listening "$DATA/whois.log"; then
+  RULES="$DATA/rules"; mkdir -p "$RULES"
+  { echo '<domains><popular>'
+    for tld in com net org uk example; do echo "  <domain name=\"$tld\" whoisserver=\"127.0.0.1\" />"; done
+    echo '</popular><other><!-- none --></other><abused><!-- none --></abused></domains>'; } | base64 -w0 > "$RULES/domains.xml"
+  printf 'Creation Date:\ncreated:\nRegistered on:\n' | base64 -w0 > "$RULES/DomainCreationTerms.dat"
+  echo "WHOIS stand-in: 127.0.0.1:43 (log $DATA/whois.log), domain list $RULES/domains.xml" >&2
+else
+  kill "$WHOIS_PID" 2>/dev/null || true; WHOIS_PID=
+  echo "the WHOIS stand-in did not start (see $DATA/whois.log), so the phishing check on Reply/Forward times out" >&2
+fi
+
 # The admin config (XMLUtilities.GetInitialSettings): Base64 of the XML, beside the add-in's assembly.
 CONFIG="$HOSTDIR/MinoZoOfficeConfig.xml"
 {
@@ -47,6 +65,7 @@ CONFIG="$HOSTDIR/MinoZoOfficeConfig.xml"
            RESTAccountAutoLoginEndpointAddress RESTSendToRDocsEndpointAddress RESTAdvancedRSignEndpointAddress; do
     echo "  <setting name=\"$s\" endpointAddress=\"$URL\" />"
   done
+  if [ -n "$RULES" ]; then echo "  <setting name=\"SafeSendersFileLocation\" text=\"$RULES\" />"; fi
   echo '</MinoZoConfiguration>'
 } | base64 -w0 > "$CONFIG"
 echo "admin config: $ROOT/$CONFIG" >&2

@@ -17,31 +17,48 @@ using Xunit;
 
 namespace MinoZo.Tests
 {
-    /// <summary>The LanmeLio service stand-in, started as its own process on a free loopback port.</summary>
-    public sealed class ServiceProcess : IDisposable
+    /// <summary>A stand-in program beside the tests, started as its own process; it is up once it prints "listening".</summary>
+    public class StandInProcess : IDisposable
     {
         private readonly Process _process;
         private readonly StringBuilder _log = new StringBuilder();
+
+        protected StandInProcess(string exe, string args)
+        {
+            exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe);
+            _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            var up = new ManualResetEvent(false);
+            _process.OutputDataReceived += (s, e) => { lock (_log) _log.AppendLine(e.Data); if (e.Data != null && e.Data.Contains("listening")) up.Set(); };
+            _process.BeginOutputReadLine();
+            if (!up.WaitOne(20000)) { Dispose(); throw new InvalidOperationException(Path.GetFileName(exe) + " did not start: " + _process.StandardError.ReadToEnd()); }
+        }
+
+        /// <summary>What the stand-in printed (each request it served, the mail it would have sent).</summary>
+        public string Log { get { lock (_log) return _log.ToString(); } }
+
+        public void Dispose()
+        {
+            try { _process.Kill(); } catch (InvalidOperationException) { }
+        }
+    }
+
+    /// <summary>The LanmeLio service stand-in on a free loopback port.</summary>
+    public sealed class ServiceProcess : StandInProcess
+    {
         public string Url { get; }
 
-        public ServiceProcess()
+        public ServiceProcess() : this(FreePort()) { }
+        private ServiceProcess(int port) : base("LanmeLioService.exe", port.ToString()) { Url = "http://127.0.0.1:" + port; }
+
+        private static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Url = "http://127.0.0.1:" + port;
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LanmeLioService.exe");
-            _process = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port)
-            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            var up = new ManualResetEvent(false);
-            _process.OutputDataReceived += (s, e) => { lock (_log) _log.AppendLine(e.Data); if (e.Data != null && e.Data.Contains("listening")) up.Set(); };
-            _process.BeginOutputReadLine();
-            if (!up.WaitOne(20000)) throw new InvalidOperationException("the service stand-in did not start");
+            return port;
         }
-
-        /// <summary>What the service printed (each request it served, the mail it would have sent).</summary>
-        public string Log { get { lock (_log) return _log.ToString(); } }
 
         /// <summary>A test's own call to the service (e.g. /test/units); returns the answer's body.</summary>
         public string Post(string path, string json)
@@ -54,20 +71,28 @@ namespace MinoZo.Tests
         {
             using (var http = new HttpClient()) return http.GetStringAsync(Url + path).Result;
         }
+    }
 
-        public void Dispose()
-        {
-            try { _process.Kill(); } catch (InvalidOperationException) { }
-        }
+    /// <summary>The WHOIS stand-in at port 43 (the add-in's fixed port; root only) of a loopback address of its own,
+    /// 127.x.y.z, so that a run beside it (start.sh on 127.0.0.1, other tests) does not take it.</summary>
+    public sealed class WhoisProcess : StandInProcess
+    {
+        public string Address { get; }
+
+        private static readonly Random Pick = new Random();
+        public WhoisProcess() : this("127." + Pick.Next(1, 255) + "." + Pick.Next(256) + "." + Pick.Next(1, 255)) { }
+        private WhoisProcess(string address) : base("Whois.exe", address) { Address = address; }
     }
 
     /// <summary>
     /// Outlook (the example host) with the add-in loaded, pointed at the service stand-in through the admin
-    /// config, as the start command sets it up. The add-in keeps process-wide state, so all tests share one.
+    /// config and at the WHOIS stand-in through the domain list, as the start command sets it up. The add-in keeps
+    /// process-wide state, so all tests share one.
     /// </summary>
     public sealed class AddinFixture : IDisposable
     {
         public ServiceProcess Service { get; }
+        public WhoisProcess Whois { get; }
         public OutlookHost.Host Host { get; }
         public string DataDir { get; }
         public string StartText { get; }
@@ -79,7 +104,8 @@ namespace MinoZo.Tests
             // The add-in's per-user files (settings, logs) go to a fresh folder of their own.
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(DataDir, "config"));
             Service = new ServiceProcess();
-            WriteAdminConfig(Service.Url);
+            Whois = new WhoisProcess();
+            WriteAdminConfig(Service.Url, WriteDomainList(Whois.Address));
             Host = OutlookHost.Host.StartOnUiThread(DataDir);
             var text = new StringBuilder(Host.TakeOutput());
             // With no stored token the add-in asks the user to log on while it starts; these tests decline.
@@ -91,17 +117,32 @@ namespace MinoZo.Tests
             StartText = text.Append(Host.TakeOutput()).ToString();
         }
 
-        /// <summary>The admin config beside the add-in's assembly, pointing every endpoint at the service.</summary>
-        private static void WriteAdminConfig(string url)
+        private static string Base64(string text) { return Convert.ToBase64String(Encoding.UTF8.GetBytes(text)); }
+
+        /// <summary>The add-in's domain list (domains.xml) in a rules folder of this run, naming the WHOIS stand-in as the
+        /// WHOIS server of the TLDs the tests' addresses use, and the creation-date terms of its records beside it.</summary>
+        private string WriteDomainList(string whois)
+        {
+            string rules = Path.Combine(DataDir, "rules");
+            Directory.CreateDirectory(rules);
+            string tlds = string.Concat(new[] { "com", "net", "org", "uk", "example" }.Select(t => "<domain name=\"" + t + "\" whoisserver=\"" + whois + "\" />"));
+            File.WriteAllText(Path.Combine(rules, "domains.xml"), Base64("<domains><popular>" + tlds + "</popular><other><!-- none --></other><abused><!-- none --></abused></domains>"));
+            File.WriteAllText(Path.Combine(rules, "DomainCreationTerms.dat"), Base64(string.Join(Environment.NewLine, "Creation Date:", "created:", "Registered on:")));
+            return rules;
+        }
+
+        /// <summary>The admin config beside the add-in's assembly, pointing every endpoint at the service and the rules
+        /// folder (SafeSendersFileLocation) at the given one.</summary>
+        private static void WriteAdminConfig(string url, string rules)
         {
             var xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<MinoZoConfiguration>\n");
             foreach (string s in new[] { "RESTAPIEndpointAddress", "LargeMailEndpointAddress", "RESTPasswordEndpointAddress",
                 "RESTUserSettingsEndpointAddress", "RESTAccountAutoLoginEndpointAddress", "RESTSendToRDocsEndpointAddress",
                 "RESTAdvancedRSignEndpointAddress" })
                 xml.AppendFormat("  <setting name=\"{0}\" endpointAddress=\"{1}\" />\n", s, url);
-            xml.Append("</MinoZoConfiguration>\n");
+            xml.AppendFormat("  <setting name=\"SafeSendersFileLocation\" text=\"{0}\" />\n</MinoZoConfiguration>\n", rules);
             string dir = Path.GetDirectoryName(typeof(Connect).Assembly.Location);
-            File.WriteAllText(Path.Combine(dir, "MinoZoOfficeConfig.xml"), Convert.ToBase64String(Encoding.UTF8.GetBytes(xml.ToString())));
+            File.WriteAllText(Path.Combine(dir, "MinoZoOfficeConfig.xml"), Base64(xml.ToString()));
         }
 
         /// <summary>Runs one host command (see OutlookHost.Host.Usage); returns when it is done or a dialog waits.</summary>
@@ -185,6 +226,7 @@ namespace MinoZo.Tests
         {
             try { Host.Quit(); } catch (Exception) { }
             Service.Dispose();
+            Whois.Dispose();
         }
     }
 

@@ -269,22 +269,28 @@ namespace MinoZo.Tests
 
         // ---- job 12: the phishing warning on Reply/Forward
 
+        /// <summary>A message from the sender received into the Inbox and selected in the explorer.</summary>
+        private void ReceiveAndSelect(string sender, string subject)
+        {
+            string eml = Path.Combine(_f.DataDir, "whale.eml");
+            File.WriteAllText(eml, "From: Boss <" + sender + ">\r\nTo: test.user@example.com\r\nSubject: " + subject + "\r\n" +
+                "Date: Sun, 13 Dec 2026 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nPlease wire the money now.\r\n");
+            Run("receive " + eml);
+            int n; lock (_f.Host.Store.Sync) n = _f.Host.Store.Inbox.Messages.Count;
+            Run("select " + n);
+        }
+
         [Fact]
         public void ReplyToSuspiciousSenderWarnsCancelsAndTrustsASafeSender()
         {
             string sender = "ceo@whale-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".example";
-            string eml = Path.Combine(_f.DataDir, "whale.eml");
-            File.WriteAllText(eml, "From: Boss <" + sender + ">\r\nTo: test.user@example.com\r\nSubject: Urgent wire transfer\r\n" +
-                "Date: Sun, 13 Dec 2026 10:00:00 +0000\r\nContent-Type: text/plain\r\n\r\nPlease wire the money now.\r\n");
             string folder = Path.Combine(_f.DataDir, "senders-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Set("AntiWhalingPhishingAlert", true);
             Set("SafeSendersFileLocation", folder);
             var safe = GlobalList("SafeSendersList");
             _restore.Add(() => Ui(() => { foreach (var s in safe.Cast<object>().Where(x => Convert.ToString(x.GetType().GetProperty("Email", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(x)) == sender).ToList()) safe.Remove(s); return 0; }));
-            Run("receive " + eml);
-            int n; lock (_f.Host.Store.Sync) n = _f.Host.Store.Inbox.Messages.Count;
-            Run("select " + n);
+            ReceiveAndSelect(sender, "Urgent wire transfer");
 
             Assert.Contains("phishing", Run("reply"));
             Run("press Cancel");
@@ -299,6 +305,27 @@ namespace MinoZo.Tests
             var reply = Run("reply");
             Assert.DoesNotContain("phishing", reply);
             Assert.Contains("inspector: RE: Urgent wire transfer", reply);
+        }
+
+        /// <summary>The sender's domain rated by its age at the WHOIS stand-in (WhoisDomains.txt): created last week (a young
+        /// domain: warning), years ago (no dialog), unknown to it (no creation date: caution).</summary>
+        [Theory]
+        [InlineData("young-shop.example", "Warning: this message looks like a phishing attempt")]
+        [InlineData("old-bank.example", null)]
+        [InlineData("nobody-knows.example", "Caution: this message may be a phishing attempt")]
+        public void ReplyRatesTheSendersDomainByItsAgeAtWhois(string domain, string notice)
+        {
+            Set("AntiWhalingPhishingAlert", true);
+            ReceiveAndSelect("ceo@" + domain, "Domain age of " + domain);
+            string reply = Run("reply explorer");
+            Assert.True(SpinWait.SpinUntil(() => _f.Whois.Log.Contains(" " + domain + " -> "), 5000), "WHOIS was not asked");
+            if (notice == null) Assert.DoesNotContain("phishing", reply);
+            else
+            {
+                Assert.Contains(notice, reply);
+                Run("press OK");
+            }
+            Assert.True(WaitFor("inspector: RE: Domain age of " + Regex.Escape(domain)));
         }
     }
 }
