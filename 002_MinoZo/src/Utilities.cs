@@ -183,7 +183,8 @@ namespace MinoZo
                 }
                 XMLUtilities.GetSendByLanmeLioRulesSettings(sendByFile);
                 XMLUtilities.GetDomainAgesSettings(Path.Combine(rulesPath, Properties.Resources.Domains + Properties.Resources.XMLFileExtension));
-                XMLUtilities.GetDomainCreationDateTerms(Path.Combine(rulesPath, DomainCreationTermsFileName));
+                string termsFile = Path.Combine(rulesPath, DomainCreationTermsFileName);
+                XMLUtilities.GetDomainCreationDateTerms(File.Exists(termsFile) ? termsFile : Path.Combine(addinFolder, DomainCreationTermsFileName));
                 XMLUtilities.GetSafeSendersSettings(GetSafeSendersFile());
                 XMLUtilities.GetRightRecipientSafeSendersSettings(GetDefaultRightRecipientPath());
 
