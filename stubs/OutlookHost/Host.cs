@@ -477,12 +477,20 @@ namespace OutlookHost
 			if (withBody) Print("   body:\n" + Regex.Replace((m.Body ?? "").Replace("\r\n", "\n").TrimEnd(), "^", "   | ", RegexOptions.Multiline));
 		}
 
-		/// <summary>Another program using the add-in's COM object: COMAddIns("PribeDex.Connect").Object, method called by name.</summary>
-		void Api(string method, string[] args)
+		/// <summary>The add-in's COM object as another program gets it, COMAddIns("PribeDex.Connect").Object; null (reported) when unset.</summary>
+		object ComObject()
 		{
 			object index = App.AddIn.ProgId;
 			var obj = App.COMAddIns.Item(ref index).Object;
-			if (obj == null) { Print("COMAddIns(\"" + App.AddIn.ProgId + "\").Object is null"); return; }
+			if (obj == null) Print("COMAddIns(\"" + App.AddIn.ProgId + "\").Object is null");
+			return obj;
+		}
+
+		/// <summary>Another program using the add-in's COM object: COMAddIns("PribeDex.Connect").Object, method called by name.</summary>
+		void Api(string method, string[] args)
+		{
+			var obj = ComObject();
+			if (obj == null) return;
 			var m = obj.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(x => string.Equals(x.Name, method, StringComparison.OrdinalIgnoreCase) && x.GetParameters().Length == args.Length);
 			if (m == null) { Print("no method " + method + " with " + args.Length + " argument(s) on " + obj.GetType().FullName); return; }
 			var values = m.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType)).ToArray();
@@ -498,9 +506,8 @@ namespace OutlookHost
 		/// <summary>Another program subscribing to the COM object's events: each one is printed as it is raised ("index:id").</summary>
 		void Events()
 		{
-			object index = App.AddIn.ProgId;
-			var obj = App.COMAddIns.Item(ref index).Object;
-			if (obj == null) { Print("COMAddIns(\"" + App.AddIn.ProgId + "\").Object is null"); return; }
+			var obj = ComObject();
+			if (obj == null) return;
 			if (subscribed) { Print("already subscribed"); return; }
 			foreach (var e in obj.GetType().GetEvents())
 			{

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -70,10 +71,9 @@ namespace Whois
         {
             Dictionary<string, DateTime> domains = ReadDomains();
             StringBuilder text = new StringBuilder();
-            string stamp = DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'");
             if (!query.Contains("."))
             {
-                bool known = query != "" && new List<string>(domains.Keys).Exists(d => d.EndsWith("." + query));
+                bool known = query != "" && domains.Keys.Any(d => d.EndsWith("." + query));
                 text.Append("% IANA WHOIS server (stand-in)\r\n\r\n");
                 if (known)
                 {
@@ -100,7 +100,7 @@ namespace Whois
                 text.Append("No match for \"" + query.ToUpperInvariant() + "\".\r\n");
                 answer = "no match";
             }
-            text.Append(">>> Last update of whois database: " + stamp + " <<<\r\n");
+            text.Append(">>> Last update of whois database: " + DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'") + " <<<\r\n");
             return text.ToString();
         }
 
