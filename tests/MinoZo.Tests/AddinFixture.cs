@@ -187,6 +187,19 @@ namespace MinoZo.Tests
             lock (sent) return sent.ToList();
         }
 
+        /// <summary>Until disposed the timer's periodic sweep does not start (the start-up sweep and one under way are
+        /// waited out), so a test sees a send's Sent Items copies before a sweep turns them into the visible
+        /// "… - MinoZo Registered" copy.</summary>
+        public IDisposable HoldSweeps()
+        {
+            FieldInfo counter = typeof(Connect).GetField("_sentItemsScanCounter", Any);
+            Host.OnUi(() => { counter.SetValue(Host.AddIn, int.MinValue); return 0; });
+            Func<string, bool> on = name => (bool)Host.OnUi(() => typeof(Connect).GetField(name, Any).GetValue(Host.AddIn));
+            for (var end = DateTime.Now.AddSeconds(60); (on("_startup") || on("_inSweeper")) && DateTime.Now < end;) Thread.Sleep(100);
+            return new Release(() => Host.OnUi(() => { counter.SetValue(Host.AddIn, 0); return 0; }));
+        }
+        private sealed class Release : IDisposable { private readonly Action _a; public Release(Action a) { _a = a; } public void Dispose() { _a(); } }
+
         /// <summary>Closes, discarding them, the compose windows a test left open.</summary>
         public void CloseComposeWindows()
         {

@@ -110,6 +110,7 @@ namespace MinoZo.Tests
         public void SideNoteGoesToTheCheckedRecipientsAndIntoTheSentCopyWhenStored(bool store)
         {
             using (_d.Settings("StoreSideNote", store))
+            using (_f.HoldSweeps())
             {
                 var sent = _f.Delivered(() =>
                 {

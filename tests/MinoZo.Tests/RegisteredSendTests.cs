@@ -100,6 +100,7 @@ namespace MinoZo.Tests
             MinoZoSentItemsAddEventHandler sentItems = (s, e) => events.Add((string)s);
             com.MinoZoMAPISendEvent += outbox;
             com.MinoZoSentItemsAddEvent += sentItems;
+            var hold = _f.HoldSweeps();
             try
             {
                 _d.Run("compose to=alice@external.org; bob@other.net; carol@example.com;subject=Quarterly report;body=Numbers inside");
@@ -122,6 +123,7 @@ namespace MinoZo.Tests
             {
                 com.MinoZoMAPISendEvent -= outbox;
                 com.MinoZoSentItemsAddEvent -= sentItems;
+                hold.Dispose();
             }
         }
 
