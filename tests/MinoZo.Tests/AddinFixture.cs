@@ -196,9 +196,8 @@ namespace MinoZo.Tests
             Host.OnUi(() => { counter.SetValue(Host.AddIn, int.MinValue); return 0; });
             Func<string, bool> on = name => (bool)Host.OnUi(() => typeof(Connect).GetField(name, Any).GetValue(Host.AddIn));
             for (var end = DateTime.Now.AddSeconds(60); (on("_startup") || on("_inSweeper")) && DateTime.Now < end;) Thread.Sleep(100);
-            return new Release(() => Host.OnUi(() => { counter.SetValue(Host.AddIn, 0); return 0; }));
+            return new Undo(() => Host.OnUi(() => { counter.SetValue(Host.AddIn, 0); return 0; }));
         }
-        private sealed class Release : IDisposable { private readonly Action _a; public Release(Action a) { _a = a; } public void Dispose() { _a(); } }
 
         /// <summary>Closes, discarding them, the compose windows a test left open.</summary>
         public void CloseComposeWindows()
@@ -241,6 +240,9 @@ namespace MinoZo.Tests
             Whois.Dispose();
         }
     }
+
+    /// <summary>Runs its action when disposed: puts back what a test changed for a while.</summary>
+    internal sealed class Undo : IDisposable { private readonly Action _a; public Undo(Action a) { _a = a; } public void Dispose() { _a(); } }
 
     [CollectionDefinition("Addin")]
     public class AddinCollection : ICollectionFixture<AddinFixture> { }

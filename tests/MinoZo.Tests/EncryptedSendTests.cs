@@ -46,9 +46,8 @@ namespace MinoZo.Tests
                 old.Add(Tuple.Create(name, AddinFixture.Static("MinoZoSettingsProvider", name)));
                 AddinFixture.Static("MinoZoSettingsProvider", name, nameValuePairs[i + 1]);
             }
-            return new Restore(() => { foreach (var o in old) AddinFixture.Static("MinoZoSettingsProvider", o.Item1, o.Item2); });
+            return new Undo(() => { foreach (var o in old) AddinFixture.Static("MinoZoSettingsProvider", o.Item1, o.Item2); });
         }
-        private sealed class Restore : IDisposable { private readonly Action _a; public Restore(Action a) { _a = a; } public void Dispose() { _a(); } }
 
         /// <summary>The service account exists, is validated, has paid units, and the add-in holds its token.</summary>
         public void LogOn()

@@ -34,7 +34,6 @@ namespace MinoZo.Tests
         private static object Globals(string member) { object g = AddinFixture.Static("Connect", "Globals"); return g.GetType().GetProperty(member, Any).GetValue(g); }
         private static string SettingsFile { get { return (string)AddinFixture.Static("MinoZoSettingsProvider", "_filePath"); } }
         private static string Saved(string name) { return XDocument.Load(SettingsFile).Descendants("setting").First(e => (string)e.Attribute("name") == name).Value.Trim(); }
-        private sealed class Undo : IDisposable { private readonly Action _a; public Undo(Action a) { _a = a; } public void Dispose() { _a(); } }
 
         /// <summary>Saves the settings file now; Dispose writes it back and makes the add-in read it again.</summary>
         private IDisposable KeepSettings()
