@@ -393,12 +393,13 @@ namespace MinoZo
                                     bool hasInternalRecipients = ((!(String.IsNullOrEmpty(toInternal))) || (!(String.IsNullOrEmpty(ccInternal))) || (!(String.IsNullOrEmpty(bccInternal))));
                                     bool hasExternalRecipients = false;
                                     // External recipients are counted only for non-API sends with
-                                    // the non-register options. In every other case
+                                    // the non-register options, or for Send-button sends with
+                                    // internal sealing. In every other case
                                     // hasExternalRecipients stays false, even if the external
                                     // strings are set.
                                     if (!ExternalSendOptionsCallMade)
                                     {
-                                        if ((MinoZoSettingsProvider.NonRegisterInternal) || (MinoZoSettingsProvider.NonRegisterInternalExtended))
+                                        if ((MinoZoSettingsProvider.NonRegisterInternal) || (MinoZoSettingsProvider.NonRegisterInternalExtended) || ((_sendButtonClicked) && (MinoZoSettingsProvider.SendButtonSealInternal)))
                                         {
                                             hasExternalRecipients = ((!(String.IsNullOrEmpty(toExternal))) || (!(String.IsNullOrEmpty(ccExternal))) || (!(String.IsNullOrEmpty(bccExternal))));
                                         }

@@ -712,10 +712,7 @@ namespace MinoZo
                             superTip = Properties.Resources.SendAdvancedSignToolTip;
                             break;
                         case "MinoZoSendRegistered":
-                            // This reads the stored Globals.OutlookOffline flag rather than asking
-                            // Outlook. The tip can therefore differ from the enabled state, which
-                            // checks Utilities.IsOutlookOffline on every call.
-                            if (!Globals.OutlookOffline)
+                            if (!Utilities.IsOutlookOffline())
                             {
                                 superTip = Properties.Resources.SendRegisteredMessage;
                             }

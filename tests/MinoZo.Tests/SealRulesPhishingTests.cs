@@ -135,6 +135,20 @@ namespace MinoZo.Tests
             Assert.DoesNotMatch("delivered: \"external seal test\" to " + Regex.Escape(External) + " ->", _log.ToString());
         }
 
+        [Fact]
+        public void SendButtonSealInternalSendsTheSealDomainRecipientsThePlainCopy()
+        {
+            Set("SendButtonSeal", true);
+            Set("SendButtonSealInternal", true);
+            Set("ShowPricingInformationDialog", false);
+            Set("SendButtonSealDomains", "example.com");
+            Run("compose to=" + External + ";cc=colleague@example.com;subject=mixed seal test;body=hello");
+            Assert.Contains("cancelled", Run("send"));
+            AnswerDataShield();
+            Assert.True(WaitFor("delivered: \"mixed seal test\" to " + Regex.Escape(External) + "\\.\\S+ ->"), "no sealed copy was sent");
+            Assert.True(WaitFor("delivered: \"mixed seal test[^\"]*\" to colleague@example\\.com ->"), "no plain copy for the seal domain");
+        }
+
         // ---- job 10: the recommendation rules shipped with the add-in
 
         [Fact]

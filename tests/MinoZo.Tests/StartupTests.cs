@@ -83,7 +83,7 @@ namespace MinoZo.Tests
         [InlineData("ShowSendRegisteredButton=False", "MinoZo2007Group1 inspector", "visible=True", "visible=False")]
         [InlineData("ShowMinoZoUserInterface=False", "MinoZoSendRegistered inspector", "enabled=True", "enabled=False")]
         [InlineData("Offline", "MinoZoRSignButton explorer", "enabled=True", "enabled=False")]
-        [InlineData("Offline", "MinoZoSendRegistered inspector", "enabled=True", "enabled=False")]
+        [InlineData("Offline", "MinoZoSendRegistered inspector", "enabled=True supertip=\"Send this message registered", "enabled=False supertip=\"Outlook is offline.\"")]
         public void ControlStateFollowsSettingsAndOfflineState(string settings, string control, string before, string after)
         {
             Run("compose to=someone@example.org;subject=Ribbon;body=Hi");
