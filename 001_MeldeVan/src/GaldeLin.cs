@@ -360,9 +360,9 @@ namespace MeldeVan
                     regSubKey = regKeyBase.OpenSubKey(keys);
                     if (regSubKey != null)
                     {
-                        // If the key exists but has no Bitness value, ToString on null throws. The
-                        // catch then returns empty and the remaining views are not tried.
-                        bitness = regSubKey.GetValue("Bitness").ToString();
+                        // If the key exists but has no Bitness value, the read gives empty and the
+                        // remaining views are tried.
+                        bitness = Convert.ToString(regSubKey.GetValue("Bitness"));
                     }
                 }
 
@@ -373,7 +373,7 @@ namespace MeldeVan
                     regSubKey = regKeyBase.OpenSubKey(keys);
                     if (regSubKey != null)
                     {
-                        bitness = regSubKey.GetValue("Bitness").ToString();
+                        bitness = Convert.ToString(regSubKey.GetValue("Bitness"));
                     }
                 }
 
@@ -388,7 +388,7 @@ namespace MeldeVan
                         regSubKey = regKeyBase.OpenSubKey(keys);
                         if (regSubKey != null)
                         {
-                            bitness = regSubKey.GetValue("Platform").ToString();
+                            bitness = Convert.ToString(regSubKey.GetValue("Platform"));
                         }
                     }
                 }
@@ -400,7 +400,7 @@ namespace MeldeVan
                     regSubKey = regKeyBase.OpenSubKey(keys);
                     if (regSubKey != null)
                     {
-                        bitness = regSubKey.GetValue("Platform").ToString();
+                        bitness = Convert.ToString(regSubKey.GetValue("Platform"));
                     }
                 }
 

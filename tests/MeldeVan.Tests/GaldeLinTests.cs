@@ -32,7 +32,7 @@ namespace MeldeVan.Tests
         private static void ClearOutlookKeys()
         {
             Registry.ClassesRoot.DeleteSubKeyTree("Outlook.Application", false);
-            foreach (string v in new[] { "12.0", "16.0" })
+            foreach (string v in new[] { "12.0", "16.0", "ClickToRun" })
                 Registry.LocalMachine.DeleteSubKeyTree(@"Software\Microsoft\Office\" + v, false);
         }
 
@@ -41,7 +41,7 @@ namespace MeldeVan.Tests
             using (var k = Registry.ClassesRoot.CreateSubKey(@"Outlook.Application\CurVer"))
                 k.SetValue(null, "Outlook.Application." + version);
             using (var k = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Office\" + version + @".0\Outlook"))
-                k.SetValue("Bitness", bitness);
+                if (bitness != null) k.SetValue("Bitness", bitness);
         }
 
         private bool Installed()
@@ -78,6 +78,15 @@ namespace MeldeVan.Tests
                 System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(installer, new object[] { state });
             var ex = Assert.Throws<System.Configuration.Install.InstallException>(() => installer.Install(state));
             Assert.Equal(new System.Resources.ResourceManager("GaldeLin.Properties.Resources", typeof(GaldeLin).Assembly).GetString("WrongBitness"), ex.Message);
+        }
+
+        [Fact]
+        public void SixtyFourBitClickToRunOutlookWithoutABitnessValueStopsTheInstall()
+        {
+            SetOutlook("16", null);
+            using (var k = Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Office\ClickToRun\Configuration"))
+                k.SetValue("Platform", "x64");
+            Assert.Equal(1, InstallHost.Program.Install(_assembly));
         }
 
         [Theory]
