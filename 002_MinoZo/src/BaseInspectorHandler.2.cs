@@ -20,7 +20,7 @@ namespace MinoZo
         /// </summary>
         protected bool DoSendRegistered()
         {
-            // Set for the whole call and cleared only at the very end. Other handlers can read it
+            // Set for the whole call and cleared when the call ends. Other handlers can read it
             // to tell that a registered send is under way.
             Connect.Globals.InSendRegistered = true;
             bool returnValue = true;
@@ -331,6 +331,7 @@ namespace MinoZo
                                     if (!sizeWarningShown)
                                     {
                                         PKIWarningForm attachSizeWarning = new PKIWarningForm(Properties.Resources.MessageSizeWarningHTML, Properties.Resources.MessageSizeWarningCaption, Properties.Resources.MessageSizeWarningInfoURL);
+                                        attachSizeWarning.ShowDialog(_win);
                                         attachSizeWarning.Dispose();
                                         attachSizeWarning = null;
                                         _noCancelDialog = true;
@@ -634,6 +635,7 @@ namespace MinoZo
                                                             else
                                                             {
                                                                 MessageBox.Show(_win, Properties.Resources.EsignoffNeedsAttachment, Properties.Resources.MinoZo, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                                                result = DialogResult.Cancel;
                                                                 _noCancelDialog = true;
                                                                 returnValue = false;
                                                             }
@@ -844,6 +846,7 @@ namespace MinoZo
                                                         else
                                                         {
                                                             PKIWarningForm attachSizeWarning = new PKIWarningForm(Properties.Resources.MessageSizeWarningHTML, Properties.Resources.MessageSizeWarningCaption, Properties.Resources.MessageSizeWarningInfoURL);
+                                                            attachSizeWarning.ShowDialog(_win);
                                                             attachSizeWarning.Dispose();
                                                             attachSizeWarning = null;
                                                             _noCancelDialog = true;
@@ -1601,17 +1604,17 @@ namespace MinoZo
                                                                         xPostRegistrationHeader.AppendFormat(Properties.Resources.XRPostRDocsSecurityLevel, (int)_rDocsAccessControl);
                                                                     }
                                                                     xPostRegistrationHeader.AppendLine();
-                                                                    string startDate = DateTime.Now.ToUniversalTime().ToString("MM/dd/yyyy");
+                                                                    string startDate = DateTime.Now.ToUniversalTime().ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                                                     xPostRegistrationHeader.AppendFormat(Properties.Resources.XRPostRDocsSetStart, startDate);
                                                                     xPostRegistrationHeader.AppendLine();
                                                                     if (sendOptionsForm != null)
                                                                     {
-                                                                        string expiryDate = DateTime.Now.ToUniversalTime().AddDays(sendOptionsForm.RDocsContentProtectionDays).ToString("MM/dd/yyyy");
+                                                                        string expiryDate = DateTime.Now.ToUniversalTime().AddDays(sendOptionsForm.RDocsContentProtectionDays).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                                                         xPostRegistrationHeader.AppendFormat(Properties.Resources.XRPostRDocsSetExpiry, expiryDate);
                                                                     }
                                                                     else
                                                                     {
-                                                                        string expiryDate = DateTime.Now.ToUniversalTime().AddDays(MinoZoSettingsProvider.RDocsExpirationDays).ToString("MM/dd/yyyy");
+                                                                        string expiryDate = DateTime.Now.ToUniversalTime().AddDays(MinoZoSettingsProvider.RDocsExpirationDays).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                                                         xPostRegistrationHeader.AppendFormat(Properties.Resources.XRPostRDocsSetExpiry, expiryDate);
                                                                     }
                                                                     xPostRegistrationHeader.AppendLine();
@@ -1960,6 +1963,11 @@ namespace MinoZo
                                                                             sealedFilePath = Path.ChangeExtension(emlFilePath, Properties.Resources.SealedExtension);
                                                                             // File.Copy does not overwrite, so a leftover sealed
                                                                             // file with the same name makes this throw.
+                                                                            if (!MinoZoSettingsProvider.EncryptionMethodPassword)
+                                                                            {
+                                                                                newMail.Save();
+                                                                                newMail.SaveAs(emlFilePath, Redemption.rdoSaveAsType.olRFC822);
+                                                                            }
                                                                             File.Copy(emlFilePath, sealedFilePath);
                                                                             string sealedContents;
                                                                             using (StreamReader reader = new StreamReader(sealedFilePath))
@@ -2757,6 +2765,7 @@ namespace MinoZo
                     mailForOutbox = null;
                     Utilities.DisposeCOMObject(internalMail);
                     internalMail = null;
+                    Connect.Globals.InSendRegistered = false;
                 }
             }
             else

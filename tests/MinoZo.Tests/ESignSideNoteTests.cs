@@ -62,6 +62,23 @@ namespace MinoZo.Tests
         }
 
         [Fact]
+        public void ESignOnlyWithoutOfficeOrPdfAttachmentWarnsAndSendsNoCopy()
+        {
+            using (_d.Settings("eSignOffOnlyEnabled", true, "eSignOffOnlyService", "HandSign", "eSignOffNeedsAttachment", true,
+                "BccSender", true, "BccAddress", "archive@example.org"))
+            {
+                string text = null;
+                var sent = _f.Delivered(() =>
+                {
+                    text = _d.ComposeAndClick("to=bob@example.org;subject=Sign only;body=No document");
+                    _d.Press("OK");
+                });
+                Assert.Contains("eSign needs at least one attachment", text);
+                Assert.Empty(sent);
+            }
+        }
+
+        [Fact]
         public void ApiESignOptionSendsHandSign()
         {
             _d.LogOn();

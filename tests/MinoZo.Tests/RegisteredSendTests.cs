@@ -187,12 +187,20 @@ namespace MinoZo.Tests
         [InlineData("PurviewWarningText1", "subject=S;body=Hi", "purview", "OK", false)]
         [InlineData("WarningPKICompatibility", "subject=S;body=Hi", "smime", "OK", false)]
         [InlineData("TooManyRecipients", "subject=S;body=Hi", "101", "OK", false)]
+        [InlineData("MessageSizeWarningCaption", "subject=S;body=Hi", "26MB", "OK", false)]
         public void PreSendChecksWarnAndBlockOrContinue(string warningText, string compose, string setup, string answer, bool continues)
         {
             _d.LogOn();
-            RegisteredDriver.With(new object[] { "ShowAttachmentWarning", true, "PurviewEnabled", setup == "purview", "PurviewRequired", setup == "purview", "PurviewLabels", "Confidential" }, () =>
+            RegisteredDriver.With(new object[] { "ShowAttachmentWarning", true, "PurviewEnabled", setup == "purview", "PurviewRequired", setup == "purview", "PurviewLabels", "Confidential",
+                "LargeMailAutosendDefault", setup == "26MB", "LargeMailAutosendSize", 100 }, () =>
             {
                 int n = setup == "101" ? 101 : 1;
+                if (setup == "26MB")
+                {
+                    string big = System.IO.Path.Combine(_f.DataDir, "big.bin");
+                    using (var file = System.IO.File.Create(big)) file.SetLength(26 * 1048576);
+                    compose += ";attach=" + big;
+                }
                 _d.Run("compose to=" + string.Join("; ", Enumerable.Range(0, n).Select(i => "p" + i + "@external.org")) + ";" + compose);
                 if (setup == "smime") _f.Host.OnUi(() => ((OfficeStandIn.OutlookInspector)_f.Host.App.ActiveInspector()).Mail.MessageClass = RegisteredDriver.Resource("MessageClassSMIME"));
                 string warning = _d.Run("click MinoZoSendRegistered inspector");

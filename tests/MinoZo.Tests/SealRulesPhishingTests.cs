@@ -112,11 +112,13 @@ namespace MinoZo.Tests
         // ---- job 10: the Send button seal
 
         [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void SendButtonSealSendsExternalMailSealedAndInternalMailAsItIs(bool pricing)
+        [InlineData(false, true)]
+        [InlineData(true, true)]
+        [InlineData(false, false)]
+        public void SendButtonSealSendsExternalMailSealedAndInternalMailAsItIs(bool pricing, bool passwordMethod)
         {
             Set("SendButtonSeal", true);
+            Set("EncryptionMethodPassword", passwordMethod);
             Set("ShowPricingInformationDialog", pricing);
             Set("SendButtonSealDomains", "example.com");
             Compose("colleague@example.com", "internal seal test", "hello");
