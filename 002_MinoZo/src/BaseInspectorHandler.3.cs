@@ -1103,9 +1103,9 @@ namespace MinoZo
                         CI = CI.Substring(0, CI.Length - 10);
 
                     // The criterion compares the same property on other items with the value read
-                    // from this mail, and that value is quoted as it stands. A value containing a
-                    // single quote therefore changes the criterion text.
-                    string criteria = "http://schemas.microsoft.com/mapi/proptag/0x0E1D001F = '" + folderEntryID + "'";
+                    // from this mail. Single quotes in that value are doubled, so the quoted
+                    // value stays intact in the criterion text.
+                    string criteria = "http://schemas.microsoft.com/mapi/proptag/0x0E1D001F = '" + folderEntryID.Replace("'", "''") + "'";
 
                     // Fills in the shared search properties object rather than a new one, so the
                     // values set here replace whatever a previous search left in it before
