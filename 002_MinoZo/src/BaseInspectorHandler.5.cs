@@ -395,6 +395,9 @@ namespace MinoZo
 								strTo = "";
 								strCC = "";
 								strBCC = "";
+								strInternalTo = "";
+								strInternalCc = "";
+								strInternalBcc = "";
 								break;
 							}
 						}
@@ -450,6 +453,9 @@ namespace MinoZo
 				strTo = "";
 				strCC = "";
 				strBCC = "";
+				strInternalTo = "";
+				strInternalCc = "";
+				strInternalBcc = "";
 			}
 			finally
 			{
@@ -631,6 +637,9 @@ namespace MinoZo
 								strTo = "";
 								strCC = "";
 								strBCC = "";
+								strInternalTo = "";
+								strInternalCc = "";
+								strInternalBcc = "";
 								break;
 							}
 						}
@@ -681,6 +690,9 @@ namespace MinoZo
 				strTo = "";
 				strCC = "";
 				strBCC = "";
+				strInternalTo = "";
+				strInternalCc = "";
+				strInternalBcc = "";
 			}
 			finally
 			{

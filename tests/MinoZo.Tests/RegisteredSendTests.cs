@@ -179,6 +179,25 @@ namespace MinoZo.Tests
         }
 
         /// <summary>Job 11: each check shows its warning; the blocking ones stop the send, the others let SendOptionsFull open.</summary>
+        /// <summary>An address that fails the check stops the whole send: the recipients in the NonRegisterInternal domains
+        /// get no plain copy either.</summary>
+        [Fact]
+        public void InvalidRecipientStopsThePlainCopyToo()
+        {
+            _d.LogOn();
+            RegisteredDriver.With(new object[] { "NonRegisterInternal", true, "NonRegisterInternalDomains", "example.com", "DataShieldEnabled", false }, () =>
+            {
+                _d.Run("compose to=c@example.com; bad..dots@external.org;subject=Invalid;body=Hi");
+                var sent = _f.Delivered(() =>
+                {
+                    Assert.Contains("valid", _d.Run("click MinoZoSendRegistered inspector"));
+                    for (int i = 0; i < 4 && !_d.Dialog().Contains("no dialog open"); i++)
+                        _d.PressAndConfirm(_d.Dialog().Contains("button \"Send\"") ? "Send" : "OK");
+                });
+                Assert.Empty(sent);
+            });
+        }
+
         [Theory]
         [InlineData("LabelBlankSubject", "subject=;body=Hi", "", "Send Anyway", true)]
         [InlineData("LabelBlankSubject", "subject=;body=Hi", "", "Don't Send", false)]
