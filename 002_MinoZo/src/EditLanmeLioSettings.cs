@@ -332,7 +332,7 @@ namespace MinoZo
 					// The service writes its message straight into _errorMessage through the out
 					// parameter.
 					UpdateDetailsResponse res = this._api.UpdateUserAccount(this.textBoxFirstName.Text, this.textBoxLastName.Text,"", out this._errorMessage);
-					if (res != null && !string.IsNullOrEmpty(this._errorMessage))
+					if (res != null && string.IsNullOrEmpty(this._errorMessage))
 					{
 						bUpdated = true;
 					}

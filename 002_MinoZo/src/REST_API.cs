@@ -384,8 +384,8 @@ namespace MinoZo
         }
 
         /// <summary>
-        /// Changes the account's names (and its password when one is given). On success message
-        /// holds the service's confirmation.
+        /// Changes the account's names (and its password when one is given). message holds the
+        /// error text, and is empty on success.
         /// </summary>
         internal UpdateDetailsResponse UpdateUserAccount(string firstName, string lastName, string password, out string message)
         {
@@ -395,10 +395,6 @@ namespace MinoZo
                 LastName = lastName,
                 Password = password
             }), true, out message);
-            if (response != null)
-            {
-                message = response.Message ?? "";
-            }
             return response;
         }
         #endregion

@@ -153,9 +153,6 @@ namespace MinoZo
 
         [DataMember(Name = "LastName")]
         public string LastName { get; set; }
-
-        [DataMember(Name = "Message")]
-        public string Message { get; set; }
     }
 
     [DataContract]
