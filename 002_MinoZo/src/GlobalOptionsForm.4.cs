@@ -546,6 +546,7 @@ namespace MinoZo
 					for (int i = 0; i < listViewLanmeLioDomain.SelectedItems.Count; i++)
 					{
 						validRule = true;
+						email = "";
 						emailDomain = listViewLanmeLioDomain.SelectedItems[i].Text.ToLower();
 						if (emailDomain.Contains("@"))
 						{
@@ -704,6 +705,7 @@ namespace MinoZo
 					for (int i = 0; i < listViewRRSafeSenders.SelectedItems.Count; i++)
 					{
 						validRule = true;
+						email = "";
 						// Same parsing as the send-by rules: lowercase, split on "@", and a domain
 						// without "." is skipped rather than reported.
 						emailDomain = listViewRRSafeSenders.SelectedItems[i].Text.ToLower();
