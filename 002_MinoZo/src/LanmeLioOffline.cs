@@ -50,9 +50,9 @@ namespace MinoZo {
       // show "don't show this dialog again" checkbox?
       if (MinoZoSettingsProvider.ShowOfflineDialog) {
         checkBoxDoNotShowAgain.Visible = true;
-        // Pre-checked, so accepting with OK or Enter turns this dialog off unless the user
-        // unchecks the box first.
-        checkBoxDoNotShowAgain.Checked = true;
+        // Left unchecked, so accepting with OK or Enter keeps this dialog on unless the user
+        // checks the box first.
+        checkBoxDoNotShowAgain.Checked = false;
       }
       else {
         checkBoxDoNotShowAgain.Visible = false;

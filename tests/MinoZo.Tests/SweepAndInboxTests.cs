@@ -137,7 +137,7 @@ namespace MinoZo.Tests
 		}
 
 		[Fact]
-		public void OfflineFirstTickShowsOfflineDialogOnceAndSavesDontShow()
+		public void OfflineFirstTickShowsOfflineDialogUntilDontShowIsChecked()
 		{
 			var ns = (OutlookNameSpace)_f.Host.App.GetNamespace("MAPI");
 			bool show = (bool)Setting("ShowOfflineDialog");
@@ -148,7 +148,13 @@ namespace MinoZo.Tests
 				RearmFirstTick();
 				string dialog = "";
 				Wait(() => (dialog = _f.Run("dialog")).Contains("(modal)"));
-				Assert.Contains("checkbox \"Don't show this again\" [x]", dialog);
+				Assert.Contains("checkbox \"Don't show this again\" [ ]", dialog);
+				_f.Run("press OK");
+				AfterFirstTick();
+				Assert.True((bool)Setting("ShowOfflineDialog"));
+				RearmFirstTick();
+				Wait(() => _f.Run("dialog").Contains("(modal)"));
+				_f.Run("press Don't show this again");
 				_f.Run("press OK");
 				AfterFirstTick();
 				Assert.False((bool)Setting("ShowOfflineDialog"));
