@@ -323,6 +323,7 @@ namespace MinoZo
           frm.Dispose();
           frm = null;
         }
+        ResetAccountStatus();
         SetLoginButtonState();
       }
       catch (Exception ex) {
@@ -656,6 +657,7 @@ namespace MinoZo
 
       private void textBoxLargeMailEmailAddress_TextChanged(object sender, EventArgs e)
     {
+       ResetAccountStatus();
        SetLoginButtonState();
     }
     #endregion
@@ -795,15 +797,24 @@ namespace MinoZo
       Logger.LogException(_ex, _errorMessage);
     }
 
+    private void ResetAccountStatus()
+    {
+      _status = null;
+      _registered = false;
+      _validated = false;
+      _canResendValidation = false;
+      _allowed = false;
+      _loggedIn = false;
+    }
+
     private void SetLoginButtonState()
     {
       try {
         // While a login is running, every action except Cancel is disabled.
         if (!_working) {
           string message = "";
-          // Account status is fetched once per dialog and then cached. Later edits to the address
-          // do not query the server again, and registered, validated and can-resend keep their
-          // first values.
+          // Account status is fetched for the current address and then cached until the address
+          // changes or the registration wizard runs.
           if (_status == null && !string.IsNullOrEmpty(textBoxLargeMailEmailAddress.Text)) {
             if (_status == null) {
               _status = _api.GetAccountStatus(textBoxLargeMailEmailAddress.Text, out message);

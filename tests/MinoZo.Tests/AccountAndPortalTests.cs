@@ -167,6 +167,20 @@ namespace MinoZo.Tests
             finally { Setting("RESTAPIEndpointAddress", old); }
         }
 
+        /// <summary>An address typed into the login dialog is asked about anew: a registered, validated one may log in.</summary>
+        [Fact]
+        public void LoginDialogAsksAboutTheAddressTyped()
+        {
+            _f.ValidatedAccount();
+            Run("compose to=bob@example.org;subject=Account;body=x");
+            Assert.Contains("button \"Log In\" (disabled)", Run("click MinoZoSendRegistered inspector"));
+            Run("type textBoxLargeMailEmailAddress " + AddinFixture.Email);
+            Run("type textBoxLargeMailPassword " + AddinFixture.Password);
+            string dialog = Run("dialog");
+            Assert.Contains("button \"Log In\"", dialog);
+            Assert.DoesNotContain("button \"Log In\" (disabled)", dialog);
+        }
+
         [Fact]
         public void ExpiredTokenIsRenewedWithTheStoredCredentials()
         {
