@@ -78,6 +78,7 @@ namespace MinoZo
 				{
 					_streamWriter.Flush();
 					_streamWriter.Close();
+					_streamWriter = null;
 				}
 
 				InitLogger();
@@ -96,7 +97,7 @@ namespace MinoZo
 			// Reset _noStack without fail!
 			_noStack = false;
 
-			// Verbose messages pass for every configured level, including None. NoStack only
+			// Verbose messages pass only for the Verbose and NoStack levels. NoStack only
 			// arises through the LoggingLevel setter, because SetLoggingLevel never produces it.
 			bool logThisMessage = true;
 
@@ -167,19 +168,19 @@ namespace MinoZo
 							logThisMessage = true;
 							break;
 						case eLogLevel.Error:
-							logThisMessage = true;
+							logThisMessage = false;
 							break;
 						case eLogLevel.Info:
-							logThisMessage = true;
+							logThisMessage = false;
 							break;
 						case eLogLevel.None:
-							logThisMessage = true;
+							logThisMessage = false;
 							break;
 						case eLogLevel.Verbose:
 							logThisMessage = true;
 							break;
 						case eLogLevel.Warning:
-							logThisMessage = true;
+							logThisMessage = false;
 							break;
 						default:
 							logThisMessage = true;
@@ -380,6 +381,10 @@ namespace MinoZo
 			sb.AppendLine();
 
 			// Write to the log file.
+			if (_streamWriter == null)
+			{
+				return;
+			}
 			_streamWriter.WriteLine(sb.ToString());
 			// Flushing after every entry keeps the file current even if the process ends without
 			// running the finalizer.
