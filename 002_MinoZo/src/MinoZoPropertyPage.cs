@@ -125,6 +125,10 @@ namespace MinoZo
         {
             GlobalOptionsForm goform = new GlobalOptionsForm(false);
             DialogResult dr = goform.ShowDialog(this);
+            if (dr == DialogResult.OK)
+            {
+                SetDirty();
+            }
             // ShowDialog does not dispose the form, so it is disposed here.
             goform.Dispose();
             goform = null;
