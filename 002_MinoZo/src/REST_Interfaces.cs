@@ -120,7 +120,7 @@ namespace MinoZo
                 _Default_REST_Password_Endpoint = "https://password.mailer.example",
                 _Default_REST_Report_Upload_Endpoint = "https://reportsapi.vendor.example",
                 _Production_REST_RSign_API_Endpoint = "https://app.signing.example",
-                _Staging_REST_RSign_API_Endpoint = "http://staging.vendor.example",
+                _Staging_REST_RSign_API_Endpoint = "https://staging.vendor.example",
                 _Default_REST_EKey_Exchange_Endpoint = "https://auth.vendor.example",
                 _REST_EKey_Exchange_URI = "/api/v1/auth/ekeyexchange",
                 _REST_UserApplicationSettings_Endpoint = "https://portalapi.vendor.example",
