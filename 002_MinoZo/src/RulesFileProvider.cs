@@ -76,15 +76,14 @@ namespace MinoZo
             return returnDocument;
         }
         /// <summary>
-        /// Calls GetRootNode, which appends a new empty container, so the node returned here is the
-        /// first container and not the one just added.
+        /// Reads the root element without appending anything and returns its first container.
         /// </summary>
         private XmlNode GetFirstChildNode()
         {
             XmlNode node = null;
             try
             {
-                XmlNode root = GetRootNode();
+                XmlNode root = _xmlDocument.SelectSingleNode(_rootNodeName);
                 node = root.FirstChild;
             }
             catch (Exception ex)
@@ -330,14 +329,14 @@ namespace MinoZo
         {
             bool bResult = true;
             string escapedValue = XMLUtilities.XMLEscape(attributeValue);
-            string xPath = string.Format("{0}[@{1}='{2}']", _childNodeName, attributeName, escapedValue);
+            string xPath = string.Format("{0}[@{1}='{2}']", _nodeName, attributeName, escapedValue);
             try
             {
                 XmlNode firstNode = GetFirstChildNode();
                 if (firstNode != null)//remove the flagged nodes
                 {
-                    // The XPath is relative to the first container, so it matches only elements
-                    // named like the container that sit inside it.
+                    // The XPath is relative to the first container, so it matches only rule
+                    // elements that sit inside it.
                     XmlNode foundNode = firstNode.SelectSingleNode(xPath);
                     if (foundNode != null)
                     {
