@@ -39,7 +39,7 @@ namespace MinoZo
         /// <summary>
         /// The first alternative is an unbroken 15-digit number; the others allow 4-6-5 groupings.
         /// </summary>
-        private const string _ContainsAmex = @"(3[47][0-9]{13})|(3[47][0-9]{2}-\d{6}-\d{5})|(3[47][0-9]{2}\d{6} \d{5})";
+        private const string _ContainsAmex = @"(3[47][0-9]{13})|(3[47][0-9]{2}-\d{6}-\d{5})|(3[47][0-9]{2} \d{6} \d{5})";
         /// <summary>
         /// {0} is filled by string.Format with the rule word inserted as regex text, not escaped.
         /// This is what lets a "#" that was turned into \d act as a digit wildcard.
@@ -177,10 +177,9 @@ namespace MinoZo
                     for (var i = 1; i <= attachments.Count; i++)
                     {
                         doc = attachments[i];
-                        // Substring(1) strips the leading dot. A file name without an extension
-                        // gives "" here, Substring(1) throws, and the outer catch ends rule
-                        // evaluation with whatever results exist so far.
-                        string extension = Path.GetExtension(doc.FileName).Substring(1); // we want without '.'
+                        // TrimStart strips the leading dot. A file name without an extension
+                        // gives "" here.
+                        string extension = Path.GetExtension(doc.FileName).TrimStart('.'); // we want without '.'
                         if (!string.IsNullOrEmpty(attachmentType))
                         {
                             // Extensions and names are joined with ';', so a Contains rule can
@@ -275,6 +274,10 @@ namespace MinoZo
                                         // digit replacement skips it, and is then restored as a
                                         // literal "#".
                                         word = word.Replace(@"\#", "~~~~");
+                                        if (word.Contains("#"))
+                                        {
+                                            hasWildcard = true;
+                                        }
                                         word = word.Replace("#", @"\d");
                                         word = word.Replace("~~~~", "#");
                                     }

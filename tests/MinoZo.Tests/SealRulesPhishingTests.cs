@@ -206,6 +206,17 @@ namespace MinoZo.Tests
             Run("press OK");
         }
 
+        /// <summary>An attached file without an extension is no bar to the rules: the recommendation still comes.</summary>
+        [Fact]
+        public void AttachmentWithoutExtensionStillGetsTheRecommendation()
+        {
+            string file = Path.Combine(_f.DataDir, "README");
+            File.WriteAllText(file, "notes");
+            Compose(External, "Confidential attachment test", "hello;attach=" + file);
+            Assert.Contains("AI Recommends", Run("send"));
+            Run("press OK");
+        }
+
         /// <summary>Each kind of recommendation has its dialog: side note (E), e-sign alone (C), encryption with e-sign (dual),
         /// encryption of a mail with a small PDF while RDocs units remain (RDocs).</summary>
         [Theory]
