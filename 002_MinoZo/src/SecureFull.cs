@@ -418,6 +418,7 @@ namespace MinoZo
                     radioButtonManuallySendPassword.Enabled = false;
 
                     textBoxPassword.Enabled = false;
+                    pictureBoxEncryptionEye.Enabled = false;
                 }
                 else
                 {
@@ -434,6 +435,7 @@ namespace MinoZo
                     }
 
                     textBoxPassword.Enabled = true;
+                    pictureBoxEncryptionEye.Enabled = true;
                 }
 
                 // The box text has not changed on a mode switch, so the Send rule from TextChanged
