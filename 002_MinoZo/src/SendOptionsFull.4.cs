@@ -217,9 +217,8 @@ namespace MinoZo
                 this.Cursor = Cursors.WaitCursor;
                 bool readyToClose = true;
 
-                // flag_PasswordLength is never set true in this method, so this branch never shows
-                // the minimum-size warning; a failed password check closes nothing and shows no
-                // message.
+                // flag_PasswordLength is set true only when a custom password fails validation,
+                // which selects the minimum-size warning at the end of this method.
                 if(checkBoxLargeMail.Checked)
                 {
                     //Check if any attachments to send. If none preset a warning.
@@ -309,7 +308,7 @@ namespace MinoZo
                                 }
                                 else
                                 {
-                                    flag_PasswordLength = false;
+                                    flag_PasswordLength = true;
                                 }
                             }
                         }
