@@ -647,15 +647,15 @@ namespace MinoZo
                 if (_clientReferenceCodeList != null)
                 {
                     // An array of length 0, or of length 1 whose only slot is null, counts as no
-                    // codes and resets the list to null. Anything longer is added as is, and the
-                    // null slots left by rejected entries go in with it.
+                    // codes and resets the list to null. Anything longer is added without the
+                    // null slots left by rejected entries.
                     if (_clientReferenceCodeList.Length <= 1 && (_clientReferenceCodeList.Length != 1 || _clientReferenceCodeList[0] == null))
                     {
                         _clientReferenceCodeList = null;
                     }
                     else
                     {
-                        comboBoxClientCode.Items.AddRange(_clientReferenceCodeList);
+                        comboBoxClientCode.Items.AddRange(Array.FindAll(_clientReferenceCodeList, s => s != null));
                     }
                 }
                 // Setting Sorted after AddRange reorders the items alphabetically. The text is
