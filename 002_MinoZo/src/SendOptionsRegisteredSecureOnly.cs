@@ -122,6 +122,10 @@ namespace MinoZo
             // This runs after the preselect step, so a configured custom password replaces
             // whatever text the preselect left in the box.
             InitPasswordStuff();
+            if (radioButtonEncrypt.Checked)
+            {
+                textBoxPassword_TextChanged(null, null);
+            }
         }
 
         void InitEventHandlers()
