@@ -275,8 +275,7 @@ namespace MinoZo
             //get the last signature image
             string outPath = Path.Combine(Utilities.GetTempFolder(), Resources.LastSignaturePadImage);
 
-            // The method always returns the temp path, even when it throws, so the file there may
-            // be missing or left over from an earlier call.
+            // The method returns the temp path on success and null when building the image fails.
             try
             {
                 // get the name
@@ -337,6 +336,7 @@ namespace MinoZo
             catch (Exception e)
             {
                 Logger.LogException(e, e.Message);
+                outPath = null;
             }
 
             return outPath;
