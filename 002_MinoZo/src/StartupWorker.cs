@@ -1338,15 +1338,15 @@ namespace MinoZo
 
                                         if (emailItem.BodyFormat == 1)
                                         {
-                                            hiddenSentMail.Body = hiddenSentMail.Body;
+                                            hiddenSentMail.Body = emailItem.Body;
                                         }
                                         else if (emailItem.BodyFormat == 3)
                                         {
-                                            hiddenSentMail.RTFBody = hiddenSentMail.RTFBody;
+                                            hiddenSentMail.RTFBody = emailItem.RTFBody;
                                         }
                                         else
                                         {
-                                            hiddenSentMail.HTMLBody = hiddenSentMail.HTMLBody;
+                                            hiddenSentMail.HTMLBody = emailItem.HTMLBody;
                                         }
 
                                         try
