@@ -117,7 +117,7 @@ namespace MinoZo
 		{
 			bool result = true;
 			string xmlvalue = XMLUtilities.XMLEscape(attributeValue);
-			string query = string.Format("{0}[@{1}='{2}']", _childNodeName, attributeName, xmlvalue);
+			string query = string.Format("{0}[@{1}='{2}']", _nodeName, attributeName, xmlvalue);
 			try
 			{
         // Only the root's first child element is searched, so entries under any later child
@@ -196,9 +196,9 @@ namespace MinoZo
 			XmlNode node = null;
 			try
 			{
-				XmlNode n = GetRootNode();
-				// GetRootNode appends a new empty child, so FirstChild is the earliest child
-				// element, not the one just added.
+				XmlNode n = _xmlDocument.SelectSingleNode(_rootNodeName);
+				// The root element is looked up without appending, so FirstChild is the earliest
+				// child element.
 				node = n.FirstChild;
       }
 			catch (Exception ex)
