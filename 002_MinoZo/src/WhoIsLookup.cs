@@ -38,8 +38,16 @@ namespace MinoZo
             if (DataInfo != null)
             {
               creationDate = DataInfo.CreationDate;
-              result = WhoIsUtilities.GetDomainAge(creationDate, out domainAgeCategory);
-              DataInfo.DomainAge = result;
+              if (creationDate == DateTime.MinValue)
+              {
+                result = DataInfo.DomainAge;
+                domainAgeCategory = DataInfo.Age;
+              }
+              else
+              {
+                result = WhoIsUtilities.GetDomainAge(creationDate, out domainAgeCategory);
+                DataInfo.DomainAge = result;
+              }
             }
             else
               Logger.LogInfo(eLogLevel.Info, "info == null");
@@ -62,6 +70,7 @@ namespace MinoZo
             if (ageList == DomainAgeList.Abused)
             {
               domainAgeCategory = Ages.alarm;
+              DataInfo.Age = domainAgeCategory;
               WhoIsUtilities.AddToWhoIsDataList(DataInfo);
             }
             else

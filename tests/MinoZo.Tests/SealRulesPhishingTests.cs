@@ -354,5 +354,29 @@ namespace MinoZo.Tests
             }
             Assert.True(WaitFor("inspector: RE: Domain age of " + Regex.Escape(domain)));
         }
+
+        /// <summary>A sender under a TLD of the abuse list is warned of at every reply, also when a list of the domains
+        /// file is empty.</summary>
+        [Fact]
+        public void ReplyToASenderUnderAnAbusedTldWarnsEveryTime()
+        {
+            string tld = new string(Guid.NewGuid().ToString("N").Substring(0, 8).Select(c => (char)('a' + c % 26)).ToArray());
+            string folder = Path.Combine(_f.DataDir, "domains-" + tld);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "domains.xml"), Convert.ToBase64String(Encoding.UTF8.GetBytes("<domains><popular><domain name=\"example\" whoisserver=\""
+                + _f.Whois.Address + "\" /></popular><other></other><abused><domain name=\"" + tld + "\" whoisserver=\"" + _f.Whois.Address + "\" /></abused></domains>")));
+            Set("SafeSendersFileLocation", folder);
+            _restore.Add(ReloadRules);
+            ReloadRules();
+            Set("AntiWhalingPhishingAlert", true);
+            ReceiveAndSelect("ceo@shop." + tld, "Abused TLD " + tld);
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Contains("Warning: this message looks like a phishing attempt", Run("reply explorer"));
+                Run("press OK");
+                Assert.True(WaitFor("inspector: RE: Abused TLD " + tld));
+                Run("close");
+            }
+        }
     }
 }
