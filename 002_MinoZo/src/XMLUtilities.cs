@@ -1152,7 +1152,7 @@ namespace MinoZo
 				XmlNodeList badNodes = ReturnNodeList(bad);
 				XmlNodeList otherNodes = ReturnNodeList(other);
 
-				foreach (XmlNode node in legitNodes)
+				foreach (XmlNode node in legitNodes ?? legit.ChildNodes)
 				{
 					// Comment nodes and elements with other names are skipped.
 					if (node.NodeType != XmlNodeType.Comment &&
@@ -1210,7 +1210,7 @@ namespace MinoZo
 					}
 				}
 
-				foreach (XmlNode node in otherNodes)
+				foreach (XmlNode node in otherNodes ?? other.ChildNodes)
 				{
 					if (node.NodeType != XmlNodeType.Comment &&
 					    node.Name.Equals(MinoZo.Properties.Resources.DomainAttributename, StringComparison.CurrentCultureIgnoreCase))
@@ -1263,7 +1263,7 @@ namespace MinoZo
 					}
 				}
 
-				foreach (XmlNode node in badNodes)
+				foreach (XmlNode node in badNodes ?? bad.ChildNodes)
 				{
 					if (node.NodeType != XmlNodeType.Comment &&
 					    node.Name.Equals(MinoZo.Properties.Resources.DomainAttributename, StringComparison.CurrentCultureIgnoreCase))
