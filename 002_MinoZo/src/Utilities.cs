@@ -16,8 +16,9 @@ namespace MinoZo
 {
     /// <summary>
     /// Static helpers used across the add-in. This piece: files and paths, encodings and
-    /// passwords, language and environment. Utilities.2.cs holds the mail helpers and
-    /// Utilities.3.cs the service account, the registration data and the inbox/sent-items work.
+    /// passwords, language and environment. Utilities.Mail.cs holds the mail helpers and
+    /// Utilities.AccountAndFolders.cs the service account, the registration data and the
+    /// inbox/sent-items work.
     /// Every member catches and logs its own exceptions unless noted.
     /// </summary>
     internal static partial class Utilities

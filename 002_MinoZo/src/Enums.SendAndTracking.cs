@@ -62,7 +62,7 @@ namespace MinoZo
 	}
 
 	/// <summary>
-	/// The active tracking settings hold these codes (GlobalOptionsForm.6.cs): alert colours 0-6
+	/// The active tracking settings hold these codes (GlobalOptionsForm.TrackingRDocsLanguages.cs): alert colours 0-6
 	/// with 6 for green, yellow and red; notification and throttle as combo box indexes.
 	/// </summary>
 	internal enum ActiveTrackingIncludeAlert : int
@@ -105,7 +105,7 @@ namespace MinoZo
 namespace MinoZoOutlookAddin
 {
 	/// <summary>
-	/// Named only by an alias in SendOptionsFull.3.cs; no member is used.
+	/// Named only by an alias in SendOptionsFull.ThreatIntelAndLinks.cs; no member is used.
 	/// </summary>
 	internal enum RPdfPlugInType
 	{

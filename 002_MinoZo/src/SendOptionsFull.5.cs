@@ -1,8 +1,0 @@
-using System.Windows.Forms;
-
-namespace MinoZo
-{
-    internal partial class SendOptionsFull : Form
-    {
-    }
-}
