@@ -14,8 +14,8 @@ using Xunit.Abstractions;
 namespace MinoZo.Tests
 {
     /// <summary>
-    /// Job 18 (the service account: log on, register, validate, reset password, display name, log out) and job 19 (web-portal
-    /// pages). Each test is its own Outlook user (a fresh address), starts logged out with no stored credentials, and puts the
+    /// The service account (log on, register, validate, reset password, display name, log out) and the web-portal
+    /// pages. Each test is its own Outlook user (a fresh address), starts logged out with no stored credentials, and puts the
     /// account settings, the token and the user back afterwards. The browser is a stand-in xdg-open on PATH that records the URL.
     /// </summary>
     [Collection("Addin")]
@@ -66,10 +66,10 @@ namespace MinoZo.Tests
             Environment.SetEnvironmentVariable("PATH", _oldPath);
         }
 
-        // ---- job 18
+        // ---- the service account
 
         [Fact]
-        public void Job18_RegisterValidateLogInRestoreEditAndLogOut()
+        public void RegisterValidateLogInRestoreEditAndLogOut()
         {
             Assert.Contains("A login is required", _f.StartText);
             Run("compose to=bob@example.org;subject=Account;body=x");
@@ -196,10 +196,10 @@ namespace MinoZo.Tests
             Assert.Contains(Token.GetType().GetProperty("AccessToken").GetValue(Token).ToString(), (string)Setting("LargeMailAuthenticationToken"));
         }
 
-        // ---- job 19
+        // ---- web-portal pages
 
         [Fact]
-        public void Job19_PortalAndProductLinksOpenInTheBrowser()
+        public void PortalAndProductLinksOpenInTheBrowser()
         {
             CreateAccount();
             LogIn();

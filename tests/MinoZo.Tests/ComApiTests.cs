@@ -7,7 +7,7 @@ using Xunit.Abstractions;
 
 namespace MinoZo.Tests
 {
-    /// <summary>Jobs 21 and 22: another program using COMAddIns("PribeDex.Connect").Object.</summary>
+    /// <summary>The COM API: another program using COMAddIns("PribeDex.Connect").Object.</summary>
     [Collection("Addin")]
     public class ComApiTests : IDisposable
     {

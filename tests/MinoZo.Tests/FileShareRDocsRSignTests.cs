@@ -17,8 +17,8 @@ using Res = MinoZo.Properties.Resources;
 namespace MinoZo.Tests
 {
     /// <summary>
-    /// Jobs 7 (large attachments through File Share), 8 (Send to RDocs, Control with RDocs) and 9 (the explorer's
-    /// RSign button), run from the host against the service stand-in. The browser is a stand-in xdg-open on PATH
+    /// Large attachments through File Share, Send to RDocs and Control with RDocs, and the explorer's
+    /// RSign button, run from the host against the service stand-in. The browser is a stand-in xdg-open on PATH
     /// that records the URL it is given. Settings, units and the token a test changes are put back afterwards.
     /// </summary>
     [Collection("Addin")]
@@ -62,10 +62,10 @@ namespace MinoZo.Tests
             Environment.SetEnvironmentVariable("PATH", _oldPath);
         }
 
-        // ---- job 7: File Share
+        // ---- File Share
 
         [Fact]
-        public void Job7_LargeAttachmentIsSharedAndTheSentCopyLinksIt()
+        public void LargeAttachmentIsSharedAndTheSentCopyLinksIt()
         {
             LogOn();
             string file = BigFile();
@@ -92,7 +92,7 @@ namespace MinoZo.Tests
         [Theory]
         [InlineData("refused")]
         [InlineData("unreachable")]
-        public void Job7_FailedShareIsToldAndTheMailCanBeReopened(string failure)
+        public void FailedShareIsToldAndTheMailCanBeReopened(string failure)
         {
             LogOn();
             if (failure == "refused")
@@ -116,10 +116,10 @@ namespace MinoZo.Tests
             Assert.Equal(Path.GetFileName(file), _f.Host.OnUi(() => _f.Host.App.InspectorList.List.Single(i => i.IsOpen && i.Mail.Subject == subject).Mail.Message.Attachments.Single().FileName));
         }
 
-        // ---- job 8: RDocs
+        // ---- RDocs
 
         [Fact]
-        public void Job8_SendToRDocsUploadsOpensTheDocumentAndDeletesTheDraft()
+        public void SendToRDocsUploadsOpensTheDocumentAndDeletesTheDraft()
         {
             LogOn(rdocsUnits: 3);
             string subject = "RDocs " + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -146,7 +146,7 @@ namespace MinoZo.Tests
         [Theory]
         [InlineData("body")]
         [InlineData("subject")]
-        public void Job8_RDocsLimitsExceededShowTheNoticeAndUploadNothing(string tooLong)
+        public void RDocsLimitsExceededShowTheNoticeAndUploadNothing(string tooLong)
         {
             LogOn(rdocsUnits: 3);
             string subject = tooLong == "subject" ? "Long " + new string('s', 100) : "Long body";
@@ -161,7 +161,7 @@ namespace MinoZo.Tests
         }
 
         [Fact]
-        public void Job8_ControlWithRDocsSendsThroughTheRDocsSuffix()
+        public void ControlWithRDocsSendsThroughTheRDocsSuffix()
         {
             LogOn(rdocsUnits: 3);
             var sent = new List<StoreMessage>();
@@ -180,13 +180,13 @@ namespace MinoZo.Tests
             Assert.Equal("bob@example.org" + Res.RDocsEmailAppender, delivered.Recipients.Single().Address);
         }
 
-        // ---- job 9: RSign
+        // ---- RSign
 
         [Theory]
         [InlineData("offline")]
         [InlineData("online")]
         [InlineData("token expired")]
-        public void Job9_RSignButton(string state)
+        public void RSignButton(string state)
         {
             LogOn();
             Set("RESTAdvancedRSignEndpointAddress", _f.Service.Url);

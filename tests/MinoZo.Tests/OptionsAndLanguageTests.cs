@@ -18,7 +18,7 @@ using Xunit.Abstractions;
 
 namespace MinoZo.Tests
 {
-    /// <summary>Jobs 16 (options dialog), 17 (Outlook's options page) and 20 (languages).</summary>
+    /// <summary>The options dialog, Outlook's options page and the languages.</summary>
     [Collection("Addin")]
     public class OptionsAndLanguageTests
     {
@@ -77,7 +77,7 @@ namespace MinoZo.Tests
         }
         private T Control<T>(string name) where T : Control { return Ui(() => (T)_f.Host.TopDialog().Controls.Find(name, true).First()); }
 
-        // ---- job 16
+        // ---- the options dialog
 
         [Fact]
         public void BackstageButtonOpensTheOptionsWithAPanePerNodeAndChangesEnableApply()
@@ -245,7 +245,7 @@ namespace MinoZo.Tests
                 }
         }
 
-        // ---- job 17
+        // ---- Outlook's options page
 
         [Fact]
         public void OptionsPagesAddAddsThePageWhoseButtonOpensTheOptions()
@@ -261,7 +261,7 @@ namespace MinoZo.Tests
             finally { CleanUp(); Ui(() => { page.Dispose(); return 0; }); }
         }
 
-        // ---- job 20
+        // ---- languages
 
         /// <summary>The add-in holds a token of the test account; returns a token of the test's own.</summary>
         private string LogOn()

@@ -10,7 +10,7 @@ using Xunit.Abstractions;
 
 namespace MinoZo.Tests
 {
-    /// <summary>The registered send as the user runs it (job 3, its pre-send checks of job 11) and from the COM API (jobs 21, 22).</summary>
+    /// <summary>The registered send as the user runs it (with its pre-send checks) and from the COM API.</summary>
     internal sealed class RegisteredDriver
     {
         private readonly AddinFixture _f;
@@ -178,7 +178,7 @@ namespace MinoZo.Tests
             });
         }
 
-        /// <summary>Job 11: each check shows its warning; the blocking ones stop the send, the others let SendOptionsFull open.</summary>
+        /// <summary>The pre-send checks: each check shows its warning; the blocking ones stop the send, the others let SendOptionsFull open.</summary>
         /// <summary>An address that fails the check stops the whole send: the recipients in the NonRegisterInternal domains
         /// get no plain copy either.</summary>
         [Fact]

@@ -12,7 +12,7 @@ using Xunit.Abstractions;
 
 namespace MinoZo.Tests
 {
-    /// <summary>Jobs 10 (Send-button seal, LanmeLio Recommends rules) and 12 (phishing warning on Reply/Forward).</summary>
+    /// <summary>The Send-button seal, the LanmeLio Recommends rules and the phishing warning on Reply/Forward.</summary>
     [Collection("Addin")]
     public class SealRulesPhishingTests : IDisposable
     {
@@ -109,7 +109,7 @@ namespace MinoZo.Tests
             _out.WriteLine(_log.Append(_f.Host.TakeOutput()).ToString());
         }
 
-        // ---- job 10: the Send button seal
+        // ---- the Send button seal
 
         [Theory]
         [InlineData(false, true)]
@@ -151,7 +151,7 @@ namespace MinoZo.Tests
             Assert.True(WaitFor("delivered: \"mixed seal test[^\"]*\" to colleague@example\\.com ->"), "no plain copy for the seal domain");
         }
 
-        // ---- job 10: the recommendation rules shipped with the add-in
+        // ---- the recommendation rules shipped with the add-in
 
         [Fact]
         public void RecommendationAcceptedResendsWithTheOptionAndIsCounted()
@@ -294,7 +294,7 @@ namespace MinoZo.Tests
             else Assert.Contains("delivered: \"send-by test\" to " + External + " ->", _log.ToString());
         }
 
-        // ---- job 12: the phishing warning on Reply/Forward
+        // ---- the phishing warning on Reply/Forward
 
         /// <summary>A message from the sender received into the Inbox and selected in the explorer.</summary>
         private void ReceiveAndSelect(string sender, string subject)

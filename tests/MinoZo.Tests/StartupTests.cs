@@ -16,7 +16,7 @@ using R = MinoZo.Properties.Resources;
 
 namespace MinoZo.Tests
 {
-    /// <summary>Jobs 1 (start), 2 (ribbon), 13 (compose windows) and 23 (shut down).</summary>
+    /// <summary>Start, the ribbon, compose windows and shut down.</summary>
     [Collection("Addin")]
     public class StartupTests : IDisposable
     {
@@ -151,7 +151,7 @@ namespace MinoZo.Tests
             Assert.NotSame(old, WrapperOf(insp));
         }
 
-        /// <summary>Job 23 in a process of its own (the add-in keeps static state): quit runs the shutdown callbacks once and closes cleanly.</summary>
+        /// <summary>Shut down in a process of its own (the add-in keeps static state): quit runs the shutdown callbacks once and closes cleanly.</summary>
         [Fact]
         public void QuitShutsDownOnceAndCleanly()
         {

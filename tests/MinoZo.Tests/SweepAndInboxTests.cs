@@ -10,7 +10,7 @@ using Xunit.Abstractions;
 
 namespace MinoZo.Tests
 {
-	/// <summary>Job 14 (the timer's start-up work and sweeps) and job 15 (sorting mail as it arrives in the Inbox).</summary>
+	/// <summary>The timer's start-up work and sweeps, and sorting mail as it arrives in the Inbox.</summary>
 	[Collection("Addin")]
 	public class SweepAndInboxTests : IDisposable
 	{

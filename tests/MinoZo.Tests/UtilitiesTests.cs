@@ -7,7 +7,7 @@ using R = MinoZo.Properties.Resources;
 
 namespace MinoZo.Tests
 {
-    /// <summary>The rules the jobs rest on (issue 8): checksums, encodings, the registration data, passwords, addresses and domains.</summary>
+    /// <summary>The rules the jobs rest on: checksums, encodings, the registration data, passwords, addresses and domains.</summary>
     [Collection("Addin")]
     public class UtilitiesTests
     {
