@@ -12,8 +12,7 @@ namespace MinoZo
     internal static class RDOUtils
     {
         /// <summary>
-        /// Character offsets into a hex entry ID string. The methods below repeat the same values
-        /// as local numbers.
+        /// Character offsets into a hex entry ID string.
         /// </summary>
         private const int DL_ID_LENGTH = 0x4e;
         private const int DL_ID_START_INDEX = 0x48;
@@ -29,8 +28,8 @@ namespace MinoZo
         /// </summary>
         internal static string ArrayToString(object input)
         {
-            string str2;
-            string str = className + "ArrayToString";
+            string result;
+            string methodName = className + "ArrayToString";
             string strPropValue = string.Empty;
             int index = 0;
             try
@@ -50,16 +49,16 @@ namespace MinoZo
                         strPropValue = strPropValue + ("0" + Convert.ToByte(objArray[index]).ToString("X")).Substring(("0" + Convert.ToByte(objArray[index]).ToString("X")).Length - 2);
                     }
                 }
-                str2 = strPropValue;
+                result = strPropValue;
             }
             catch (Exception exception)
             {
                 // On failure the hex built so far is returned, so a bad element part-way through
                 // gives a truncated string, not an empty one.
                 Logger.LogException(exception, new object[] { "ArrayToString" });
-                str2 = strPropValue;
+                result = strPropValue;
             }
-            return str2;
+            return result;
         }
 
         /// <summary>
@@ -78,7 +77,7 @@ namespace MinoZo
                 mail[PR_InetMailOverrideFormat] = 0x160000;
                 // 2 is EDITOR_FORMAT_HTML, so the editor format matches the HTML body format set
                 // above.
-                mail[PR_MSG_EDITOR_FORMAT] = 2;
+                mail[PR_MSG_EDITOR_FORMAT] = EDITOR_FORMAT_HTML;
                 // Turning TNEF off makes the message go out as plain MIME rather than a
                 // TNEF-wrapped message.
                 mail[UseTNEF] = false;
@@ -96,7 +95,7 @@ namespace MinoZo
         /// </summary>
         internal static object GetPropValue(object value, int propType)
         {
-            string str = className + "GetPropValue";
+            string methodName = className + "GetPropValue";
             try
             {
                 if (propType.Equals((int)PropType.PT_BOOLEAN))
@@ -143,119 +142,119 @@ namespace MinoZo
         /// </summary>
         internal static object GetRowValue(object row, int propTag)
         {
-            string str = className + "GetRowValue";
-            object obj2 = null;
-            int num = 0;
+            string methodName = className + "GetRowValue";
+            object value = null;
+            int propType = 0;
             // The low 16 bits of a MAPI property tag hold its type. For example PR_SUBJECT 3604510
             // is 0x0037001E, which masks to 0x1E, a PT_STRING8 string.
-            num = propTag & 0xffff;
+            propType = propTag & 0xffff;
             try
             {
                 // Types not listed here (currency, float, multi-valued and so on) fall through, so
                 // the method returns null for them.
-                switch (num)
+                switch (propType)
                 {
-                    case 11:
+                    case PT_BOOLEAN:
                         // Types are matched by CLR type name. A value whose runtime type does not
                         // match the tag's type gets a neutral default: false, "", 0,
                         // DateTime.MinValue or "".
                         if (row.GetType().Name.Equals("Boolean", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToBoolean(row);
+                            value = Convert.ToBoolean(row);
                         }
                         else
                         {
-                            obj2 = false;
+                            value = false;
                         }
                         break;
 
                     // PT_STRING8 (0x1E) and PT_UNICODE (0x1F) both come back as a .NET string.
-                    case 0x1e:
-                    case 0x1f:
+                    case PT_STRING8:
+                    case PT_UNICODE:
                         if (row.GetType().Name.Equals("String", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToString(row);
+                            value = Convert.ToString(row);
                         }
                         else
                         {
-                            obj2 = "";
+                            value = "";
                         }
                         break;
 
                     // PT_I2 (2) and PT_LONG (3) share this branch; the boxed CLR type, not the
                     // tag, decides whether Int16, Int32 or Int64 is returned.
-                    case 2:
-                    case 3:
+                    case PT_I2:
+                    case PT_LONG:
                         if (row.GetType().Name.Equals("Int16", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToInt16(row);
+                            value = Convert.ToInt16(row);
                         }
                         else if (row.GetType().Name.Equals("Int32", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            int num2 = Convert.ToInt32(row);
+                            int intValue = Convert.ToInt32(row);
                             // A table cell for a missing property can hold the error code 8004010F
                             // (MAPI_E_NOT_FOUND) instead of a value. ToString("X") of that
                             // negative Int32 gives exactly "8004010F", and it is reported as 0 so
                             // callers do not mistake it for data.
-                            if (num2.ToString("X").Equals("8004010F", StringComparison.CurrentCultureIgnoreCase))
+                            if (intValue.ToString("X").Equals("8004010F", StringComparison.CurrentCultureIgnoreCase))
                             {
-                                obj2 = 0;
+                                value = 0;
                             }
                             else
                             {
-                                obj2 = num2;
+                                value = intValue;
                             }
                         }
                         else if (row.GetType().Name.Equals("Int64", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToInt64(row);
+                            value = Convert.ToInt64(row);
                         }
                         else
                         {
-                            obj2 = 0;
+                            value = 0;
                         }
                         break;
 
-                    case 5:
+                    case PT_DOUBLE:
                         if (row.GetType().Name.Equals("Double", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToDouble(row);
+                            value = Convert.ToDouble(row);
                         }
                         else if (row.GetType().Name.Equals("Single", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToSingle(row);
+                            value = Convert.ToSingle(row);
                         }
                         else
                         {
-                            obj2 = 0;
+                            value = 0;
                         }
                         break;
 
-                    case 0x40:
+                    case PT_SYSTIME:
                         if (row.GetType().Name.Equals("DateTime", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Convert.ToDateTime(row);
+                            value = Convert.ToDateTime(row);
                         }
                         else
                         {
-                            obj2 = DateTime.MinValue;
+                            value = DateTime.MinValue;
                         }
                         break;
 
                     // Binary cells may arrive as object[] or byte[], and both become a hex string.
                     // Other shapes give "".
-                    case 0x102:
+                    case PT_BINARY:
                         if (row.GetType().Name.Equals("Object[]", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = ArrayToString(row);
+                            value = ArrayToString(row);
                         }
                         else if (row.GetType().Name.Equals("Byte[]", StringComparison.CurrentCultureIgnoreCase))
                         {
-                            obj2 = Utilities.ByteArrayToHex(row as byte[]);
+                            value = Utilities.ByteArrayToHex(row as byte[]);
                         }
                         else
                         {
-                            obj2 = "";
+                            value = "";
                         }
                         break;
                 }
@@ -266,7 +265,7 @@ namespace MinoZo
                 // nothing was assigned.
                 Logger.LogException(exception, new object[] { "GetRowValue" });
             }
-            return obj2;
+            return value;
         }
 
         /// <summary>
@@ -277,7 +276,7 @@ namespace MinoZo
         {
             // The default is true, so any exception or unreadable property leaves the attachment
             // counted as embedded, never as a real file.
-            bool flag = true;
+            bool isEmbedded = true;
             try
             {
                 // Embedded items, by-reference and OLE attachments, and anything with a
@@ -285,25 +284,25 @@ namespace MinoZo
                 // without reading further properties.
                 if (((att.Type != rdoAttachmentType.olEmbeddedItem) && (att.Type != rdoAttachmentType.olByReference)) && (((att.Type != rdoAttachmentType.olOLE) && string.IsNullOrEmpty(att.ContentLocation)) && string.IsNullOrEmpty(att.ContentID)))
                 {
-                    object obj2 = null;
+                    object attachMethod = null;
                     try
                     {
-                        obj2 = att[PR_ATTACH_METHOD];
+                        attachMethod = att[PR_ATTACH_METHOD];
                         // A PR_ATTACH_METHOD that is missing or not an int leaves the result at
                         // true.
-                        if ((obj2 != null) && obj2 is int)
+                        if ((attachMethod != null) && attachMethod is int)
                         {
-                            if ((((int)obj2) != 6) || (((int)obj2) != 5))
+                            if ((((int)attachMethod) != 6) || (((int)attachMethod) != 5))
                             {
-                                object obj3 = null;
+                                object attachFlags = null;
                                 try
                                 {
-                                    obj3 = att[PR_ATTACH_FLAGS];
+                                    attachFlags = att[PR_ATTACH_FLAGS];
                                     // An attachment is classed as a real file only when
                                     // PR_ATTACH_FLAGS is absent or is an int other than 4.
-                                    if ((((obj3 != null) && (obj3 is int)) && (((int)obj3) != 4)) || (obj3 == null))
+                                    if ((((attachFlags != null) && (attachFlags is int)) && (((int)attachFlags) != 4)) || (attachFlags == null))
                                     {
-                                        flag = false;
+                                        isEmbedded = false;
                                     }
                                 }
                                 catch
@@ -321,7 +320,7 @@ namespace MinoZo
             {
                 Logger.LogException(exception, new object[] { exception.Message });
             }
-            return flag;
+            return isEmbedded;
         }
 
         /// <summary>
@@ -330,26 +329,25 @@ namespace MinoZo
         /// </summary>
         internal static bool IsUnicodeStore(RDOFolder folder)
         {
-            bool flag = true;
+            bool isUnicode = true;
             try
             {
                 // A missing PR_STORE_SUPPORT_MASK or a non-int value throws here, and the catch
                 // treats the store as non-Unicode.
-                int num = (int)folder[PR_STORE_SUPPORT_MASK];
+                int supportMask = (int)folder[PR_STORE_SUPPORT_MASK];
                 // 0x40000 is STORE_UNICODE_OK (262144); the store is Unicode only when that bit is
                 // set in the support mask.
-                int num2 = num & 0x40000;
-                if (num2 == 0x40000)
+                if ((supportMask & STORE_UNICODE_OK) == STORE_UNICODE_OK)
                 {
-                    return flag;
+                    return isUnicode;
                 }
-                flag = false;
+                isUnicode = false;
             }
             catch
             {
-                flag = false;
+                isUnicode = false;
             }
-            return flag;
+            return isUnicode;
         }
 
         /// <summary>
@@ -358,31 +356,31 @@ namespace MinoZo
         /// </summary>
         internal static int NonEmbeddedAttachmentsCount(RDOAttachments atts)
         {
-            int num = 0;
-            RDOAttachment objectToRelease = null;
+            int count = 0;
+            RDOAttachment attachment = null;
             try
             {
                 // Redemption collections are 1-based, so the loop runs from 1 to Count inclusive.
                 // Count is read again on every pass.
                 for (int i = 1; i <= atts.Count; i++)
                 {
-                    objectToRelease = atts[i];
-                    if ((objectToRelease != null) && !IsEmbeddedAttachment(objectToRelease))
+                    attachment = atts[i];
+                    if ((attachment != null) && !IsEmbeddedAttachment(attachment))
                     {
-                        num++;
+                        count++;
                     }
                     // Each attachment's COM reference is released inside the loop so wrappers do
                     // not build up on messages with many attachments.
-                    Marshal.ReleaseComObject(objectToRelease);
-                    objectToRelease = null;
+                    Marshal.ReleaseComObject(attachment);
+                    attachment = null;
                 }
-                return num;
+                return count;
             }
             catch (Exception exception)
             {
                 // On failure the count reached so far is returned.
                 Logger.LogException(exception, new object[] { exception.Message });
-                return num;
+                return count;
             }
         }
 
@@ -392,7 +390,7 @@ namespace MinoZo
         /// </summary>
         internal static int MinoZo_Property_Tag(RDOFolder folder)
         {
-            int num = 0;
+            int propTag = 0;
             try
             {
                 // The named property is resolved with PT_UNICODE on Unicode stores and with
@@ -402,14 +400,14 @@ namespace MinoZo
                 {
                     return GetPropTag(folder, "PribeDexSentMail", PropType.PT_UNICODE);
                 }
-                num = GetPropTag(folder, "PribeDexSentMail", PropType.PT_STRING8);
+                propTag = GetPropTag(folder, "PribeDexSentMail", PropType.PT_STRING8);
             }
             catch (Exception exception)
             {
                 // Returns 0 when the name cannot be resolved.
                 Logger.LogException(exception, new object[] { exception.Message });
             }
-            return num;
+            return propTag;
         }
 
         internal static string MinoZo_DASL_Property_Tag(RDOFolder folder)
@@ -484,14 +482,13 @@ namespace MinoZo
                         ProcessMembers(members, ref memberAddresses);
                         members = null;
                         addressEntry = null;
-                        string str2 = Properties.Resources.RecipientsSeparator;
+                        string separator = Properties.Resources.RecipientsSeparator;
                         // Each member is appended as separator plus address, so the combined
                         // string always starts with one separator. Removing it here gives "a",
                         // separator, "b" rather than separator, "a", separator, "b".
-                        if (memberAddresses.StartsWith(str2))
+                        if (memberAddresses.StartsWith(separator))
                         {
-                            string str4 = memberAddresses.Substring(str2.Length);
-                            memberAddresses = str4;
+                            memberAddresses = memberAddresses.Substring(separator.Length);
                         }
                     }
                 }
@@ -522,11 +519,10 @@ namespace MinoZo
                         ProcessMembers(members, ref memberAddresses);
                         members = null;
                         addressEntry = null;
-                        string str2 = Properties.Resources.RecipientsSeparator;
-                        if (memberAddresses.StartsWith(str2))
+                        string separator = Properties.Resources.RecipientsSeparator;
+                        if (memberAddresses.StartsWith(separator))
                         {
-                            string str4 = memberAddresses.Substring(str2.Length);
-                            memberAddresses = str4;
+                            memberAddresses = memberAddresses.Substring(separator.Length);
                         }
                     }
                 }
@@ -545,9 +541,7 @@ namespace MinoZo
         internal static string ProcessPDL(RDORecipient recip)
         {
             string memberAddresses = "";
-            int index = 0x48;
-            int num2 = 0x4e;
-            string str2 = Properties.Resources.RecipientsSeparator;
+            string separator = Properties.Resources.RecipientsSeparator;
             try
             {
                 string entryID = recip.EntryID;
@@ -555,7 +549,7 @@ namespace MinoZo
                 // ID. The first 72 hex characters are skipped, and the length of Length minus 78
                 // ends 6 characters before the end. For example a 200-character ID gives
                 // characters 72 to 193. A shorter ID throws and the catch returns "".
-                string entryIdString = entryID.Substring(index, entryID.Length - num2);
+                string entryIdString = entryID.Substring(DL_ID_START_INDEX, entryID.Length - DL_ID_LENGTH);
                 // Without the global Outlook session the list cannot be opened, and "" is
                 // returned.
                 if (Connect.Globals != null)
@@ -567,10 +561,9 @@ namespace MinoZo
                         // SafeRecipient overload uses ProcessPDLMembers.
                         ProcessSafePDLMembers(outlookDL, ref memberAddresses);
                         outlookDL = null;
-                        if (memberAddresses.StartsWith(str2))
+                        if (memberAddresses.StartsWith(separator))
                         {
-                            string str5 = memberAddresses.Substring(str2.Length);
-                            memberAddresses = str5;
+                            memberAddresses = memberAddresses.Substring(separator.Length);
                         }
                     }
                 }
@@ -591,13 +584,11 @@ namespace MinoZo
         internal static string ProcessPDL(SafeRecipient recip)
         {
             string memberAddresses = "";
-            int index = 0x48;
-            int num2 = 0x4e;
-            string str2 = Properties.Resources.RecipientsSeparator;
+            string separator = Properties.Resources.RecipientsSeparator;
             try
             {
                 string entryID = recip.EntryID;
-                string entryIdString = entryID.Substring(index, entryID.Length - num2);
+                string entryIdString = entryID.Substring(DL_ID_START_INDEX, entryID.Length - DL_ID_LENGTH);
                 if (Connect.Globals != null)
                 {
                     DistListItem outlookDL = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(entryIdString, _missing);
@@ -605,10 +596,9 @@ namespace MinoZo
                     {
                         ProcessPDLMembers(outlookDL, ref memberAddresses);
                         outlookDL = null;
-                        if (memberAddresses.StartsWith(str2))
+                        if (memberAddresses.StartsWith(separator))
                         {
-                            string str5 = memberAddresses.Substring(str2.Length);
-                            memberAddresses = str5;
+                            memberAddresses = memberAddresses.Substring(separator.Length);
                         }
                     }
                 }
@@ -629,53 +619,51 @@ namespace MinoZo
         /// </summary>
         private static void ProcessMembers(RDOAddressEntries safAddressEntries, ref string memberAddresses)
         {
-            int num = 0;
-            RDOAddressEntries objectToRelease = null;
+            int count = 0;
+            RDOAddressEntries nestedMembers = null;
             RDOAddressEntry entry = null;
             DistListItem item = null;
-            string str = Properties.Resources.RecipientsSeparator;
+            string separator = Properties.Resources.RecipientsSeparator;
             if (safAddressEntries != null)
             {
                 try
                 {
                     // A failing Count is logged and treated as 0, so nothing is appended.
-                    num = safAddressEntries.Count;
+                    count = safAddressEntries.Count;
                 }
                 catch (Exception exception)
                 {
                     Logger.LogException(exception, new object[] { exception.Message });
-                    num = 0;
+                    count = 0;
                 }
             }
-            objectToRelease = null;
+            nestedMembers = null;
             entry = null;
             item = null;
-            str = Properties.Resources.RecipientsSeparator;
+            separator = Properties.Resources.RecipientsSeparator;
             try
             {
-                if (num > 0)
+                if (count > 0)
                 {
-                    int num2 = 0x48;
-                    int num3 = 0x4e;
                     // Address entries are 1-based; the loop covers 1 to Count inclusive.
-                    for (int i = 1; i <= num; i++)
+                    for (int i = 1; i <= count; i++)
                     {
                         entry = null;
                         item = null;
                         entry = safAddressEntries.Item(i);
                         if (entry != null)
                         {
-                            int num5 = entry.DisplayType;
+                            int displayType = entry.DisplayType;
                             // Nested address-book lists are expanded recursively into the same
                             // memberAddresses string, so their members appear in line at this
                             // position.
-                            if (num5 == Convert.ToInt32(OlDisplayType.olDistList))
+                            if (displayType == Convert.ToInt32(OlDisplayType.olDistList))
                             {
-                                objectToRelease = entry.Members;
-                                ProcessMembers(objectToRelease, ref memberAddresses);
-                                objectToRelease = null;
+                                nestedMembers = entry.Members;
+                                ProcessMembers(nestedMembers, ref memberAddresses);
+                                nestedMembers = null;
                             }
-                            else if (num5 == Convert.ToInt32(OlDisplayType.olPrivateDistList))
+                            else if (displayType == Convert.ToInt32(OlDisplayType.olPrivateDistList))
                             {
                                 if (Connect.Globals != null)
                                 {
@@ -683,7 +671,7 @@ namespace MinoZo
                                     string entryID = entry.EntryID;
                                     // A personal list inside a list is located with the same 72
                                     // and 78 offsets as in ProcessPDL.
-                                    entryIdString = entryID.Substring(num2, entryID.Length - num3);
+                                    entryIdString = entryID.Substring(DL_ID_START_INDEX, entryID.Length - DL_ID_LENGTH);
                                     item = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(entryIdString, _missing);
                                     ProcessPDLMembers(item, ref memberAddresses);
                                 }
@@ -696,33 +684,33 @@ namespace MinoZo
                             }
                             else
                             {
-                                string str2 = "";
-                                str2 = entry.SMTPAddress;
+                                string address = "";
+                                address = entry.SMTPAddress;
                                 // The SMTP address is preferred; the raw Address is used when
                                 // there is no SMTP address, for example for a non-Exchange entry.
-                                if (string.IsNullOrEmpty(str2))
+                                if (string.IsNullOrEmpty(address))
                                 {
-                                    str2 = entry.Address;
+                                    address = entry.Address;
                                 }
                                 // Every address is prefixed with the separator; the top-level
                                 // callers strip the first one.
-                                memberAddresses = memberAddresses + str + str2;
+                                memberAddresses = memberAddresses + separator + address;
                             }
                         }
                     }
                 }
                 return;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 // An exception stops the walk, but addresses already appended stay in
                 // memberAddresses.
-                Logger.LogException(exception2, new object[] { exception2.Message });
+                Logger.LogException(exception, new object[] { exception.Message });
                 return;
             }
             finally
             {
-                objectToRelease = null;
+                nestedMembers = null;
                 entry = null;
                 item = null;
             }
@@ -734,56 +722,54 @@ namespace MinoZo
         /// </summary>
         private static void ProcessMembers(AddressEntries safAddressEntries, ref string memberAddresses)
         {
-            int num = 0;
-            AddressEntries objectToRelease = null;
+            int count = 0;
+            AddressEntries nestedMembers = null;
             AddressEntry entry = null;
             DistListItem item = null;
-            string str = Properties.Resources.RecipientsSeparator;
+            string separator = Properties.Resources.RecipientsSeparator;
             if (safAddressEntries != null)
             {
                 try
                 {
-                    num = safAddressEntries.Count;
+                    count = safAddressEntries.Count;
                 }
                 catch (Exception exception)
                 {
                     Logger.LogException(exception, new object[] { exception.Message });
-                    num = 0;
+                    count = 0;
                 }
             }
-            objectToRelease = null;
+            nestedMembers = null;
             entry = null;
             item = null;
-            str = Properties.Resources.RecipientsSeparator;
+            separator = Properties.Resources.RecipientsSeparator;
             try
             {
-                if (num > 0)
+                if (count > 0)
                 {
-                    int num2 = 0x48;
-                    int num3 = 0x4e;
-                    for (int i = 1; i <= num; i++)
+                    for (int i = 1; i <= count; i++)
                     {
                         entry = null;
                         item = null;
                         entry = safAddressEntries.Item(i);
                         if (entry != null)
                         {
-                            int num5 = entry.DisplayType;
-                            if (num5 == Convert.ToInt32(OlDisplayType.olDistList))
+                            int displayType = entry.DisplayType;
+                            if (displayType == Convert.ToInt32(OlDisplayType.olDistList))
                             {
                                 // A Members value that is not an AddressEntries collection becomes
                                 // null, and the recursive call then appends nothing.
-                                objectToRelease = entry.Members as AddressEntries;
-                                ProcessMembers(objectToRelease, ref memberAddresses);
-                                objectToRelease = null;
+                                nestedMembers = entry.Members as AddressEntries;
+                                ProcessMembers(nestedMembers, ref memberAddresses);
+                                nestedMembers = null;
                             }
-                            else if (num5 == Convert.ToInt32(OlDisplayType.olPrivateDistList))
+                            else if (displayType == Convert.ToInt32(OlDisplayType.olPrivateDistList))
                             {
                                 if (Connect.Globals != null)
                                 {
                                     string entryIdString = "";
-                                    string iD = entry.ID;
-                                    entryIdString = iD.Substring(num2, iD.Length - num3);
+                                    string entryID = entry.ID;
+                                    entryIdString = entryID.Substring(DL_ID_START_INDEX, entryID.Length - DL_ID_LENGTH);
                                     item = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(entryIdString, _missing);
                                     ProcessPDLMembers(item, ref memberAddresses);
                                 }
@@ -794,27 +780,27 @@ namespace MinoZo
                             }
                             else
                             {
-                                string str2 = "";
-                                str2 = entry.SMTPAddress;
-                                if (string.IsNullOrEmpty(str2))
+                                string address = "";
+                                address = entry.SMTPAddress;
+                                if (string.IsNullOrEmpty(address))
                                 {
-                                    str2 = entry.Address;
+                                    address = entry.Address;
                                 }
-                                memberAddresses = memberAddresses + str + str2;
+                                memberAddresses = memberAddresses + separator + address;
                             }
                         }
                     }
                 }
                 return;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                Logger.LogException(exception2, new object[] { exception2.Message });
+                Logger.LogException(exception, new object[] { exception.Message });
                 return;
             }
             finally
             {
-                objectToRelease = null;
+                nestedMembers = null;
                 entry = null;
                 item = null;
             }
@@ -831,7 +817,7 @@ namespace MinoZo
             RDODistListItem rdoDL = null;
             RDOAddressEntry member = null;
             RDOAddressEntries members = null;
-            string str = Properties.Resources.RecipientsSeparator;
+            string separator = Properties.Resources.RecipientsSeparator;
             if (Connect.Globals != null)
             {
                 if (outlookDL != null)
@@ -857,44 +843,42 @@ namespace MinoZo
                         int memberCount = rdoDL.MemberCount;
                         if (memberCount > 0)
                         {
-                            int num2 = 0x48;
-                            int num3 = 0x4e;
                             for (int i = 1; i <= memberCount; i++)
                             {
                                 member = rdoDL.GetMember(i);
-                                int num5 = member.DisplayType;
+                                int displayType = member.DisplayType;
                                 // Nested address-book lists go through ProcessMembers, and nested
                                 // personal lists come back here recursively.
-                                if (num5 == Convert.ToInt32(OlDisplayType.olDistList))
+                                if (displayType == Convert.ToInt32(OlDisplayType.olDistList))
                                 {
                                     members = member.Members;
                                     ProcessMembers(members, ref memberAddresses);
                                 }
-                                else if (num5 == Convert.ToInt32(OlDisplayType.olPrivateDistList))
+                                else if (displayType == Convert.ToInt32(OlDisplayType.olPrivateDistList))
                                 {
-                                    string str2 = "";
-                                    string str3 = member.EntryID;
-                                    str2 = str3.Substring(num2, str3.Length - num3);
-                                    item = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(str2, _missing);
+                                    string entryIdString = "";
+                                    string entryID = member.EntryID;
+                                    entryIdString = entryID.Substring(DL_ID_START_INDEX, entryID.Length - DL_ID_LENGTH);
+                                    item = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(entryIdString, _missing);
                                     ProcessPDLMembers(item, ref memberAddresses);
                                 }
                                 else
                                 {
-                                    string str4 = "";
-                                    str4 = member.SMTPAddress;
-                                    if (string.IsNullOrEmpty(str4))
+                                    string address = "";
+                                    address = member.SMTPAddress;
+                                    if (string.IsNullOrEmpty(address))
                                     {
-                                        str4 = member.Address;
+                                        address = member.Address;
                                     }
-                                    memberAddresses = memberAddresses + str + str4;
+                                    memberAddresses = memberAddresses + separator + address;
                                 }
                             }
                         }
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         // A failing member ends the loop; addresses gathered before it are kept.
-                        Logger.LogException(exception2, new object[] { exception2.Message });
+                        Logger.LogException(exception, new object[] { exception.Message });
                     }
                 }
             }
@@ -912,26 +896,26 @@ namespace MinoZo
         {
             string entryID = outlookDL.EntryID;
             // Reads outlookDL.EntryID and Connect.Globals before the null checks below.
-            RDODistListItem entry4 = Connect.Globals.RDOSession.GetMessageFromID(entryID, _missing, _missing) as RDODistListItem;
-            RDOAddressEntries oneOffMembers = entry4.OneOffMembers;
-            RDOAddressEntry objectToRelease = null;
+            RDODistListItem rdoDL = Connect.Globals.RDOSession.GetMessageFromID(entryID, _missing, _missing) as RDODistListItem;
+            RDOAddressEntries oneOffMembers = rdoDL.OneOffMembers;
+            RDOAddressEntry oneOffMember = null;
             // This loop only writes each one-off member's display type to debug output; it adds
             // nothing to memberAddresses.
             for (int i = 1; i <= oneOffMembers.Count; i++)
             {
-                objectToRelease = oneOffMembers.Item(i);
-                System.Diagnostics.Debug.WriteLine(objectToRelease.DisplayType.ToString());
-                objectToRelease = null;
+                oneOffMember = oneOffMembers.Item(i);
+                System.Diagnostics.Debug.WriteLine(oneOffMember.DisplayType.ToString());
+                oneOffMember = null;
             }
-            objectToRelease = null;
-            entry4 = null;
+            oneOffMember = null;
+            rdoDL = null;
             oneOffMembers = null;
             DistListItem item = null;
             SafeDistList aDL = null;
             AddressEntry entry = null;
             AddressEntries members = null;
             SafeRecipient member = null;
-            string str = Properties.Resources.RecipientsSeparator;
+            string separator = Properties.Resources.RecipientsSeparator;
             if (Connect.Globals != null)
             {
                 if (outlookDL != null)
@@ -958,8 +942,6 @@ namespace MinoZo
                         int memberCount = aDL.MemberCount;
                         if (memberCount > 0)
                         {
-                            int num3 = 0x48;
-                            int num4 = 0x4e;
                             for (int j = 1; j <= memberCount; j++)
                             {
                                 member = aDL.GetMember(j);
@@ -967,39 +949,39 @@ namespace MinoZo
                                 // The display type comes from each member's address entry, so a
                                 // member with no entry throws and ends the loop through the catch
                                 // below.
-                                int num6 = entry.DisplayType;
-                                if (num6 == Convert.ToInt32(OlDisplayType.olDistList))
+                                int displayType = entry.DisplayType;
+                                if (displayType == Convert.ToInt32(OlDisplayType.olDistList))
                                 {
                                     members = entry.Members as AddressEntries;
                                     ProcessMembers(members, ref memberAddresses);
                                 }
-                                else if (num6 == Convert.ToInt32(OlDisplayType.olPrivateDistList))
+                                else if (displayType == Convert.ToInt32(OlDisplayType.olPrivateDistList))
                                 {
-                                    string str2 = "";
-                                    string iD = entry.ID;
-                                    str2 = iD.Substring(num3, iD.Length - num4);
-                                    item = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(str2, _missing);
+                                    string entryIdString = "";
+                                    string memberID = entry.ID;
+                                    entryIdString = memberID.Substring(DL_ID_START_INDEX, memberID.Length - DL_ID_LENGTH);
+                                    item = (DistListItem)Connect.Globals.OlNameSpace.GetItemFromID(entryIdString, _missing);
                                     ProcessPDLMembers(item, ref memberAddresses);
                                 }
                                 else
                                 {
-                                    string str3 = "";
-                                    str3 = entry.SMTPAddress;
-                                    if (string.IsNullOrEmpty(str3))
+                                    string address = "";
+                                    address = entry.SMTPAddress;
+                                    if (string.IsNullOrEmpty(address))
                                     {
-                                        str3 = entry.Address;
+                                        address = entry.Address;
                                     }
-                                    memberAddresses = memberAddresses + str + str3;
+                                    memberAddresses = memberAddresses + separator + address;
                                 }
                                 entry = null;
                                 member = null;
                             }
                         }
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         // As in the other walkers, a failure keeps the addresses already appended.
-                        Logger.LogException(exception2, new object[] { exception2.Message });
+                        Logger.LogException(exception, new object[] { exception.Message });
                     }
                 }
             }
