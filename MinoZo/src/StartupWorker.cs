@@ -417,51 +417,50 @@ namespace MinoZo
                             Redemption.TableFilter mTF = messageTable.Filter;
                             mTF.Clear();
                             Redemption.RestrictionAnd mRA = mTF.SetKind(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionContent mContent1 = mRA.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent1.ulPropTag = 0x1a001e;  // PR_MESSAGE_CLASS
-                            mContent1.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_PREFIX;
-                            mContent1.lpProp = sMessageClass;
+                            Redemption.RestrictionContent messageClassContent = mRA.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            messageClassContent.ulPropTag = 0x1a001e;  // PR_MESSAGE_CLASS
+                            messageClassContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_PREFIX;
+                            messageClassContent.lpProp = sMessageClass;
                             Redemption.RestrictionOr mOR = mRA.Add(Redemption.RestrictionKind.RES_OR) as Redemption.RestrictionOr;
-                            Redemption.RestrictionAnd mRA1 = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionExist mExist = mRA1.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
-                            mExist.ulPropTag = 0xc1f001e;
-                            Redemption.RestrictionContent mContent2 = mRA1.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent2.ulPropTag = 0xc1f001e;
-                            mContent2.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
-                            mContent2.lpProp = sAdmin;
-                            Redemption.RestrictionAnd mRA2 = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionExist mExist1 = mRA2.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
-                            mExist1.ulPropTag = 0xc1f001e;
-                            Redemption.RestrictionContent mContent3 = mRA2.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent3.ulPropTag = 0xc1f001e;
-                            mContent3.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
-                            mContent3.lpProp = sAcknowledge;
-                            Redemption.RestrictionAnd mRA3 = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionExist mExist2 = mRA3.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
-                            mExist2.ulPropTag = 0xc1f001e;
-                            Redemption.RestrictionAnd mRA4 = mRA3.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionContent mContent4 = mRA4.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent4.ulPropTag = 0xc1f001e;
-                            mContent4.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_PREFIX;
-                            mContent4.lpProp = sReceipt;
-                            Redemption.RestrictionContent mContent5 = mRA4.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent5.ulPropTag = 0xc1f001e;
-                            mContent5.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
-                            mContent5.lpProp = sMinoZo;
-                            Redemption.RestrictionAnd mRA5 = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionExist mExist3 = mRA5.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
-                            mExist3.ulPropTag = 0xc1f001e;
-                            Redemption.RestrictionAnd mRA6 = mRA5.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
-                            Redemption.RestrictionContent mContent6 = mRA6.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent6.ulPropTag = 0xc1f001e;
-                            mContent6.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_PREFIX;
-                            string sNotifications = Properties.Resources.Notifications;
-                            mContent6.lpProp = sNotifications;
-                            Redemption.RestrictionContent mContent7 = mRA6.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
-                            mContent7.ulPropTag = 0xc1f001e;
-                            mContent7.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
-                            mContent7.lpProp = sMinoZo;
-                            object[] arrColumns = new object[] { 0x66700102, 0x0fff0102, 0xc1f001e };
+                            Redemption.RestrictionAnd adminAnd = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
+                            Redemption.RestrictionExist adminSenderExist = adminAnd.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
+                            adminSenderExist.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            Redemption.RestrictionContent adminContent = adminAnd.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            adminContent.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            adminContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
+                            adminContent.lpProp = sAdmin;
+                            Redemption.RestrictionAnd acknowledgeAnd = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
+                            Redemption.RestrictionExist acknowledgeSenderExist = acknowledgeAnd.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
+                            acknowledgeSenderExist.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            Redemption.RestrictionContent acknowledgeContent = acknowledgeAnd.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            acknowledgeContent.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            acknowledgeContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
+                            acknowledgeContent.lpProp = sAcknowledge;
+                            Redemption.RestrictionAnd receiptAnd = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
+                            Redemption.RestrictionExist receiptSenderExist = receiptAnd.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
+                            receiptSenderExist.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            Redemption.RestrictionAnd receiptContentAnd = receiptAnd.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
+                            Redemption.RestrictionContent receiptContent = receiptContentAnd.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            receiptContent.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            receiptContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_PREFIX;
+                            receiptContent.lpProp = sReceipt;
+                            Redemption.RestrictionContent receiptMinoZoContent = receiptContentAnd.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            receiptMinoZoContent.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            receiptMinoZoContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
+                            receiptMinoZoContent.lpProp = sMinoZo;
+                            Redemption.RestrictionAnd notificationsAnd = mOR.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
+                            Redemption.RestrictionExist notificationsSenderExist = notificationsAnd.Add(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
+                            notificationsSenderExist.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            Redemption.RestrictionAnd notificationsContentAnd = notificationsAnd.Add(Redemption.RestrictionKind.RES_AND) as Redemption.RestrictionAnd;
+                            Redemption.RestrictionContent notificationsContent = notificationsContentAnd.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            notificationsContent.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            notificationsContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_PREFIX;
+                            notificationsContent.lpProp = Properties.Resources.Notifications;
+                            Redemption.RestrictionContent notificationsMinoZoContent = notificationsContentAnd.Add(Redemption.RestrictionKind.RES_CONTENT) as Redemption.RestrictionContent;
+                            notificationsMinoZoContent.ulPropTag = RDOUtils.PR_SENDER_EMAIL_ADDRESS;
+                            notificationsMinoZoContent.ulFuzzyLevel = Redemption.ContentFuzzyLevel.FL_IGNORECASE | Redemption.ContentFuzzyLevel.FL_SUBSTRING;
+                            notificationsMinoZoContent.lpProp = sMinoZo;
+                            object[] arrColumns = new object[] { RDOUtils.PR_LONGTERM_ENTRYID_FROM_TABLE, RDOUtils.PR_ENTRYID, RDOUtils.PR_SENDER_EMAIL_ADDRESS };
                             messageTable.Columns = arrColumns;
                             mTF.Restrict();
                             int nRows = messageTable.RowCount;
@@ -540,8 +539,8 @@ namespace MinoZo
                                                     bool green = false;
                                                     bool yellow = false;
                                                     bool red = false;
-                                                    string sItemClass = inboxItem[0x7d001f] as string;
-                                                    if (Utilities.IsEmailActivitiesEmail(strEmailAddress, sItemClass, out green, out yellow, out red))
+                                                    string sHeaders = inboxItem[RDOUtils.PR_TRANSPORT_MESSAGE_HEADERS] as string;
+                                                    if (Utilities.IsEmailActivitiesEmail(strEmailAddress, sHeaders, out green, out yellow, out red))
                                                     {
                                                         bool blnMove = false;
                                                         if (green)
@@ -582,95 +581,95 @@ namespace MinoZo
                                 }
                                 mTF.Clear();
                                 mTF.Restrict();
-                                if (mRA5 != null)
+                                if (notificationsAnd != null)
                                 {
-                                    Marshal.ReleaseComObject(mRA5);
-                                    mRA5 = null;
+                                    Marshal.ReleaseComObject(notificationsAnd);
+                                    notificationsAnd = null;
                                 }
-                                if (mExist3 != null)
+                                if (notificationsSenderExist != null)
                                 {
-                                    Marshal.ReleaseComObject(mExist3);
-                                    mExist3 = null;
+                                    Marshal.ReleaseComObject(notificationsSenderExist);
+                                    notificationsSenderExist = null;
                                 }
-                                if (mRA6 != null)
+                                if (notificationsContentAnd != null)
                                 {
-                                    Marshal.ReleaseComObject(mRA6);
-                                    mRA6 = null;
+                                    Marshal.ReleaseComObject(notificationsContentAnd);
+                                    notificationsContentAnd = null;
                                 }
-                                if (mContent6 != null)
+                                if (notificationsContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent6);
-                                    mContent6 = null;
+                                    Marshal.ReleaseComObject(notificationsContent);
+                                    notificationsContent = null;
                                 }
-                                if (mContent7 != null)
+                                if (notificationsMinoZoContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent7);
-                                    mContent7 = null;
+                                    Marshal.ReleaseComObject(notificationsMinoZoContent);
+                                    notificationsMinoZoContent = null;
                                 }
-                                if (mContent5 != null)
+                                if (receiptMinoZoContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent5);
-                                    mContent5 = null;
+                                    Marshal.ReleaseComObject(receiptMinoZoContent);
+                                    receiptMinoZoContent = null;
                                 }
-                                if (mContent4 != null)
+                                if (receiptContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent4);
-                                    mContent4 = null;
+                                    Marshal.ReleaseComObject(receiptContent);
+                                    receiptContent = null;
                                 }
-                                if (mRA4 != null)
+                                if (receiptContentAnd != null)
                                 {
-                                    Marshal.ReleaseComObject(mRA4);
-                                    mRA4 = null;
+                                    Marshal.ReleaseComObject(receiptContentAnd);
+                                    receiptContentAnd = null;
                                 }
-                                if (mContent2 != null)
+                                if (adminContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent2);
-                                    mContent2 = null;
+                                    Marshal.ReleaseComObject(adminContent);
+                                    adminContent = null;
                                 }
-                                if (mContent3 != null)
+                                if (acknowledgeContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent3);
-                                    mContent3 = null;
+                                    Marshal.ReleaseComObject(acknowledgeContent);
+                                    acknowledgeContent = null;
                                 }
-                                if (mExist2 != null)
+                                if (receiptSenderExist != null)
                                 {
-                                    Marshal.ReleaseComObject(mExist2);
-                                    mExist2 = null;
+                                    Marshal.ReleaseComObject(receiptSenderExist);
+                                    receiptSenderExist = null;
                                 }
-                                if (mExist != null)
+                                if (adminSenderExist != null)
                                 {
-                                    Marshal.ReleaseComObject(mExist);
-                                    mExist = null;
+                                    Marshal.ReleaseComObject(adminSenderExist);
+                                    adminSenderExist = null;
                                 }
-                                if (mExist1 != null)
+                                if (acknowledgeSenderExist != null)
                                 {
-                                    Marshal.ReleaseComObject(mExist1);
-                                    mExist1 = null;
+                                    Marshal.ReleaseComObject(acknowledgeSenderExist);
+                                    acknowledgeSenderExist = null;
                                 }
-                                if (mRA3 != null)
+                                if (receiptAnd != null)
                                 {
-                                    Marshal.ReleaseComObject(mRA3);
-                                    mRA3 = null;
+                                    Marshal.ReleaseComObject(receiptAnd);
+                                    receiptAnd = null;
                                 }
-                                if (mRA1 != null)
+                                if (adminAnd != null)
                                 {
-                                    Marshal.ReleaseComObject(mRA1);
-                                    mRA1 = null;
+                                    Marshal.ReleaseComObject(adminAnd);
+                                    adminAnd = null;
                                 }
-                                if (mRA2 != null)
+                                if (acknowledgeAnd != null)
                                 {
-                                    Marshal.ReleaseComObject(mRA2);
-                                    mRA2 = null;
+                                    Marshal.ReleaseComObject(acknowledgeAnd);
+                                    acknowledgeAnd = null;
                                 }
                                 if (mOR != null)
                                 {
                                     Marshal.ReleaseComObject(mOR);
                                     mOR = null;
                                 }
-                                if (mContent1 != null)
+                                if (messageClassContent != null)
                                 {
-                                    Marshal.ReleaseComObject(mContent1);
-                                    mContent1 = null;
+                                    Marshal.ReleaseComObject(messageClassContent);
+                                    messageClassContent = null;
                                 }
                                 if (mRA != null)
                                 {
@@ -821,7 +820,7 @@ namespace MinoZo
                         mTF.Clear();
                         mExist = mTF.SetKind(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
                         mExist.ulPropTag = tag;
-                        object[] arrColumns = new object[] { 0x66700102, 0x0fff0102, tag };
+                        object[] arrColumns = new object[] { RDOUtils.PR_LONGTERM_ENTRYID_FROM_TABLE, RDOUtils.PR_ENTRYID, tag };
                         mTable.Columns = arrColumns;
                         mTF.Restrict();
                         int nRows = mTable.RowCount;
@@ -953,7 +952,7 @@ namespace MinoZo
                         mTF.Clear();
                         mExist = mTF.SetKind(Redemption.RestrictionKind.RES_EXIST) as Redemption.RestrictionExist;
                         mExist.ulPropTag = tag;
-                        object[] arrColumns = new object[] { 0x66700102, 0x0fff0102, tag };
+                        object[] arrColumns = new object[] { RDOUtils.PR_LONGTERM_ENTRYID_FROM_TABLE, RDOUtils.PR_ENTRYID, tag };
                         mTable.Columns = arrColumns;
                         mTF.Restrict();
                         int nRows = mTable.RowCount;
@@ -1214,14 +1213,14 @@ namespace MinoZo
                                 hiddenSentMail.Recipients = sentItem.Recipients;
                                 hiddenSentMail.Sent = true;
                                 hiddenSentMail.UnRead = false;
-                                if (hiddenSentMail[0x0e060040] == null)
+                                if (hiddenSentMail[RDOUtils.PR_MESSAGE_DELIVERY_TIME] == null)
                                 {
-                                    hiddenSentMail[0x0e060040] = System.DateTime.Now.ToUniversalTime();
+                                    hiddenSentMail[RDOUtils.PR_MESSAGE_DELIVERY_TIME] = System.DateTime.Now.ToUniversalTime();
                                 }
                                 hiddenSentMail.SentOn = inSentMail.ReceivedTime;
                                 try
                                 {
-                                    hiddenSentMail[0x390040] = inSentMail.ReceivedTime.ToUniversalTime();
+                                    hiddenSentMail[RDOUtils.PR_CLIENT_SUBMIT_TIME] = inSentMail.ReceivedTime.ToUniversalTime();
                                 }
                                 catch (Exception ex)
                                 {
@@ -1241,8 +1240,7 @@ namespace MinoZo
                                     int iPos = hiddenSentMail.Mileage.IndexOf(Properties.Resources.Invalid);
                                     if (iPos >= 0)
                                     {
-                                        string strMileageActual = hiddenSentMail.Mileage.Substring(0, iPos);
-                                        hiddenSentMail.Mileage = strMileageActual;
+                                        hiddenSentMail.Mileage = hiddenSentMail.Mileage.Substring(0, iPos);
                                     }
                                 }
 
@@ -1336,11 +1334,11 @@ namespace MinoZo
                                         Redemption.RDOMail emailItem = sentItems.Add(0);
                                         emailItem.Import(strFilePath, (int)Redemption.rdoSaveAsType.olRFC822);
 
-                                        if (emailItem.BodyFormat == 1)
+                                        if (emailItem.BodyFormat == (int)Microsoft.Office.Interop.Outlook.OlBodyFormat.olFormatPlain)
                                         {
                                             hiddenSentMail.Body = emailItem.Body;
                                         }
-                                        else if (emailItem.BodyFormat == 3)
+                                        else if (emailItem.BodyFormat == (int)Microsoft.Office.Interop.Outlook.OlBodyFormat.olFormatRichText)
                                         {
                                             hiddenSentMail.RTFBody = emailItem.RTFBody;
                                         }
