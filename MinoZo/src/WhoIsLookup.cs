@@ -108,8 +108,8 @@ namespace MinoZo
                   // nothing is cached and the lookup repeats next time.
                   foreach (string line in lines)
                   {
-                    string response2 = line.Trim();
-                    age = WhoIsUtilities.GetCreationDateFromWhoIsData(response2, out domainAgeCategory, out creationDate);
+                    string trimmedLine = line.Trim();
+                    age = WhoIsUtilities.GetCreationDateFromWhoIsData(trimmedLine, out domainAgeCategory, out creationDate);
                     if (!string.IsNullOrEmpty(age))
                     {
                       result = age;
@@ -182,8 +182,7 @@ namespace MinoZo
           string[] splitter = new string[] { Environment.NewLine };
           // Split on Environment.NewLine only, which matches how Whois.Lookup joins the response
           // lines.
-          string[] lines = dataToSplit.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
-          results = lines;
+          results = dataToSplit.Split(splitter, StringSplitOptions.RemoveEmptyEntries);
         }
       }
       catch (Exception ex)
