@@ -68,15 +68,15 @@ namespace MinoZo
           {
             foreach (string line in lines)
             {
-              string response2 = line.Trim();
-              if (response2.StartsWith(MinoZo.Properties.Resources.WhoIsAttribute, StringComparison.InvariantCultureIgnoreCase))
+              string trimmedLine = line.Trim();
+              if (trimmedLine.StartsWith(MinoZo.Properties.Resources.WhoIsAttribute, StringComparison.InvariantCultureIgnoreCase))
               {
-                int index = response2.IndexOf(":");
+                int index = trimmedLine.IndexOf(":");
                 // The colon must come after the attribute name, so "whois: server" yields "server"
                 // in lower case.
                 if (index >= (MinoZo.Properties.Resources.WhoIsAttribute.Length))
                 {
-                  result = response2.Substring(index + 1);
+                  result = trimmedLine.Substring(index + 1);
                   result = result.Trim();
                   result = result.ToLowerInvariant();
                   break;
@@ -422,7 +422,7 @@ namespace MinoZo
       string fileContents = "";
       try
       {
-        string dirName = "";
+        string filePath = "";
 
         string directoriesPath = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), MinoZo.Properties.Resources.MinoZo);
         directoriesPath = Path.Combine(directoriesPath, MinoZo.Properties.Resources.AddinName);
@@ -433,16 +433,16 @@ namespace MinoZo
         if (Directory.Exists(directoriesPath))
         {
           // An old-format cache file is deleted on load; only the WhoIsInfoList file is read.
-          dirName = Path.Combine(directoriesPath, MinoZo.Properties.Resources.WhoIsDataInfoList);
-          if (File.Exists(dirName))
+          filePath = Path.Combine(directoriesPath, MinoZo.Properties.Resources.WhoIsDataInfoList);
+          if (File.Exists(filePath))
           {
-            File.Delete(dirName);
+            File.Delete(filePath);
           }
 
-          dirName = Path.Combine(directoriesPath, MinoZo.Properties.Resources.WhoIsInfoList);
-          if (File.Exists(dirName))
+          filePath = Path.Combine(directoriesPath, MinoZo.Properties.Resources.WhoIsInfoList);
+          if (File.Exists(filePath))
           {
-            using (StreamReader streamReader = new StreamReader(dirName))
+            using (StreamReader streamReader = new StreamReader(filePath))
             {
               fileContents = streamReader.ReadToEnd();
             }
@@ -469,7 +469,7 @@ namespace MinoZo
       bool result = false;
       try
       {
-        string dirName = "";
+        string filePath = "";
 
         string directoriesPath = Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData), MinoZo.Properties.Resources.MinoZo);
         directoriesPath = Path.Combine(directoriesPath, MinoZo.Properties.Resources.AddinName);
@@ -479,7 +479,7 @@ namespace MinoZo
         }
         if (Directory.Exists(directoriesPath))
         {
-          dirName = Path.Combine(directoriesPath, MinoZo.Properties.Resources.WhoIsInfoList);
+          filePath = Path.Combine(directoriesPath, MinoZo.Properties.Resources.WhoIsInfoList);
           System.Web.Script.Serialization.JavaScriptSerializer serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
           string jsonDataString = serializer.Serialize(Connect.Globals.WhoIsDataList);
 
@@ -489,7 +489,7 @@ namespace MinoZo
             if (!string.IsNullOrEmpty(base64EncodedJSON))
             {
               // The whole file is overwritten on every save.
-              using (StreamWriter outputFile = new StreamWriter(dirName, false))
+              using (StreamWriter outputFile = new StreamWriter(filePath, false))
               {
                 outputFile.Write(base64EncodedJSON);
                 outputFile.Flush();
