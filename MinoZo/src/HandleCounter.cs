@@ -51,14 +51,14 @@ namespace MinoZo
 						int count = fileDict.Count;
 						if(count > 0)
 						{
-							string da = "";
-							foreach(KeyValuePair<string, IntPtr> fileList in fileDict)
+							string fileDictText = "";
+							foreach(KeyValuePair<string, IntPtr> fileEntry in fileDict)
 							{
-								da = da + fileList.Key + ":   " + fileList.Value.ToString() + Environment.NewLine;
+								fileDictText = fileDictText + fileEntry.Key + ":   " + fileEntry.Value.ToString() + Environment.NewLine;
 							}
-							if(!string.IsNullOrEmpty(da))
+							if(!string.IsNullOrEmpty(fileDictText))
 							{
-								Logger.LogInfo(eLogLevel.Info, da);
+								Logger.LogInfo(eLogLevel.Info, fileDictText);
 							}
 						}
 					}
@@ -166,8 +166,8 @@ namespace MinoZo
 				{
 					// The flag values follow the ResourceType enum: 0 counts GDI objects and 1
 					// counts USER objects.
-					uint gdihandles = GetGuiResources(handle, 0);
-					uint uhandles = GetGuiResources(handle, 1);
+					uint gdihandles = GetGuiResources(handle, (uint)ResourceType.Gdi);
+					uint uhandles = GetGuiResources(handle, (uint)ResourceType.User);
 					string retStr = "GDI Objects == " + gdihandles.ToString() + Environment.NewLine + "User Objects == " + uhandles.ToString();
 					return retStr;
 				}
