@@ -100,11 +100,11 @@ namespace MinoZo
                 byte[] mKey = mobjCryptoService.Key;  // initialized randomly
                 byte[] mIV = mobjCryptoService.IV;
 
-                var tmp1 = Convert.ToBase64String(mKey);
-                _aes_key_64 = XMLUtilities.XMLEscape(tmp1);
+                var keyBase64 = Convert.ToBase64String(mKey);
+                _aes_key_64 = XMLUtilities.XMLEscape(keyBase64);
 
-                var tmp2 = Convert.ToBase64String(mIV);
-                _iv_64 = XMLUtilities.XMLEscape(tmp2);
+                var ivBase64 = Convert.ToBase64String(mIV);
+                _iv_64 = XMLUtilities.XMLEscape(ivBase64);
             }
             catch (Exception ex)
             {
@@ -168,7 +168,6 @@ namespace MinoZo
             try
             {
                 byte[] key = Secret;
-                byte[] IVb1 = IV;
 
                 byte[] cipherBytes = cipherText;
 
@@ -180,7 +179,7 @@ namespace MinoZo
                 mobjCryptoService.KeySize = 256;
                 mobjCryptoService.FeedbackSize = 128;
 
-                ICryptoTransform decryptor = mobjCryptoService.CreateDecryptor(key, IVb1);
+                ICryptoTransform decryptor = mobjCryptoService.CreateDecryptor(key, IV);
 
                 var memoryStream = new MemoryStream(cipherBytes);
                 var cryptoStream = new CryptoStream(memoryStream,
@@ -206,8 +205,8 @@ namespace MinoZo
             string sret = "";
             try
             {
-                var key1 = Convert.FromBase64String(Secret);
-                var IV1 = Convert.FromBase64String(IV);
+                var keyBytes = Convert.FromBase64String(Secret);
+                var ivBytes = Convert.FromBase64String(IV);
 
                 byte[] cipherBytes = Convert.FromBase64String(cipherText);
 
@@ -219,7 +218,7 @@ namespace MinoZo
                 mobjCryptoService.KeySize = 256;
                 mobjCryptoService.FeedbackSize = 128;
 
-                ICryptoTransform decryptor = mobjCryptoService.CreateDecryptor(key1, IV1);
+                ICryptoTransform decryptor = mobjCryptoService.CreateDecryptor(keyBytes, ivBytes);
 
                 var memoryStream = new MemoryStream(cipherBytes);
                 var cryptoStream = new CryptoStream(memoryStream,
@@ -249,11 +248,11 @@ namespace MinoZo
                 {
                     var xmlKey = Properties.Resources.minozo_public_key;
 
-                    byte[] data2 = Encoding.UTF8.GetBytes(plaintext);
+                    byte[] plainBytes = Encoding.UTF8.GetBytes(plaintext);
 
                     var enc = new RSACryptoServiceProvider();
                     enc.FromXmlString(xmlKey);
-                    var encryptGetByteFormData = enc.Encrypt(data2, false);
+                    var encryptGetByteFormData = enc.Encrypt(plainBytes, false);
                     sret = Convert.ToBase64String(encryptGetByteFormData);
                 }
             }
@@ -271,13 +270,13 @@ namespace MinoZo
             {
                 if (false == string.IsNullOrEmpty(ciphertext))
                 {
-                    byte[] data1 = Convert.FromBase64String(ciphertext);
+                    byte[] cipherBytes = Convert.FromBase64String(ciphertext);
 
                     var key = Properties.Resources.minozo_public_key;
 
                     var dec = new RSACryptoServiceProvider();
                     dec.FromXmlString(key);
-                    var decryptGetByteFormData = dec.Decrypt(data1, false);
+                    var decryptGetByteFormData = dec.Decrypt(cipherBytes, false);
                     sret = Encoding.UTF8.GetString(decryptGetByteFormData);
                 }
             }
@@ -389,7 +388,7 @@ namespace MinoZo
 
                 byte[] arrayRawMessage = encoding.GetBytes(rawMessage);
 
-                bool blnValidHashCode = ValidateHashCode(hashCode, arrayRawMessage, password);
+                ValidateHashCode(hashCode, arrayRawMessage, password);
             }
             catch (Exception ex)
             {
