@@ -334,8 +334,8 @@ namespace MinoZo
 				{
 					// The arguments are copied so that formatting works on a separate array from
 					// the caller's.
-					object[] tmp1 = new object[objs.Length];
-					Array.Copy(objs, tmp1, objs.Length);
+					object[] argsCopy = new object[objs.Length];
+					Array.Copy(objs, argsCopy, objs.Length);
 
 					// We should have a predictable environment here for the format
 					// to have a parameter set and a message, but we cannot be guaranteed
@@ -349,7 +349,7 @@ namespace MinoZo
 					// use the message and parameters if we can pull it off.
 					try
 					{
-						sb.AppendFormat(msg, tmp1);
+						sb.AppendFormat(msg, argsCopy);
 						sb.AppendLine();
 					}
 					catch
