@@ -194,7 +194,7 @@ namespace MinoZo
                 }
                 else
                 {
-                    bool foundIt = _largeMailList.TryGetValue(hash, out theItem);
+                    _largeMailList.TryGetValue(hash, out theItem);
                 }
             }
             catch (System.Exception ex)
@@ -222,8 +222,7 @@ namespace MinoZo
                             // RemoveEmptyEntries drops blanks: "a,,b," gives ["a","b"]. A setting
                             // of only commas gives an empty array, so it is parsed again on the
                             // next read.
-                            string[] items = MinoZoSettingsProvider.PurviewLabels.Split(delim, StringSplitOptions.RemoveEmptyEntries);
-                            _PurviewList = items;
+                            _PurviewList = MinoZoSettingsProvider.PurviewLabels.Split(delim, StringSplitOptions.RemoveEmptyEntries);
                         }
                         else
                         {
@@ -1074,9 +1073,9 @@ namespace MinoZo
                             result = SafeUser.Address;
                         }
                     }
-                    catch (System.Exception ex1)
+                    catch (System.Exception fallbackEx)
                     {
-                        Logger.LogException(ex1, ex1.Message);
+                        Logger.LogException(fallbackEx, fallbackEx.Message);
                         result = "";
                     }
                 }
