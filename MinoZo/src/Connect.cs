@@ -181,11 +181,11 @@ namespace MinoZo
             }
             catch (Exception ex)
             {
-                object[] vala = new object[3];
-                vala.SetValue((object)ex.Message, 0);
-                vala.SetValue((object)"uiXML = " + resourceName, 1);
-                vala.SetValue("customUI = " + xmlResult, 2);
-                Logger.LogException(ex,vala);
+                object[] logParams = new object[3];
+                logParams.SetValue((object)ex.Message, 0);
+                logParams.SetValue((object)"uiXML = " + resourceName, 1);
+                logParams.SetValue("customUI = " + xmlResult, 2);
+                Logger.LogException(ex,logParams);
             }
             return xmlResult;
         }
@@ -205,10 +205,10 @@ namespace MinoZo
                 {
                     if (control.Context is Outlook.Explorer)
                     {
-                        Outlook.Explorer explWrap = control.Context as Outlook.Explorer;
-                        if (explWrap != null)
+                        Outlook.Explorer explorer = control.Context as Outlook.Explorer;
+                        if (explorer != null)
                         {
-                            Outlook.Selection sel = explWrap.Selection;
+                            Outlook.Selection sel = explorer.Selection;
                             // Only the first selected item is checked; Selection is 1-based.
                             if (sel.Count > 0)
                             {
@@ -220,21 +220,21 @@ namespace MinoZo
                                 }
                             }
                             sel = null;
-                            explWrap = null;
+                            explorer = null;
                         }
                     }
                     else if (control.Context is Outlook.Inspector)
                     {
-                        Outlook.Inspector wrappedInspector = control.Context as Outlook.Inspector;
-                        if (wrappedInspector != null)
+                        Outlook.Inspector inspector = control.Context as Outlook.Inspector;
+                        if (inspector != null)
                         {
-                            Outlook.MailItem mailItem = wrappedInspector.CurrentItem as Outlook.MailItem;
+                            Outlook.MailItem mailItem = inspector.CurrentItem as Outlook.MailItem;
                             if (mailItem != null)
                             {
                                 pm = Utilities.IsMailItemAWhale(mailItem);
                                 mailItem = null;
                             }
-                            wrappedInspector = null;
+                            inspector = null;
                         }
                     }
                     // There is no dialog when the status is NA or the sender passes the
@@ -276,10 +276,10 @@ namespace MinoZo
                 {
                     if (control.Context is Outlook.Explorer)
                     {
-                        Outlook.Explorer explWrap = control.Context as Outlook.Explorer;
-                        if (explWrap != null)
+                        Outlook.Explorer explorer = control.Context as Outlook.Explorer;
+                        if (explorer != null)
                         {
-                            Outlook.Selection sel = explWrap.Selection;
+                            Outlook.Selection sel = explorer.Selection;
                             if (sel.Count > 0)
                             {
                                 Outlook.MailItem mailItem = sel[1] as Outlook.MailItem;
@@ -290,21 +290,21 @@ namespace MinoZo
                                 }
                             }
                             sel = null;
-                            explWrap = null;
+                            explorer = null;
                         }
                     }
                     else if (control.Context is Outlook.Inspector)
                     {
-                        Outlook.Inspector wrappedInspector = control.Context as Outlook.Inspector;
-                        if (wrappedInspector != null)
+                        Outlook.Inspector inspector = control.Context as Outlook.Inspector;
+                        if (inspector != null)
                         {
-                            Outlook.MailItem mailItem = wrappedInspector.CurrentItem as Outlook.MailItem;
+                            Outlook.MailItem mailItem = inspector.CurrentItem as Outlook.MailItem;
                             if (mailItem != null)
                             {
                                 pm = Utilities.IsMailItemAWhale(mailItem);
                                 mailItem = null;
                             }
-                            wrappedInspector = null;
+                            inspector = null;
                         }
                     }
                     if ((pm != null) && (pm.Status != PhishingMessageStatus.NA) && !RulesProvider.ApplySafeSendersRules(pm.Email))
@@ -360,11 +360,11 @@ namespace MinoZo
                                     // The options dialog is parented to the first explorer
                                     // wrapper's window. With no explorer wrapper, GetByIndex
                                     // throws and the click is only logged.
-                                    OutlookWindow32 wrappedExplorer = (_globals.GetExplorerWrapperCollection.GetByIndex(0) as ExplorerHandler).ExplorerWindow;
-                                    GlobalOptionsForm gof = new GlobalOptionsForm(false);
-                                    gof.ShowDialog(wrappedExplorer);
-                                    gof.Dispose();
-                                    gof = null;
+                                    OutlookWindow32 explorerWindow = (_globals.GetExplorerWrapperCollection.GetByIndex(0) as ExplorerHandler).ExplorerWindow;
+                                    GlobalOptionsForm optionsForm = new GlobalOptionsForm(false);
+                                    optionsForm.ShowDialog(explorerWindow);
+                                    optionsForm.Dispose();
+                                    optionsForm = null;
                                 }
                                 break;
                             default:
@@ -547,10 +547,10 @@ namespace MinoZo
                         {
                             message = string.Format("Control {0} disabled. " + Environment.NewLine + "Outlook is {1}offline, Send Registered button is {2}used, MinoZo UI {3}shown.", logValues);
                         }
-                        object[] vala = new object[2];
-                        vala.SetValue((object)context, 0);
-                        vala.SetValue((object)tag, 1);
-                        Logger.LogInfo(eLogLevel.Error, message,vala);
+                        object[] logParams = new object[2];
+                        logParams.SetValue((object)context, 0);
+                        logParams.SetValue((object)tag, 1);
+                        Logger.LogInfo(eLogLevel.Error, message,logParams);
                     }
                 }
                 catch (Exception ex)
@@ -559,12 +559,12 @@ namespace MinoZo
                     string id = "Control.Id = " + control.Id.ToString();
                     string tag = "Control.Tag = " + control.Tag;
                     string message = ex.Message;
-                    object[] vala = new object[4];
-                    vala.SetValue((object)context, 0);
-                    vala.SetValue((object)id,1);
-                    vala.SetValue((object)tag, 2);
-                    vala.SetValue((object)message, 3);
-                    Logger.LogException(ex,vala);
+                    object[] logParams = new object[4];
+                    logParams.SetValue((object)context, 0);
+                    logParams.SetValue((object)id,1);
+                    logParams.SetValue((object)tag, 2);
+                    logParams.SetValue((object)message, 3);
+                    Logger.LogException(ex,logParams);
                     enabled = false;
                 }
             }
@@ -962,12 +962,12 @@ namespace MinoZo
                     string id = "Control.Id = " + control.Id.ToString();
                     string tag = "Control.Tag = " + control.Tag;
                     string message = ex.Message;
-                    object[] sa = new object[4];
-                    sa.SetValue((object)context, 0);
-                    sa.SetValue((object)id,1);
-                    sa.SetValue((object)tag, 2);
-                    sa.SetValue((object)message, 3);
-                    Logger.LogException(ex,sa);
+                    object[] logParams = new object[4];
+                    logParams.SetValue((object)context, 0);
+                    logParams.SetValue((object)id,1);
+                    logParams.SetValue((object)tag, 2);
+                    logParams.SetValue((object)message, 3);
+                    Logger.LogException(ex,logParams);
                     visible = false;
                 }
         }
@@ -1834,7 +1834,7 @@ namespace MinoZo
                     if (obj is Outlook.MailItem)
                     {
                         InspectorWrapHelper inspWrapHelp = new InspectorWrapHelper();
-                        int iRetVal = inspWrapHelp.AddInsp(Inspector, Outlook.OlObjectClass.olMail,false);
+                        inspWrapHelp.AddInsp(Inspector, Outlook.OlObjectClass.olMail,false);
                         inspWrapHelp = null;
                     }
                 }
@@ -2023,10 +2023,10 @@ namespace MinoZo
         {
             try
             {
-                string rpID = Utilities.GetDecodedString(MinoZoSettingsProvider.SendingData);
-                _globals.Password = rpID;
-                rpID = Utilities.GetDecodedString(MinoZoSettingsProvider.PDFData);
-                _globals.PDFPassword = rpID;
+                string decodedPassword = Utilities.GetDecodedString(MinoZoSettingsProvider.SendingData);
+                _globals.Password = decodedPassword;
+                decodedPassword = Utilities.GetDecodedString(MinoZoSettingsProvider.PDFData);
+                _globals.PDFPassword = decodedPassword;
                 if (MinoZoSettingsProvider.FeatureEnableInbox)
                 {
                     Utilities.InitInboxItemsHandler();
@@ -2037,8 +2037,8 @@ namespace MinoZo
                     if (MinoZoSettingsProvider.ShowOfflineDialog)
                     {
                         // ShowDialog blocks this call until the user closes the dialog.
-                        LanmeLioOffline rmo = new LanmeLioOffline();
-                        rmo.ShowDialog();
+                        LanmeLioOffline offlineForm = new LanmeLioOffline();
+                        offlineForm.ShowDialog();
                     }
                     Logger.LogInfo(eLogLevel.Info, "Outlook started offline or disconnected");
 
@@ -2269,7 +2269,7 @@ namespace MinoZo
             InspectorHandler wrappedInspector = null;
             Outlook.MailItem tempMailItem = null;
             object obj = null;
-            InspectorWrapHelper iwh = null;
+            InspectorWrapHelper inspWrapHelp = null;
             bool found = false;
             IntPtr hwnd = IntPtr.Zero;
             IntPtr hwndMain = IntPtr.Zero;
@@ -2291,7 +2291,7 @@ namespace MinoZo
                 }
                 else if (_inspWrap.Count < _inspectors.Count)
                 {
-                    iwh = new InspectorWrapHelper();
+                    inspWrapHelp = new InspectorWrapHelper();
                     // Outlook collections are 1-based, so i runs from 1 to Count inclusive.
                     for (int i = 1; i <= _inspectors.Count; i++)
                     {
@@ -2379,7 +2379,7 @@ namespace MinoZo
                             if ((_inspectors.Count > 0) && (!found) && (wrapped == null) && (tempMailItem != null))
                             {
                                 Debug.WriteLine("Found new Inspector, adding to wrappers");
-                                int ret = iwh.AddInsp(newInspector, Outlook.OlObjectClass.olMail, true);
+                                inspWrapHelp.AddInsp(newInspector, Outlook.OlObjectClass.olMail, true);
                                 if (_inspectors.Count > 0)
                                 {
                                     hwndMain = IntPtr.Zero;
@@ -2433,7 +2433,7 @@ namespace MinoZo
             {
                 // Only the references are dropped here; these COM objects are not released
                 // explicitly.
-                iwh = null;
+                inspWrapHelp = null;
                 newInspector = null;
                 wrapped = null;
                 wrappedInspector = null;
