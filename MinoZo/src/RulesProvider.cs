@@ -148,7 +148,6 @@ namespace MinoZo
             bool encryptionProcessed = false;
             bool eSignProcessed = false;
             bool trackProcessed = false;
-            int removed = 0;
             bool hasWildcard = false;
 
             var results = new List<RuleResult>();
@@ -204,7 +203,7 @@ namespace MinoZo
                 }
 
 
-                var rules1 = Connect.Globals.RulesList;
+                var rulesList = Connect.Globals.RulesList;
                 RuleResult r;
                 // Priorities are walked in order A to E. Flags set by the higher-ranked actions
                 // (encryption, e-sign) are already in place when the track and side-note rules are
@@ -219,11 +218,11 @@ namespace MinoZo
                     // fields, and it is added to results at most once.
                     r = new RuleResult();
                     r.Success = false;
-                    var rs = rules1.FindAll(r1 => r1.Priority.Equals(rulePriority));
-                    if (rs.Count > 0)
+                    var priorityRules = rulesList.FindAll(rule => rule.Priority.Equals(rulePriority));
+                    if (priorityRules.Count > 0)
                     {
                         var text = "";
-                        foreach (var rule in rs)
+                        foreach (var rule in priorityRules)
                         {
                             // Each rule starts as unmatched so that a failed check cannot inherit
                             // the previous rule's match.
@@ -865,29 +864,29 @@ namespace MinoZo
                 // processed. Example: results with priorities A and D leave only A.
                 if (encryptionMessageProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.B));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.B));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     encryptionProcessed = false;
                     trackProcessed = false;
                 }
 
                 if (encryptionProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     trackProcessed = false;
                 }
 
                 if (eSignProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     trackProcessed = false;
                 }
                 if (trackProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     trackProcessed = false;
                 }
             }
@@ -920,11 +919,9 @@ namespace MinoZo
             bool trackProcessed = false;
 
 
-            int removed = 0;
-
             var results = new List<SendByLanmeLioRuleResult>();
 
-            AddressEntry senderAddressEntry = null;
+            AddressEntry recipientAddressEntry = null;
             ExchangeUser excUser = null;
             Recipients mailRecipientsCol = null;
             Recipient mailRecipient = null;
@@ -947,16 +944,16 @@ namespace MinoZo
                 for (int i = 1; i <= mailRecipientsCol.Count; i++)
                 {
                     mailRecipient = mailRecipientsCol[i];
-                    senderAddressEntry = mailRecipient.AddressEntry;
-                    if (senderAddressEntry != null)
+                    recipientAddressEntry = mailRecipient.AddressEntry;
+                    if (recipientAddressEntry != null)
                     {
                         string domain = "";
                         string email = "";
                         // Domain determination - switch based on type
-                        if (senderAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olExchangeUserAddressEntry ||
-                            senderAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olExchangeRemoteUserAddressEntry)
+                        if (recipientAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olExchangeUserAddressEntry ||
+                            recipientAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olExchangeRemoteUserAddressEntry)
                         {
-                            excUser = senderAddressEntry as ExchangeUser;
+                            excUser = recipientAddressEntry as ExchangeUser;
                             // The address is split at the first '@'. An address without '@' makes
                             // the second Substring throw, and the catch then ends the loop for all
                             // remaining recipients.
@@ -964,32 +961,32 @@ namespace MinoZo
                             domain = excUser.PrimarySmtpAddress.Substring(atChar).ToLower();
                             email = excUser.PrimarySmtpAddress.Substring(0, atChar - 1).ToLower();
                         }
-                        else if (senderAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olSmtpAddressEntry ||
-                            senderAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olOutlookContactAddressEntry)
+                        else if (recipientAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olSmtpAddressEntry ||
+                            recipientAddressEntry.AddressEntryUserType == OlAddressEntryUserType.olOutlookContactAddressEntry)
                         {
-                            var atChar = senderAddressEntry.Address.IndexOf("@") + 1;
-                            domain = senderAddressEntry.Address.Substring(atChar).ToLower();
-                            email = senderAddressEntry.Address.Substring(0, atChar - 1).ToLower();
+                            var atChar = recipientAddressEntry.Address.IndexOf("@") + 1;
+                            domain = recipientAddressEntry.Address.Substring(atChar).ToLower();
+                            email = recipientAddressEntry.Address.Substring(0, atChar - 1).ToLower();
 
                         }
                         else
                         {
-                            var pa = senderAddressEntry.PropertyAccessor;
+                            var pa = recipientAddressEntry.PropertyAccessor;
                             // The MAPI SMTP address property gives a usable address for entry
                             // types that expose none directly. Entries without one, or without
                             // '@', are skipped.
                             const string PR_SMTP_ADDRESS = "http://schemas.microsoft.com/mapi/proptag/0x39FE001E";
-                            string senderSmtpActualAddress = pa.GetProperty(PR_SMTP_ADDRESS);
+                            string recipientSmtpAddress = pa.GetProperty(PR_SMTP_ADDRESS);
                             pa = null;
-                            if (string.IsNullOrEmpty(senderSmtpActualAddress))
+                            if (string.IsNullOrEmpty(recipientSmtpAddress))
                             {
                                 continue;
                             }
-                            var atIndex = senderSmtpActualAddress.IndexOf("@") + 1;
+                            var atIndex = recipientSmtpAddress.IndexOf("@") + 1;
                             if (atIndex > 0)
                             {
-                                domain = senderSmtpActualAddress.Substring(atIndex).ToLower();
-                                email = senderSmtpActualAddress.Substring(0, atIndex - 1).ToLower();
+                                domain = recipientSmtpAddress.Substring(atIndex).ToLower();
+                                email = recipientSmtpAddress.Substring(0, atIndex - 1).ToLower();
                             }
                             else
                             {
@@ -1135,7 +1132,7 @@ namespace MinoZo
                             }
 
                             excUser = null;
-                            senderAddressEntry = null;
+                            recipientAddressEntry = null;
                             mailRecipient = null;
                         }
                     }
@@ -1150,7 +1147,7 @@ namespace MinoZo
             }
 
             excUser = null;
-            senderAddressEntry = null;
+            recipientAddressEntry = null;
             mailRecipient = null;
             // Recipient COM references are dropped whether or not the loop completed.
             mailRecipientsCol = null;
@@ -1159,29 +1156,29 @@ namespace MinoZo
             {
                 if (encryptionMessageProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.B));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.B));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     encryptionProcessed = false;
                     trackProcessed = false;
                 }
 
                 if (encryptionProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     trackProcessed = false;
                 }
 
                 if (eSignProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.D));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     trackProcessed = false;
                 }
                 if (trackProcessed)
                 {
-                    removed = results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
+                    results.RemoveAll(r => r.Priority.Equals(RulePriority.E));
                     trackProcessed = false;
                 }
             }
@@ -1336,11 +1333,11 @@ namespace MinoZo
                     // characters. Example: "a^b^c" matches and "a^b" does not.
                     if(word=="^")
                     {
-                        int n1 = text.IndexOf("^");
-                        if (n1 >= 0)
+                        int firstCaret = text.IndexOf("^");
+                        if (firstCaret >= 0)
                         {
-                            int n2 = text.IndexOf("^", n1 + 1);
-                            if (n2 != -1)
+                            int secondCaret = text.IndexOf("^", firstCaret + 1);
+                            if (secondCaret != -1)
                             {
                                 returnValue = true;
                                 return returnValue;
@@ -1357,11 +1354,11 @@ namespace MinoZo
                             return returnValue;
                         }
                     }
-                    bool match = text.ContainsWord1(word);
+                    text.ContainsWord1(word);
                     // The decision for plain words is a case-insensitive substring search, not a
                     // whole-word test.
-                    int res = text.IndexOf(word, 0, StringComparison.CurrentCultureIgnoreCase);
-                    if (res >= 0)
+                    int position = text.IndexOf(word, 0, StringComparison.CurrentCultureIgnoreCase);
+                    if (position >= 0)
                         returnValue = true;
                 }
                 else
@@ -1486,8 +1483,8 @@ namespace MinoZo
             bool returnValue = false;
             try
             {
-                int rs = DateTime.Compare(reEnableTime, DateTime.Now);
-                if (rs <= 0)
+                int comparison = DateTime.Compare(reEnableTime, DateTime.Now);
+                if (comparison <= 0)
                 {
                     returnValue = true;
                 }
