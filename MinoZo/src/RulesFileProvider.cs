@@ -185,9 +185,8 @@ namespace MinoZo
             {
                 if (ChildNode == null)
                 {
-                    // GetRootNode sets the ChildNode field, which the next check reads; the local
-                    // variable is not used.
-                    XmlNode  childNode = GetRootNode();
+                    // GetRootNode sets the ChildNode field, which the next check reads.
+                    GetRootNode();
                 }
                 if (ChildNode != null)//add the file lines
                 {
@@ -199,7 +198,7 @@ namespace MinoZo
                         // Values are escaped before assignment, and XmlDocument escapes attribute
                         // text again when it writes the file.
                         attrEmail.Value = XMLUtilities.XMLEscape(rule.Email);
-                        XmlAttribute addEmailAttr = emailNode.Attributes.Append(attrEmail);
+                        emailNode.Attributes.Append(attrEmail);
                         ChildNode.AppendChild(emailNode);
                     }
                 }
@@ -227,7 +226,7 @@ namespace MinoZo
             {
                 if (ChildNode == null)
                 {
-                    XmlNode  childNode = GetRootNode();
+                    GetRootNode();
                 }
                 if (ChildNode != null)//add the domain lines
                 {
@@ -237,11 +236,11 @@ namespace MinoZo
                         //add the emailattribute
                         XmlAttribute attrEmail = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.EmailAttributeName);
                         attrEmail.Value = XMLUtilities.XMLEscape(rule.Email);
-                        XmlAttribute addEmailAttr = emailNode.Attributes.Append(attrEmail);
+                        emailNode.Attributes.Append(attrEmail);
                         //add the domainattribute
                         XmlAttribute attrDomain = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.DomainAttributename);
                         attrDomain.Value = XMLUtilities.XMLEscape(rule.Domain);
-                        addEmailAttr = emailNode.Attributes.Append(attrDomain);
+                        emailNode.Attributes.Append(attrDomain);
                         //add  the actionattribute
                         XmlAttribute attrAction = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.ActionAttributeName);
                         string actionText = "";
@@ -265,7 +264,7 @@ namespace MinoZo
                                 break;
                         }
                         attrAction.Value = XMLUtilities.XMLEscape(actionText);
-                        addEmailAttr = emailNode.Attributes.Append(attrAction);
+                        emailNode.Attributes.Append(attrAction);
                         ChildNode.AppendChild(emailNode);
                     }
                 }
@@ -290,7 +289,7 @@ namespace MinoZo
             {
                 if (ChildNode == null)
                 {
-                    XmlNode  childNode = GetRootNode();
+                    GetRootNode();
                 }
                 if (ChildNode != null)//add the domain lines
                 {
@@ -300,11 +299,11 @@ namespace MinoZo
                         //add the emailattribute
                         XmlAttribute attrEmail = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.EmailAttributeName);
                         attrEmail.Value = XMLUtilities.XMLEscape(rule.Email);
-                        XmlAttribute addEmailAttr = emailNode.Attributes.Append(attrEmail);
+                        emailNode.Attributes.Append(attrEmail);
                         //add the domainattribute
                         XmlAttribute attrDomain = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.DomainAttributename);
                         attrDomain.Value = XMLUtilities.XMLEscape(rule.Domain);
-                        addEmailAttr = emailNode.Attributes.Append(attrDomain);
+                        emailNode.Attributes.Append(attrDomain);
                         ChildNode.AppendChild(emailNode);
                     }
                 }
