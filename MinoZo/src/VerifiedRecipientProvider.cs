@@ -73,7 +73,7 @@ namespace MinoZo
 				// it is called here only when none is held yet.
 				if(ChildNode == null)
 				{
-					XmlNode test = (XmlNode)GetRootNode();
+					GetRootNode();
 				}
 
 				if (ChildNode != null)
@@ -89,13 +89,13 @@ namespace MinoZo
 						XmlNode newChild = _xmlDocument.CreateElement(_nodeName);
 						XmlAttribute emailAttr = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.EmailAttributeName);
 						emailAttr.Value = MinoZo.XMLUtilities.XMLEscape(recipient.Email);
-						XmlAttribute newAttr = newChild.Attributes.Append(emailAttr);
+						newChild.Attributes.Append(emailAttr);
 
 						XmlAttribute ageAttr = _xmlDocument.CreateAttribute(MinoZo.Properties.Resources.AgeOutAttributeName);
 						// The age-out date is written with the current culture's format, matching
 						// the DateTime.Parse used when the list is loaded.
 						ageAttr.Value = MinoZo.XMLUtilities.XMLEscape(recipient.Date.ToString());
-						newAttr = newChild.Attributes.Append(ageAttr);
+						newChild.Attributes.Append(ageAttr);
 						ChildNode.AppendChild(newChild);
 					}
 				}
@@ -196,10 +196,10 @@ namespace MinoZo
 			XmlNode node = null;
 			try
 			{
-				XmlNode n = _xmlDocument.SelectSingleNode(_rootNodeName);
+				XmlNode root = _xmlDocument.SelectSingleNode(_rootNodeName);
 				// The root element is looked up without appending, so FirstChild is the earliest
 				// child element.
-				node = n.FirstChild;
+				node = root.FirstChild;
       }
 			catch (Exception ex)
 			{
