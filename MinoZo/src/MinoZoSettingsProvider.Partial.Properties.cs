@@ -345,21 +345,21 @@ namespace MinoZo
         /// </summary>
         private static XmlDocument GetBlankXmlDocument()
         {
-            XmlDocument nodes = new XmlDocument();
+            XmlDocument document = new XmlDocument();
             try
             {
-                nodes.AppendChild(nodes.CreateXmlDeclaration("1.0", "utf-8", string.Empty));
-                nodes.AppendChild(nodes.CreateElement(_rootNodeName));
+                document.AppendChild(document.CreateXmlDeclaration("1.0", "utf-8", string.Empty));
+                document.AppendChild(document.CreateElement(_rootNodeName));
 
-                _xmlDocument = nodes;
+                _xmlDocument = document;
 
                 try
                 {
                     XmlNode rootnode = _rootNode;
                     if (rootnode != null)
                     {
-                        rootnode.AppendChild(nodes.CreateElement(_applicationSettingsNodeName));
-                        rootnode.AppendChild(nodes.CreateElement(_userSettingsNodeName));
+                        rootnode.AppendChild(document.CreateElement(_applicationSettingsNodeName));
+                        rootnode.AppendChild(document.CreateElement(_userSettingsNodeName));
                     }
                 }
                 catch (Exception ex)
@@ -372,7 +372,7 @@ namespace MinoZo
                 Logger.LogException(ex, ex.Message);
             }
 
-            return nodes;
+            return document;
         }
 
         /// <summary>
