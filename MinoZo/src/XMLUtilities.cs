@@ -233,10 +233,10 @@ namespace MinoZo
 			            string[] lines = outputText.Split(new string[] {Environment.NewLine}, StringSplitOptions.RemoveEmptyEntries);
 						if (lines.Length != 0)
 						{
-							foreach(var c in lines)
+							foreach(var line in lines)
 							{
-								var s = c.Trim();
-								list.Add(s);
+								var term = line.Trim();
+								list.Add(term);
 							}
 
 							// The whole list is replaced at once, never merged. A file that
@@ -280,8 +280,8 @@ namespace MinoZo
                     {
                         // The message includes the document's InnerXml to help diagnose a root
                         // with no children.
-                        string s = "No child nodes for " + filePath + Environment.NewLine + xmlDoc.InnerXml;
-                        Logger.LogInfo(eLogLevel.Info, s);
+                        string message = "No child nodes for " + filePath + Environment.NewLine + xmlDoc.InnerXml;
+                        Logger.LogInfo(eLogLevel.Info, message);
                     }
                 }
                 else
@@ -370,21 +370,21 @@ namespace MinoZo
             try
             {
                 // Add `&amp;` to the string first
-                var result1 = inputXML.Replace("&", "&amp;");
+                var escaped = inputXML.Replace("&", "&amp;");
 
                 // Then `&lt;` and `&gt;` 
-                var result2 = result1.Replace("<", "&lt;");
+                escaped = escaped.Replace("<", "&lt;");
                 // The ampersand is replaced first, before any entity is written. Otherwise the "&"
                 // in "&lt;" would be escaped again into "&amp;lt;". For example, "a<b" becomes
                 // "a&lt;b".
-                var result3 = result2.Replace(">", "&gt;");
+                escaped = escaped.Replace(">", "&gt;");
 
                 // Then `&quot;` and `&apos;`
-                var result4 = result3.Replace(@"\""", "&quot;");
+                escaped = escaped.Replace(@"\""", "&quot;");
                 // A backslash-quote pair is turned into one entity before bare quotes are handled.
                 // For example, \" becomes &quot; and not \&quot;.
-                var result5 = result4.Replace(@"""", "&quot;");
-                outputXML = result5.Replace(@"'", "&apos;");
+                escaped = escaped.Replace(@"""", "&quot;");
+                outputXML = escaped.Replace(@"'", "&apos;");
             }
             catch (Exception ex)
             {
@@ -405,14 +405,14 @@ namespace MinoZo
             string outputXML = "";
             try
             {
-                var result5 = inputXML.Replace("&apos;", @"'");
+                var unescaped = inputXML.Replace("&apos;", @"'");
 
-                var result4 = result5.Replace("&quot;", @"""");
-                var result3 = result4.Replace("&gt;", ">");
-                var result2 = result3.Replace("&lt;", "<");
+                unescaped = unescaped.Replace("&quot;", @"""");
+                unescaped = unescaped.Replace("&gt;", ">");
+                unescaped = unescaped.Replace("&lt;", "<");
                 // &amp; is decoded last, so the text "&amp;lt;" becomes "&lt;" and not "<".
                 // Decoding it first would unescape twice.
-                outputXML = result2.Replace("&amp;", "&");
+                outputXML = unescaped.Replace("&amp;", "&");
             }
             catch (Exception ex)
             {
@@ -1158,7 +1158,7 @@ namespace MinoZo
 					if (node.NodeType != XmlNodeType.Comment &&
 					    node.Name.Equals(MinoZo.Properties.Resources.DomainAttributename, StringComparison.CurrentCultureIgnoreCase))
 					{
-						Domains d = new Domains();
+						Domains domain = new Domains();
 
 						string originalNode = "";
 						string whoIsServer = "";
@@ -1187,25 +1187,25 @@ namespace MinoZo
 							}
 							else
 							{
-								d = null;
+								domain = null;
 							}
 						}
 						catch (Exception ex)
 						{
 							Logger.LogException(ex, ex.Message);
-							d = null;
+							domain = null;
 						}
 
-						if (d != null)
+						if (domain != null)
 						{
 							// Both the name and the whois server must be non-empty before InitTLD
 							// is called. An entry missing either is skipped silently.
 							if (!string.IsNullOrEmpty(originalNode) && !string.IsNullOrEmpty(whoIsServer))
 							{
-								d.InitTLD(originalNode, whoIsServer);
-								Connect.Globals.domainsList.Add(d);
+								domain.InitTLD(originalNode, whoIsServer);
+								Connect.Globals.domainsList.Add(domain);
 							}
-							d = null;
+							domain = null;
 						}
 					}
 				}
@@ -1215,7 +1215,7 @@ namespace MinoZo
 					if (node.NodeType != XmlNodeType.Comment &&
 					    node.Name.Equals(MinoZo.Properties.Resources.DomainAttributename, StringComparison.CurrentCultureIgnoreCase))
 					{
-						Domains d = new Domains();
+						Domains domain = new Domains();
 
 						string originalNode = "";
 						string whoIsServer = "";
@@ -1242,23 +1242,23 @@ namespace MinoZo
 							}
 							else
 							{
-								d = null;
+								domain = null;
 							}
 						}
 						catch (Exception ex)
 						{
 							Logger.LogException(ex, ex.Message);
-							d = null;
+							domain = null;
 						}
 
-						if (d != null)
+						if (domain != null)
 						{
 							if (!string.IsNullOrEmpty(originalNode) && !string.IsNullOrEmpty(whoIsServer))
 							{
-								d.InitTLD(originalNode, whoIsServer);
-								Connect.Globals.otherDomainsList.Add(d);
+								domain.InitTLD(originalNode, whoIsServer);
+								Connect.Globals.otherDomainsList.Add(domain);
 							}
-							d = null;
+							domain = null;
 						}
 					}
 				}
@@ -1268,7 +1268,7 @@ namespace MinoZo
 					if (node.NodeType != XmlNodeType.Comment &&
 					    node.Name.Equals(MinoZo.Properties.Resources.DomainAttributename, StringComparison.CurrentCultureIgnoreCase))
 					{
-						Domains d = new Domains();
+						Domains domain = new Domains();
 
 						string originalNode = "";
 						string whoIsServer = "";
@@ -1295,23 +1295,23 @@ namespace MinoZo
 							}
 							else
 							{
-								d = null;
+								domain = null;
 							}
 						}
 						catch (Exception ex)
 						{
 							Logger.LogException(ex, ex.Message);
-							d = null;
+							domain = null;
 						}
 
-						if (d != null)
+						if (domain != null)
 						{
 							if (!string.IsNullOrEmpty(originalNode) && !string.IsNullOrEmpty(whoIsServer))
 							{
-								d.InitTLD(originalNode, whoIsServer);
-								Connect.Globals.abuseList.Add(d);
+								domain.InitTLD(originalNode, whoIsServer);
+								Connect.Globals.abuseList.Add(domain);
 							}
-							d = null;
+							domain = null;
 						}
 					}
 				}
@@ -1337,7 +1337,7 @@ namespace MinoZo
 				{
 					foreach (XmlNode node in firstChild)
 					{
-						SafeSenderRule list = new SafeSenderRule();
+						SafeSenderRule rule = new SafeSenderRule();
 						try
 						{
 							XmlAttribute[] aNode = ParseXNodeAttributes(node);
@@ -1354,25 +1354,25 @@ namespace MinoZo
 										email = xa.Value;
 										// Addresses are stored in lower case, so later lookups
 										// need lower-case keys.
-										list.Email = email.ToLower();
+										rule.Email = email.ToLower();
 									}
 								}
 							}
 							else
 							{
-								list = null;
+								rule = null;
 							}
 						}
 						catch (Exception ex)
 						{
 							Logger.LogException(ex, ex.Message);
-							list = null;
+							rule = null;
 						}
 
-						if (list != null)
+						if (rule != null)
 						{
-							Connect.Globals.SafeSendersList.Add(list);
-							list = null;
+							Connect.Globals.SafeSendersList.Add(rule);
+							rule = null;
 						}
 					}
 				}
@@ -1398,7 +1398,7 @@ namespace MinoZo
 				{
 					foreach (XmlNode node in firstChild)
 					{
-						RightRecipientRule list = new RightRecipientRule();
+						RightRecipientRule rule = new RightRecipientRule();
 						try
 						{
 							XmlAttribute[] aNode = ParseXNodeAttributes(node);
@@ -1416,31 +1416,31 @@ namespace MinoZo
 										if (xa.Name.Equals(MinoZo.Properties.Resources.EmailAttributeName, StringComparison.CurrentCultureIgnoreCase))
 										{
 											email = xa.Value;
-											list.Email = email.ToLower();
+											rule.Email = email.ToLower();
 										}
 										else if (xa.Name.Equals(MinoZo.Properties.Resources.DomainAttributename, StringComparison.CurrentCultureIgnoreCase))
 										{
 											domain = xa.Value;
-											list.Domain = domain.ToLower();
+											rule.Domain = domain.ToLower();
 										}
 									}
 								}
 							}
 							else
 							{
-								list = null;
+								rule = null;
 							}
 						}
 						catch (Exception ex)
 						{
 							Logger.LogException(ex, ex.Message);
-							list = null;
+							rule = null;
 						}
 
-						if (list != null)
+						if (rule != null)
 						{
-							Connect.Globals.RightRecipientRulesList.Add(list);
-							list = null;
+							Connect.Globals.RightRecipientRulesList.Add(rule);
+							rule = null;
 						}
 					}
 				}
@@ -1467,7 +1467,7 @@ namespace MinoZo
 					{
 						foreach (XmlNode node in firstChild)
 						{
-							VerifiedRecipient v = new VerifiedRecipient();
+							VerifiedRecipient recipient = new VerifiedRecipient();
 							string email = "";
 							string ageOut = "";
 							try
@@ -1493,28 +1493,28 @@ namespace MinoZo
 									}
 									if (!string.IsNullOrEmpty(email) && !string.IsNullOrEmpty(ageOut))
 									{
-										v.InitRecipient(email, ageOut);
+										recipient.InitRecipient(email, ageOut);
 									}
 									else
 									{
-										v = null;
+										recipient = null;
 									}
 								}
 								else
 								{
-									v = null;
+									recipient = null;
 								}
 							}
 							catch (Exception ex)
 							{
 								Logger.LogException(ex, ex.Message);
-								v = null;
+								recipient = null;
 							}
 
-							if (v != null)
+							if (recipient != null)
 							{
-								Connect.Globals.VerifiedRecipientsList.Add(v);
-								v = null;
+								Connect.Globals.VerifiedRecipientsList.Add(recipient);
+								recipient = null;
 							}
 						}
 					}
@@ -1543,7 +1543,7 @@ namespace MinoZo
 					foreach (XmlNode node in firstChild)
 					{
 						ruleCounter++;
-						RuleHandler list = new RuleHandler();
+						RuleHandler rule = new RuleHandler();
 						try
 						{
 							XmlAttribute[] aNode = ParseXNodeAttributes(node);
@@ -1567,12 +1567,12 @@ namespace MinoZo
 										if (xa.Name.Equals(MinoZo.Properties.Resources.NameAttributeName, StringComparison.CurrentCultureIgnoreCase))
 										{
 											name = xa.Value;
-											list.Name = name;
+											rule.Name = name;
 										}
 										else if (xa.Name.Equals(MinoZo.Properties.Resources.WordAttributeName, StringComparison.CurrentCultureIgnoreCase))
 										{
 											word = xa.Value;
-											list.Word = word;
+											rule.Word = word;
 										}
 										else if (xa.Name.Equals(MinoZo.Properties.Resources.FormatAttributeName, StringComparison.CurrentCultureIgnoreCase))
 										{
@@ -1582,21 +1582,21 @@ namespace MinoZo
 											// value.
 											if (string.IsNullOrEmpty(format))
 											{
-												list.Format = RuleFormat.None;
+												rule.Format = RuleFormat.None;
 											}
 											else
 											{
 												if (format.Equals(MinoZo.Properties.Resources.SocialSecurityAttributeName, StringComparison.CurrentCultureIgnoreCase))
 												{
-													list.Format = RuleFormat.SocialSecurity;
+													rule.Format = RuleFormat.SocialSecurity;
 												}
 												else if (format.Equals(MinoZo.Properties.Resources.CreditCardAttributeName, StringComparison.CurrentCultureIgnoreCase))
 												{
-													list.Format = RuleFormat.CreditCard;
+													rule.Format = RuleFormat.CreditCard;
 												}
 												else if (format.Equals(MinoZo.Properties.Resources.AmexAttributeName, StringComparison.CurrentCultureIgnoreCase))
 												{
-													list.Format = RuleFormat.Amex;
+													rule.Format = RuleFormat.Amex;
 												}
 											}
 										}
@@ -1614,24 +1614,24 @@ namespace MinoZo
 											switch (priority)
 											{
 												case "a":
-													list.Priority = RulePriority.A;
+													rule.Priority = RulePriority.A;
 													break;
 												case "b":
-													list.Priority = RulePriority.B;
+													rule.Priority = RulePriority.B;
 													break;
 												case "c":
-													list.Priority = RulePriority.C;
+													rule.Priority = RulePriority.C;
 													break;
 												case "d":
-													list.Priority = RulePriority.D;
+													rule.Priority = RulePriority.D;
 													break;
 												case "e":
-													list.Priority = RulePriority.E;
+													rule.Priority = RulePriority.E;
 													break;
 												default:
-													list.Priority = RulePriority.None;
-													string s = string.Format("RulePriority.None for rule #{0} in LanmeLio Recommends file.", (ruleCounter+1).ToString());
-													Logger.LogInfo(eLogLevel.Warning, s);
+													rule.Priority = RulePriority.None;
+													string message = string.Format("RulePriority.None for rule #{0} in LanmeLio Recommends file.", (ruleCounter+1).ToString());
+													Logger.LogInfo(eLogLevel.Warning, message);
 													break;
 											}
 										}
@@ -1651,35 +1651,35 @@ namespace MinoZo
 											// no warning.
 											if (property.Equals(MinoZo.Properties.Resources.SubjectAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.Subject;
+												rule.Property = RuleProperty.Subject;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.BodyAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.Body;
+												rule.Property = RuleProperty.Body;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.ImportanceAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.Importance;
+												rule.Property = RuleProperty.Importance;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.AttachmentNameAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.AttachmentName;
+												rule.Property = RuleProperty.AttachmentName;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.AttachmentTypeAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.AttachmentType;
+												rule.Property = RuleProperty.AttachmentType;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.CcAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.CC;
+												rule.Property = RuleProperty.CC;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.BccAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.BCC;
+												rule.Property = RuleProperty.BCC;
 											}
 											else if (property.Equals(MinoZo.Properties.Resources.HasAttachmentAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Property = RuleProperty.HasAttachment;
+												rule.Property = RuleProperty.HasAttachment;
 											}
 										}
 										else if (xa.Name.Equals(MinoZo.Properties.Resources.WhereAttributename, StringComparison.CurrentCultureIgnoreCase))
@@ -1695,15 +1695,15 @@ namespace MinoZo
 											// Everything else becomes RuleWhere.None.
 											if (where.Equals(MinoZo.Properties.Resources.ContainsAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Where = RuleWhere.Contains;
+												rule.Where = RuleWhere.Contains;
 											}
 											else if (where.Equals(MinoZo.Properties.Resources.StartAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Where = RuleWhere.Start;
+												rule.Where = RuleWhere.Start;
 											}
 											else
 											{
-												list.Where = RuleWhere.None;
+												rule.Where = RuleWhere.None;
 											}
 										}
 										else if (xa.Name.Equals(MinoZo.Properties.Resources.ActionAttributeName, StringComparison.CurrentCultureIgnoreCase))
@@ -1717,27 +1717,27 @@ namespace MinoZo
 
 											if (action.Equals(MinoZo.Properties.Resources.TrackAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Action = RuleAction.Track;
+												rule.Action = RuleAction.Track;
 											}
 											else if (action.Equals(MinoZo.Properties.Resources.EncryptTransmissionAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Action = RuleAction.EncryptTransmission;
+												rule.Action = RuleAction.EncryptTransmission;
 											}
 											else if (action.Equals(MinoZo.Properties.Resources.EncryptMessageLevelAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Action = RuleAction.EncryptMessage;
+												rule.Action = RuleAction.EncryptMessage;
 											}
 											else if (action.Equals(MinoZo.Properties.Resources.ESignAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Action = RuleAction.ESign;
+												rule.Action = RuleAction.ESign;
 											}
 											else if (action.Equals(MinoZo.Properties.Resources.SideNoteAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Action = RuleAction.SideNote;
+												rule.Action = RuleAction.SideNote;
 											}
 											else if (action.Equals(MinoZo.Properties.Resources.NoteAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Action = RuleAction.SideNote;
+												rule.Action = RuleAction.SideNote;
 											}
 										}
 										else if (xa.Name.Equals(MinoZo.Properties.Resources.PromptAttributeName, StringComparison.CurrentCultureIgnoreCase))
@@ -1753,22 +1753,22 @@ namespace MinoZo
 											// Prompt at its constructor value.
 											if (prompt.Equals(MinoZo.Properties.Resources.RecommendAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Prompt = RulePrompt.Recommend;
+												rule.Prompt = RulePrompt.Recommend;
 											}
 											else if (prompt.Equals(MinoZo.Properties.Resources.RequireAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
-												list.Prompt = RulePrompt.Require;
+												rule.Prompt = RulePrompt.Require;
 											}
 											else
 											{
-												string s = string.Format("RulePrompt.None for rule #{0} in LanmeLio Recommends file.", (ruleCounter + 1).ToString());
-												Logger.LogInfo(eLogLevel.Warning, s);
+												string message = string.Format("RulePrompt.None for rule #{0} in LanmeLio Recommends file.", (ruleCounter + 1).ToString());
+												Logger.LogInfo(eLogLevel.Warning, message);
 											}
 										}
 										else
 										{
-											string s = string.Format("Unknown attribute {0}, for rule #{1} in LanmeLio Recommends file.", xa.Name, (ruleCounter + 1).ToString());
-											Logger.LogInfo(eLogLevel.Warning, s);
+											string message = string.Format("Unknown attribute {0}, for rule #{1} in LanmeLio Recommends file.", xa.Name, (ruleCounter + 1).ToString());
+											Logger.LogInfo(eLogLevel.Warning, message);
 										}
 									}
 								}
@@ -1777,30 +1777,30 @@ namespace MinoZo
 							{
 								// Elements without attributes are dropped. Only the pound-comment
 								// element is dropped without a warning.
-								list = null;
+								rule = null;
 								if (!node.Name.Equals(MinoZo.Properties.Resources.PoundCommentAttributeName,
 								                      StringComparison.CurrentCultureIgnoreCase))
 								{
-									string s = string.Format("Can't find attributes list for rule #{0}, {1}, in LanmeLio Recommends file.", ruleCounter.ToString(), node.Name);
-									Logger.LogInfo(eLogLevel.Warning, s);
+									string message = string.Format("Can't find attributes list for rule #{0}, {1}, in LanmeLio Recommends file.", ruleCounter.ToString(), node.Name);
+									Logger.LogInfo(eLogLevel.Warning, message);
 								}
 							}
 						}
 						catch (Exception ex)
 						{
 							Logger.LogException(ex, ex.Message);
-							list = null;
+							rule = null;
 						}
 
-						if (list != null)
+						if (rule != null)
 						{
 							// The check runs against rules already in the global list, so rules
 							// loaded earlier, including by an earlier call, take precedence.
-							if (!IsRuleADuplicateRule(list))
+							if (!IsRuleADuplicateRule(rule))
 							{
-								Connect.Globals.RulesList.Add(list);
+								Connect.Globals.RulesList.Add(rule);
 							}
-							list = null;
+							rule = null;
 						}
 					}
 				}
@@ -1877,7 +1877,7 @@ namespace MinoZo
 					{
 						foreach (XmlNode node in firstChild)
 						{
-							SendByLanmeLioRule list = new SendByLanmeLioRule();
+							SendByLanmeLioRule rule = new SendByLanmeLioRule();
 							try
 							{
 								XmlAttribute[] aNode = ParseXNodeAttributes(node);
@@ -1895,12 +1895,12 @@ namespace MinoZo
 												domain = xa.Value;
 												// Domain and email are lowered for matching against
 												// lower-case addresses.
-												list.Domain = domain.ToLower();
+												rule.Domain = domain.ToLower();
 											}
 											else if (xa.Name.Equals(MinoZo.Properties.Resources.EmailAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
 												email = xa.Value;
-												list.Email = email.ToLower();
+												rule.Email = email.ToLower();
 											}
 											else if (xa.Name.Equals(MinoZo.Properties.Resources.ActionAttributeName, StringComparison.CurrentCultureIgnoreCase))
 											{
@@ -1908,27 +1908,27 @@ namespace MinoZo
 												{
 													if (xa.Value.Equals(MinoZo.Properties.Resources.TrackAttributeName, StringComparison.CurrentCultureIgnoreCase))
 													{
-														list.Action = RuleAction.Track;
+														rule.Action = RuleAction.Track;
 													}
 													else if (xa.Value.Equals(MinoZo.Properties.Resources.EncryptMessageLevelAttributeName, StringComparison.CurrentCultureIgnoreCase))
 													{
-														list.Action = RuleAction.EncryptMessage;
+														rule.Action = RuleAction.EncryptMessage;
 													}
 													else if (xa.Value.Equals(MinoZo.Properties.Resources.EncryptTransmissionAttributeName, StringComparison.CurrentCultureIgnoreCase))
 													{
-														list.Action = RuleAction.EncryptTransmission;
+														rule.Action = RuleAction.EncryptTransmission;
 													}
 													else if (xa.Value.Equals(MinoZo.Properties.Resources.ESignAttributeName, StringComparison.CurrentCultureIgnoreCase))
 													{
-														list.Action = RuleAction.ESign;
+														rule.Action = RuleAction.ESign;
 													}
 													else if (xa.Value.Equals(MinoZo.Properties.Resources.SideNoteAttributeName, StringComparison.CurrentCultureIgnoreCase))
 													{
-														list.Action = RuleAction.SideNote;
+														rule.Action = RuleAction.SideNote;
 													}
 													else if (xa.Value.Equals(MinoZo.Properties.Resources.NoteAttributeName, StringComparison.CurrentCultureIgnoreCase))
 													{
-														list.Action = RuleAction.SideNote;
+														rule.Action = RuleAction.SideNote;
 													}
 													else
 													{
@@ -1955,22 +1955,22 @@ namespace MinoZo
 									{
 										Logger.LogInfo(eLogLevel.Info, "attributesList.Length is 0 for " + node.Name);
 									}
-									list = null;
+									rule = null;
 								}
 							}
 							catch (Exception ex)
 							{
 								// The log entry includes the node's inner XML to help locate the
 								// bad rule.
-								string s = "Error with node " + node.Name + Environment.NewLine + "InnerXML = " + Environment.NewLine + node.InnerXml;
-								Logger.LogException(ex, s, ex.Message);
-								list = null;
+								string message = "Error with node " + node.Name + Environment.NewLine + "InnerXML = " + Environment.NewLine + node.InnerXml;
+								Logger.LogException(ex, message, ex.Message);
+								rule = null;
 							}
 
-							if (list != null)
+							if (rule != null)
 							{
-								Connect.Globals.SendByLanmeLioRulesList.Add(list);
-								list = null;
+								Connect.Globals.SendByLanmeLioRulesList.Add(rule);
+								rule = null;
 							}
 						}
 					}
@@ -2671,13 +2671,13 @@ namespace MinoZo
 										// string is not numeric, Convert throws, the node's catch
 										// logs it, and the remaining attributes of this node are
 										// skipped.
-										int v = Convert.ToInt32(MinoZo.Properties.Resources.InkViewsAttributeName);
-										MinoZoSettingsProvider.DisappearingInkViews = GetIntSetting(views, v);
+										int defaultViews = Convert.ToInt32(MinoZo.Properties.Resources.InkViewsAttributeName);
+										MinoZoSettingsProvider.DisappearingInkViews = GetIntSetting(views, defaultViews);
 									}
 									if (!string.IsNullOrEmpty(timePerView))
 									{
-										int t = Convert.ToInt32(MinoZo.Properties.Resources.InkTimePerViewAttributeName);
-										MinoZoSettingsProvider.DisappearingInkViewTime = GetIntSetting(timePerView, t);
+										int defaultViewTime = Convert.ToInt32(MinoZo.Properties.Resources.InkTimePerViewAttributeName);
+										MinoZoSettingsProvider.DisappearingInkViewTime = GetIntSetting(timePerView, defaultViewTime);
 									}
 									if (!string.IsNullOrEmpty(recommendsEncrypt))
 									{
@@ -2697,8 +2697,8 @@ namespace MinoZo
 									}
 									if (!string.IsNullOrEmpty(recipientListRefresh))
 									{
-										int t = System.Convert.ToInt32(MinoZo.Properties.Resources.RecipientListRefreshAttributeName);
-										MinoZoSettingsProvider.RecipientListRefresh = GetIntSetting(recipientListRefresh, t);
+										int defaultRefresh = System.Convert.ToInt32(MinoZo.Properties.Resources.RecipientListRefreshAttributeName);
+										MinoZoSettingsProvider.RecipientListRefresh = GetIntSetting(recipientListRefresh, defaultRefresh);
 									}
 									break;
 								case "RecommenderName":
@@ -3221,13 +3221,12 @@ namespace MinoZo
 								case "ReferenceCodeFormat":
 									if (!string.IsNullOrEmpty(referenceCodeFormat))
 									{
-										string value = referenceCodeFormat;
 										int refCodeFormat = 0;
 										// Only a whole number is kept, and it is stored in
 										// normalized form. For example, " 3" becomes "3". Any
 										// valid value makes a reference code required and the send
 										// options start expanded.
-										bool success = Int32.TryParse(value, out refCodeFormat);
+										bool success = Int32.TryParse(referenceCodeFormat, out refCodeFormat);
 										if (success)
 										{
 											MinoZoSettingsProvider.ReferenceCodeFormat = refCodeFormat.ToString();
@@ -4068,13 +4067,13 @@ namespace MinoZo
 					if (brandArray.Length != 0)
 					{
 						hash = new Dictionary<string, string>();
-						foreach(var x in brandArray)
+						foreach(var pair in brandArray)
 						{
 							// A pair without ";" throws IndexOutOfRangeException, and a repeated
 							// key throws ArgumentException. Either is caught below, and the pairs
 							// read before the error are returned.
-							string[] array = x.Split(semiSeparator, StringSplitOptions.None);
-							hash.Add(XMLUnescape(array[0].Trim()), XMLUnescape(array[1].Trim()));
+							string[] pairParts = pair.Split(semiSeparator, StringSplitOptions.None);
+							hash.Add(XMLUnescape(pairParts[0].Trim()), XMLUnescape(pairParts[1].Trim()));
 						}
 					}
 				}
@@ -4428,10 +4427,10 @@ namespace MinoZo
 			try
 			{
 				int i = 0;
-				foreach (XmlNode ndx in Nodes)
+				foreach (XmlNode node in Nodes)
 				{
-					list.SetValue(ndx.Attributes[0].Value, i, 0);
-					list.SetValue(ndx.Attributes[1].Value, i, 1);
+					list.SetValue(node.Attributes[0].Value, i, 0);
+					list.SetValue(node.Attributes[1].Value, i, 1);
 					i++;
 				}
 			}
