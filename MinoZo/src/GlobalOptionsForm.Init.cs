@@ -442,7 +442,7 @@ namespace MinoZo
                 textBoxClientCodeFileName.Text = csvPath;
                 // Fills the client-code list from the file and checks its structure. The result is
                 // not used further here.
-                bool structureStatus = SetupClientCodeListBox(csvPath);  // check the file structure to ensure it is a valid file
+                SetupClientCodeListBox(csvPath);  // check the file structure to ensure it is a valid file
             }
 
             // populate safe senders
