@@ -97,11 +97,10 @@ namespace MinoZo
 			try
 			{
 			    EnableApplyButton(true);
-				bool recommendsTrackEnabled = checkBoxEnableRecommendsTrack.Checked;
 
 				// The value and the changed flag are kept in fields, so the setting is saved only
 				// on Apply; InitLanmeLioRecommends refreshes the dependent controls.
-				_recommendsTrackEnabled = recommendsTrackEnabled;
+				_recommendsTrackEnabled = checkBoxEnableRecommendsTrack.Checked;
 				_recommendsTrackChanged = true;
 
 				InitLanmeLioRecommends();
@@ -118,9 +117,8 @@ namespace MinoZo
 			try
 			{
 			    EnableApplyButton(true);
-				bool recommendsEncryptEnabled = checkBoxEnableRecommendsEncrypt.Checked;
 
-				_recommendsEncryptEnabled = recommendsEncryptEnabled;
+				_recommendsEncryptEnabled = checkBoxEnableRecommendsEncrypt.Checked;
 				_recommendsEncryptChanged = true;
 
 				InitLanmeLioRecommends();
@@ -137,9 +135,8 @@ namespace MinoZo
 			try
 			{
 			    EnableApplyButton(true);
-				bool recommendsESignEnabled = checkBoxLanmeLioRecommendsESign.Checked;
 
-				_recommendsESignEnabled = recommendsESignEnabled;
+				_recommendsESignEnabled = checkBoxLanmeLioRecommendsESign.Checked;
 				_recommendsESignChanged = true;
 
 				InitLanmeLioRecommends();
@@ -156,9 +153,8 @@ namespace MinoZo
 			try
 			{
 			    EnableApplyButton(true);
-				bool recommendsSideNoteEnabled = checkBoxSideNote.Checked;
 
-				_recommendsSideNoteEnabled = recommendsSideNoteEnabled;
+				_recommendsSideNoteEnabled = checkBoxSideNote.Checked;
 				_recommendsSideNoteChanged = true;
 
 				InitLanmeLioRecommends();
@@ -253,7 +249,6 @@ namespace MinoZo
 		private void checkBoxUseReceiptsFolder_CheckedChanged(object sender, EventArgs e)
 		{
 			EnableApplyButton(true);
-			bool useReceiptsFolder = checkBoxUseReceiptsFolder.Checked;
 		}
 
 		private void checkBoxPhishingAlerts_CheckedChanged(object sender, EventArgs e)
