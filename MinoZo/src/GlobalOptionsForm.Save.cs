@@ -180,16 +180,16 @@ namespace MinoZo
                 {
                     // The in-memory list is swapped before the file is written. A failed write
                     // therefore still leaves the new rules active for this session, and the result
-                    // in bResult is not checked.
+                    // of the write is not checked.
                     Connect.Globals.SendByLanmeLioRulesList = _sendByLanmeLioRules;
-                    bool bResult = SaveSendByLanmeLioRulesfile();
+                    SaveSendByLanmeLioRulesfile();
                 }
 
                 if (_rightRecipientRulesModified)
                 {
                     // As above, the global list takes effect even if the file write fails.
                     Connect.Globals.RightRecipientRulesList = _rightRecipientRules;
-                    bool bResult = SaveRightRecipientRulesFile();
+                    SaveRightRecipientRulesFile();
                 }
 
 
@@ -662,26 +662,22 @@ namespace MinoZo
                     Crypto crypt = new Crypto();
 
                     // Email address
-                    string emailAddress = crypt.RSAEncrypt(textBoxLargeMailEmailAddress.Text);
-                    MinoZoSettingsProvider.LargeMailEmailAddress = emailAddress;
+                    MinoZoSettingsProvider.LargeMailEmailAddress = crypt.RSAEncrypt(textBoxLargeMailEmailAddress.Text);
 
                     // Password
-                    string password = crypt.RSAEncrypt(textBoxLargeMailPassword.Text);
-                    MinoZoSettingsProvider.LargeMailPassword = password;
+                    MinoZoSettingsProvider.LargeMailPassword = crypt.RSAEncrypt(textBoxLargeMailPassword.Text);
 
                     // Name
                     string name = textBoxDisplayName.Text;
                     string firstName = "";
                     string lastName = "";
                     Utilities.ParseNames(name, out firstName, out lastName);
-                    string fName = crypt.RSAEncrypt(firstName);
-                    MinoZoSettingsProvider.LargeMailFirstName = fName;
+                    MinoZoSettingsProvider.LargeMailFirstName = crypt.RSAEncrypt(firstName);
                     // When the name has no last part, the stored last name is blanked rather than
                     // encrypted, so no old value remains.
                     if (!String.IsNullOrEmpty(lastName))
                     {
-                        string lName = crypt.RSAEncrypt(lastName);
-                        MinoZoSettingsProvider.LargeMailLastName = lName;
+                        MinoZoSettingsProvider.LargeMailLastName = crypt.RSAEncrypt(lastName);
                     }
                     else
                         MinoZoSettingsProvider.LargeMailLastName = "";
@@ -734,11 +730,10 @@ namespace MinoZo
                 // selected afterwards, which would throw on an empty array; that exception is
                 // caught and logged.
                 treeViewOptions.Nodes.Clear();
-                TreeNode parent = null;
                 for (int ii = 0; ii < _optionsPanels.Length; ii++)
                 {
                     string value = _optionsPanels.GetValue(ii).ToString();
-                    parent = AddOptionsNode(value);
+                    AddOptionsNode(value);
                     // The Digital Seal panel is disabled when inbox processing is off, matching
                     // the DigitalSealEnabled rule in SaveSettings.
                     if (!MinoZoSettingsProvider.FeatureEnableInbox && value.Equals(Properties.Resources.DigitalSeal, StringComparison.CurrentCultureIgnoreCase))
@@ -771,10 +766,10 @@ namespace MinoZo
             {
                 if (string.IsNullOrEmpty(clientCodeFile))
                 {
-                    string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Properties.Resources.MinoZo);
-                    if (!Directory.Exists(user))
-                        Directory.CreateDirectory(user);
-                    clientCodeFile = Path.Combine(user, Properties.Resources.ClientCodeDefaultFileName);
+                    string addinFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Properties.Resources.MinoZo);
+                    if (!Directory.Exists(addinFolder))
+                        Directory.CreateDirectory(addinFolder);
+                    clientCodeFile = Path.Combine(addinFolder, Properties.Resources.ClientCodeDefaultFileName);
                 }
                 else // directory check
                 {
