@@ -280,9 +280,9 @@ namespace MinoZo
             try
             {
                 List<string> contentDaysExpirationList = Globals.ContentDaysExpirationList;
-                foreach (string str in contentDaysExpirationList)
+                foreach (string days in contentDaysExpirationList)
                 {
-                    comboBoxDays.Items.Add(str);
+                    comboBoxDays.Items.Add(days);
                 }
             }
             catch (Exception ex)
@@ -313,32 +313,32 @@ namespace MinoZo
                 }
                 // Yellow adds 1, red adds 2, and green adds 3 only when yellow or red is also set.
                 // For example, green+red gives 2+3=5.
-                int num = 0;
+                int includeAlert = 0;
                 if (checkBoxYellow.Checked)
                 {
-                    num++;
+                    includeAlert++;
                     if (checkBoxGreen.Checked)
                     {
-                        num += 3;
+                        includeAlert += 3;
                     }
                     if (checkBoxRed.Checked)
                     {
-                        num += 2;
+                        includeAlert += 2;
                     }
                 }
                 else if (checkBoxRed.Checked)
                 {
-                    num += 2;
+                    includeAlert += 2;
                     if (checkBoxGreen.Checked)
                     {
-                        num += 3;
+                        includeAlert += 3;
                     }
                     if (checkBoxYellow.Checked)
                     {
-                        num++;
+                        includeAlert++;
                     }
                 }
-                MinoZoSettingsProvider.ActiveTrackingIncludeAlert = num;
+                MinoZoSettingsProvider.ActiveTrackingIncludeAlert = includeAlert;
             }
             catch (Exception ex)
             {
@@ -380,8 +380,8 @@ namespace MinoZo
                 {
                     if (comboBoxDays.SelectedItem != null)
                     {
-                        string text0 = comboBoxDays.SelectedItem.ToString();
-                        int iNumOfDays = Convert.ToInt32(text0);
+                        string daysText = comboBoxDays.SelectedItem.ToString();
+                        int iNumOfDays = Convert.ToInt32(daysText);
                         MinoZoSettingsProvider.RDocsExpirationDays = iNumOfDays;
                     }
                 }
@@ -402,7 +402,7 @@ namespace MinoZo
             comboBoxLanguageSelection.Items.Clear();
             // Sorted is true, so items are shown alphabetically whatever order the names come in.
             comboBoxLanguageSelection.Sorted = true;
-            bool flag = false;
+            bool englishListed = false;
             try
             {
                 List<string> installedLanguagesList = Utilities.GetInstalledLanguagesList();
@@ -420,7 +420,7 @@ namespace MinoZo
                             // offered.
                             if (pair.Key.Equals(Properties.Resources.EnglishCode, StringComparison.CurrentCultureIgnoreCase))
                             {
-                                flag = true;
+                                englishListed = true;
                             }
                         }
                     }
@@ -432,7 +432,7 @@ namespace MinoZo
             }
             try
             {
-                if (!flag)
+                if (!englishListed)
                 {
                     comboBoxLanguageSelection.Items.Add(Properties.Resources.English);
                     // This keeps _languagesList holding a code for every name in the combo,
@@ -458,7 +458,7 @@ namespace MinoZo
         /// </summary>
         private bool InitServiceLanguage()
         {
-            bool flag = true;
+            bool success = true;
             string serviceLanguage = "";
             try
             {
@@ -466,7 +466,7 @@ namespace MinoZo
                 serviceLanguage = Globals.LargeMailAPI.GetUserApplicationSettings(out errorString);
                 if (!string.IsNullOrEmpty(errorString))
                 {
-                    flag = false;
+                    success = false;
                     Logger.LogInfo(eLogLevel.Error, errorString, new object[0]);
                     // Even when an error is reported, the returned language is still shown if it
                     // is non-empty. It is shown without the trimming and display-name lookup.
@@ -491,8 +491,8 @@ namespace MinoZo
                     }
                     if (serviceLanguage.Contains("-"))
                     {
-                        int num2 = serviceLanguage.IndexOf("-");
-                        serviceLanguage = serviceLanguage.Substring(0, num2);
+                        int index = serviceLanguage.IndexOf("-");
+                        serviceLanguage = serviceLanguage.Substring(0, index);
                     }
                     serviceLanguage = Utilities.GetLanguageDisplayName(serviceLanguage);
                     // Only a successful, non-empty answer is saved. The error and empty paths show
@@ -504,11 +504,11 @@ namespace MinoZo
             {
                 Logger.LogException(ex, new object[] { ex.Message });
                 serviceLanguage = Properties.Resources.English;
-                flag = false;
+                success = false;
             }
             // ServiceLanguageLabel is a format string that takes the language name as {0}.
             labelSelectServiceLanguage.Text = string.Format(Properties.Resources.ServiceLanguageLabel, serviceLanguage);
-            return flag;
+            return success;
         }
 
         protected override void Dispose(bool disposing)
