@@ -507,9 +507,7 @@ namespace MinoZo
 			labelLanmeLio.Text = Resources.LanmeLioDidYouKnow;
 
 			// Each feature line ends with a newline, including the last one.
-			string fl = Resources.LanmeLioFeatures1 + Environment.NewLine + Resources.LanmeLioFeatures2 + Environment.NewLine + Resources.LanmeLioFeatures3 + Environment.NewLine;
-
-			labelLanmeLioFeatureList.Text = fl;
+			labelLanmeLioFeatureList.Text = Resources.LanmeLioFeatures1 + Environment.NewLine + Resources.LanmeLioFeatures2 + Environment.NewLine + Resources.LanmeLioFeatures3 + Environment.NewLine;
 
 			checkBoxControlWithRDocs.Text = Resources.ControlAttachmentsWithRDocs;
 			radioButtonTrackViews.Text = Resources.TrackViews;
