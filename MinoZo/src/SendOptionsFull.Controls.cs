@@ -140,8 +140,8 @@ namespace MinoZo
             {
                 string formattext = MinoZoSettingsProvider.ReferenceCodeFormat;
                 int formatint = 0;
-                bool result = Int32.TryParse(formattext, out formatint);
-                if (result)
+                bool parsed = Int32.TryParse(formattext, out formatint);
+                if (parsed)
                 {
                     // A negative configured value is turned positive. For example "-6" gives 6.
                     // Text that is not a number, or an empty setting, gives 0.
@@ -720,15 +720,15 @@ namespace MinoZo
             string strInk = "";
             try
             {
-                string strTemp = textBoxDisappearingInk.Text;
-                if (!String.IsNullOrEmpty(strTemp))
+                string text = textBoxDisappearingInk.Text;
+                if (!String.IsNullOrEmpty(text))
                 {
                     // Newline, comma and colon are replaced by alias strings, in that order. For
                     // example, with CommaAlias "&c;", the text "a,b" becomes "a&c;b". Empty text
                     // returns "".
-                    string strTemp1 = strTemp.Replace(Environment.NewLine, Resources.NewlineAlias);
-                    string strTemp2 = strTemp1.Replace(",", Resources.CommaAlias);
-                    strInk = strTemp2.Replace(":", Resources.ColonAlias);
+                    string newlinesAliased = text.Replace(Environment.NewLine, Resources.NewlineAlias);
+                    string commasAliased = newlinesAliased.Replace(",", Resources.CommaAlias);
+                    strInk = commasAliased.Replace(":", Resources.ColonAlias);
                 }
             }
             catch (Exception ex)
@@ -743,14 +743,14 @@ namespace MinoZo
             string strSide = "";
             try
             {
-                string strTemp = textBoxSideNote.Text;
-                if (!String.IsNullOrEmpty(strTemp))
+                string text = textBoxSideNote.Text;
+                if (!String.IsNullOrEmpty(text))
                 {
                     // This uses the same aliasing as the disappearing-ink text, so both fields are
                     // encoded the same way.
-                    string strTemp1 = strTemp.Replace(Environment.NewLine, Resources.NewlineAlias);
-                    string strTemp2 = strTemp1.Replace(",", Resources.CommaAlias);
-                    strSide = strTemp2.Replace(":", Resources.ColonAlias);
+                    string newlinesAliased = text.Replace(Environment.NewLine, Resources.NewlineAlias);
+                    string commasAliased = newlinesAliased.Replace(",", Resources.CommaAlias);
+                    strSide = commasAliased.Replace(":", Resources.ColonAlias);
                 }
             }
             catch (Exception ex)
@@ -867,12 +867,12 @@ namespace MinoZo
             {
                 if (_signaturePadImage != null)
                 {
-                    bool success = SignaturePad.SaveSignaturePadImage(_signaturePadImage, false);
+                    SignaturePad.SaveSignaturePadImage(_signaturePadImage, false);
                 }
             }
             else
             {
-                bool success = SignaturePad.DeleteSignaturePadImage(false);
+                SignaturePad.DeleteSignaturePadImage(false);
             }
 
             // Encryption takes priority over e-sign. Next come registered, then unmarked. If
@@ -1014,7 +1014,7 @@ namespace MinoZo
                                     if (numUnitsRemaining <= 5)
                                     {
                                         labelMessagesRemaining.Text = (string.Format(Resources.MessagesRemaining, numUnitsRemaining.ToString()));
-                                        string strReturn = MinoZoSettingsProvider.UpgradeLink.ToString();
+                                        MinoZoSettingsProvider.UpgradeLink.ToString();
                                     }
                                     // At 0, sending is blocked and the tooltip shows the
                                     // lowercased plan range. A count above 0 clears the block and
@@ -1033,8 +1033,8 @@ namespace MinoZo
                                         string toolTipMsg = string.Format(Resources.NoMessagesRemainingTooltip, strPlanRange, strPlanRange);
                                         _toolTip.SetToolTip(buttonSend, toolTipMsg);
 
-                                        string msg2 = string.Format(Resources.ProductsMessagesRemaining, numUnitsRemaining.ToString(), Resources.MinoZoONE, strPlanRange);
-                                        _toolTip.SetToolTip(labelMessagesRemaining, msg2);
+                                        string labelToolTipMsg = string.Format(Resources.ProductsMessagesRemaining, numUnitsRemaining.ToString(), Resources.MinoZoONE, strPlanRange);
+                                        _toolTip.SetToolTip(labelMessagesRemaining, labelToolTipMsg);
                                     }
                                     else
                                     {
@@ -1046,17 +1046,17 @@ namespace MinoZo
                             }
                             // The product counts are fetched even when the main result is null, so
                             // each product is handled on its own.
-                            ProductLinesUsageRemaining result1 = Connect.Globals.LargeMailAPI.GetProductsUsageRemaining();
-                            if (result1 != null)
+                            ProductLinesUsageRemaining productsUsage = Connect.Globals.LargeMailAPI.GetProductsUsageRemaining();
+                            if (productsUsage != null)
                             {
                                 // The RDocs and RSign panels are turned off at 0 and on otherwise.
                                 // Shared plans always leave them on, and no count is shown.
-                                if (result1.ResultContent.RDocsUsage.PlanType != "Shared")
+                                if (productsUsage.ResultContent.RDocsUsage.PlanType != "Shared")
                                 {
                                     int numUnitsRemaining = 0;
-                                    if (!String.IsNullOrEmpty(result1.ResultContent.RDocsUsage.UnitsRemaining) && !result1.ResultContent.RDocsUsage.UnitsRemaining.Equals(Resources.NullAttributeName, StringComparison.CurrentCultureIgnoreCase))
+                                    if (!String.IsNullOrEmpty(productsUsage.ResultContent.RDocsUsage.UnitsRemaining) && !productsUsage.ResultContent.RDocsUsage.UnitsRemaining.Equals(Resources.NullAttributeName, StringComparison.CurrentCultureIgnoreCase))
                                     {
-                                        numUnitsRemaining = Convert.ToInt32(result1.ResultContent.RDocsUsage.UnitsRemaining);
+                                        numUnitsRemaining = Convert.ToInt32(productsUsage.ResultContent.RDocsUsage.UnitsRemaining);
                                     }
                                     labelRDocsMessagesRemaining.Text = string.Format(Resources.MessagesRemaining, numUnitsRemaining.ToString());
 
@@ -1065,13 +1065,13 @@ namespace MinoZo
                                         labelRDocsMessagesRemaining.ForeColor = Color.Red;
 
                                         string strPlanRange = "";
-                                        if (!String.IsNullOrEmpty(result1.ResultContent.RDocsUsage.PlanRange))
+                                        if (!String.IsNullOrEmpty(productsUsage.ResultContent.RDocsUsage.PlanRange))
                                         {
-                                            strPlanRange = result1.ResultContent.RDocsUsage.PlanRange.ToLower();
+                                            strPlanRange = productsUsage.ResultContent.RDocsUsage.PlanRange.ToLower();
                                         }
-                                        string strPlanName = result1.ResultContent.RDocsUsage.PlanName;
-                                        string msg2 = string.Format(Resources.ProductsMessagesRemaining, numUnitsRemaining.ToString(), strPlanName, strPlanRange);
-                                        _toolTip.SetToolTip(labelRDocsMessagesRemaining, msg2);
+                                        string strPlanName = productsUsage.ResultContent.RDocsUsage.PlanName;
+                                        string labelToolTipMsg = string.Format(Resources.ProductsMessagesRemaining, numUnitsRemaining.ToString(), strPlanName, strPlanRange);
+                                        _toolTip.SetToolTip(labelRDocsMessagesRemaining, labelToolTipMsg);
 
                                         panelRDocs.Enabled = false;
                                     }
@@ -1086,12 +1086,12 @@ namespace MinoZo
                                     panelRDocs.Enabled = true;
                                 }
 
-                                if (result1.ResultContent.RSignUsage.PlanType != "Shared")
+                                if (productsUsage.ResultContent.RSignUsage.PlanType != "Shared")
                                 {
                                     int numUnitsRemaining = 0;
-                                    if (!String.IsNullOrEmpty(result1.ResultContent.RSignUsage.UnitsRemaining) && !result1.ResultContent.RSignUsage.UnitsRemaining.Equals(Resources.NullAttributeName, StringComparison.CurrentCultureIgnoreCase))
+                                    if (!String.IsNullOrEmpty(productsUsage.ResultContent.RSignUsage.UnitsRemaining) && !productsUsage.ResultContent.RSignUsage.UnitsRemaining.Equals(Resources.NullAttributeName, StringComparison.CurrentCultureIgnoreCase))
                                     {
-                                        numUnitsRemaining = Convert.ToInt32(result1.ResultContent.RSignUsage.UnitsRemaining);
+                                        numUnitsRemaining = Convert.ToInt32(productsUsage.ResultContent.RSignUsage.UnitsRemaining);
                                     }
                                     labelRSignMessagesRemaining.Text = string.Format(Resources.MessagesRemaining, numUnitsRemaining.ToString());
 
@@ -1100,13 +1100,13 @@ namespace MinoZo
                                         labelRSignMessagesRemaining.ForeColor = Color.Red;
 
                                         string strPlanRange = "";
-                                        if (!String.IsNullOrEmpty(result1.ResultContent.RSignUsage.PlanRange))
+                                        if (!String.IsNullOrEmpty(productsUsage.ResultContent.RSignUsage.PlanRange))
                                         {
-                                            strPlanRange = result1.ResultContent.RSignUsage.PlanRange.ToLower();
+                                            strPlanRange = productsUsage.ResultContent.RSignUsage.PlanRange.ToLower();
                                         }
-                                        string strPlanName = result1.ResultContent.RSignUsage.PlanName;
-                                        string msg2 = string.Format(Resources.ProductsMessagesRemaining, numUnitsRemaining.ToString(), strPlanName, strPlanRange);
-                                        _toolTip.SetToolTip(labelRSignMessagesRemaining, msg2);
+                                        string strPlanName = productsUsage.ResultContent.RSignUsage.PlanName;
+                                        string labelToolTipMsg = string.Format(Resources.ProductsMessagesRemaining, numUnitsRemaining.ToString(), strPlanName, strPlanRange);
+                                        _toolTip.SetToolTip(labelRSignMessagesRemaining, labelToolTipMsg);
 
                                         panelEContract.Enabled = false;
                                     }
