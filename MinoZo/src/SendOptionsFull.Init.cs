@@ -68,8 +68,8 @@ namespace MinoZo
 
             labelVersion.Text = string.Format(Properties.Resources.AddinVersion, Utilities.AssemblyVersion);
 
-            ColorConverter cc = new ColorConverter();
-            Color yellow = (Color)cc.ConvertFromString("#ffff99");
+            ColorConverter colorConverter = new ColorConverter();
+            Color yellow = (Color)colorConverter.ConvertFromString("#ffff99");
             textBoxPassword.BackColor = yellow;
 
             SetAdvancedLink();
@@ -125,20 +125,17 @@ namespace MinoZo
 
                 if (!_useSystemGeneratedPassword)
                 {
-                    Crypto cObj = new Crypto();
+                    Crypto crypto = new Crypto();
 
-                    Connect.Globals.Password = cObj.RSADecrypt(MinoZoSettingsProvider.SecurMailCustomPassword);
+                    Connect.Globals.Password = crypto.RSADecrypt(MinoZoSettingsProvider.SecurMailCustomPassword);
                 }
 
                 SetupEncryptSettings();
 
-                object sender = null;
-                EventArgs e = null;
-
                 // Calls the password text handler directly with null sender and args so the
                 // dependent controls refresh to match the password state just set up. The handler
                 // must therefore not touch its sender or event args.
-                textBoxPassword_TextChanged(sender, e);
+                textBoxPassword_TextChanged(null, null);
 
             }
             else  // Encrypt not allowed, greyed out.  
@@ -278,13 +275,10 @@ namespace MinoZo
 
                     SetupEncryptSettings();
 
-                    object sender = null;
-                    EventArgs e = null;
-
                     // Same direct call as in the encrypt-preselect branch. Preselecting e-sign
                     // forces encryption on, so the password-dependent controls have to be
                     // refreshed here as well.
-                    textBoxPassword_TextChanged(sender, e);
+                    textBoxPassword_TextChanged(null, null);
                 }
 
                 checkBoxEsign.Checked = true;
@@ -943,9 +937,7 @@ namespace MinoZo
         /// </summary>
         private RDocsAttachments InitRDocs()
         {
-            RDocsAttachments r = CheckRDocsAttachments();
-
-            return r;
+            return CheckRDocsAttachments();
         }
 
         /// <summary>
