@@ -544,9 +544,8 @@ namespace MinoZo
                     for (int i = 1, l = attachments.Count; i <= l; i++)
                     {
                         attachment = attachments[i];
-                        string tempName = attachment.FileName;
-                        string typeName = tempName;
-                        if (Utilities.IsRDocsFileTypeOK(typeName))
+                        string fileName = attachment.FileName;
+                        if (Utilities.IsRDocsFileTypeOK(fileName))
                         {
                             validAttCount++;
                         }
@@ -665,72 +664,72 @@ namespace MinoZo
         private bool HasRSignUnsupportedFeaturesSelected(out string message)
         {
             bool ret = false;
-            bool temp = false;
+            bool anyUnsupported = false;
             message = Properties.Resources.UnsupportedByRSign + Environment.NewLine;
             try
             {
                 if (SideNoteChecked)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.SideNote + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (DisappearingInkChecked)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.DisappearingInk + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (LargeMail)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.FileShare + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (CleanOfficeMetadata)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.CleanOfficeMetadata + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (ZipAttachments)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.ZipAttachments + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (DigitalSeal)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.DigitalSeal + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (RegisterReply)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.RegisterReply + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (UseSignaturePadFile)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.MinoZoInk + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (ConvertWordToPDF || ConvertExcelToPDF || ConvertPPTToPDF)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.ConvertToPDF + Environment.NewLine;  
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 // Any typed reference code counts as an option RSign does not support.
                 if (!string.IsNullOrEmpty(comboBoxClientCode.Text))
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.ClientReferenceCode + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
-                if (temp)
+                if (anyUnsupported)
                 {
                     message += Environment.NewLine + Properties.Resources.Continue + Environment.NewLine;
                     ret = true;
@@ -754,35 +753,35 @@ namespace MinoZo
         private bool HasRDocsUnsupportedFeaturesSelected(out string message)
         {
             bool ret = false;
-            bool temp = false;
+            bool anyUnsupported = false;
             message = Properties.Resources.UnsupportedByRDocs + Environment.NewLine;
             try
             {
                 if (Encryption)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.Encryption + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (ESign)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.eContractService + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if (LargeMail)
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.FileShare + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
                 if(CleanOfficeMetadata || ZipAttachments || ConvertWordToPDF || ConvertExcelToPDF || ConvertPPTToPDF)     
                 {
                     message += Properties.Resources.BulletPoint + Properties.Resources.AttachmentOptions + Environment.NewLine;
-                    temp = true;
+                    anyUnsupported = true;
                 }
 
-                if (temp)
+                if (anyUnsupported)
                 {
                     message += Environment.NewLine + Properties.Resources.Continue + Environment.NewLine;
                     ret = true;
