@@ -309,8 +309,8 @@ namespace MinoZo
                 string ess = "";
                 REST_API api = Connect.Globals.LargeMailAPI;
                 // A false return is logged as an error with ess. The user is shown nothing.
-                bool bIsValidUriFormat = api.UserPortalAutoLogin(out ess, UserPortalLogins.Dashboard);
-                if (!bIsValidUriFormat)
+                bool loggedIn = api.UserPortalAutoLogin(out ess, UserPortalLogins.Dashboard);
+                if (!loggedIn)
                 {
                     Logger.LogInfo(eLogLevel.Error, ess);
                 }
@@ -327,8 +327,8 @@ namespace MinoZo
                 string ess = "";
                 REST_API api = Connect.Globals.LargeMailAPI;
                 // This works the same as the dashboard link, but opens the account page.
-                bool bIsValidUriFormat = api.UserPortalAutoLogin(out ess, UserPortalLogins.Account);
-                if (!bIsValidUriFormat)
+                bool loggedIn = api.UserPortalAutoLogin(out ess, UserPortalLogins.Account);
+                if (!loggedIn)
                 {
                     Logger.LogInfo(eLogLevel.Error, ess);
                 }
@@ -398,7 +398,7 @@ namespace MinoZo
                     REST_API api = Connect.Globals.LargeMailAPI;
                     // Success is judged only by whether essUrl comes back non-empty. The returned
                     // string and essDummy are not checked here.
-                    string ret = api.UploadRDocsFiles(dac, _originalMail, _RDocsContentProtectionDays, out essDummy, out essUrl);
+                    api.UploadRDocsFiles(dac, _originalMail, _RDocsContentProtectionDays, out essDummy, out essUrl);
                     rDocsUploading.Close();
                     rDocsUploading = null;
                     if (!String.IsNullOrEmpty(essUrl))
@@ -526,7 +526,7 @@ namespace MinoZo
             try
             {
                 LanguageSetter languageSetter = new LanguageSetter();
-                DialogResult dr = languageSetter.ShowDialog(this);
+                languageSetter.ShowDialog(this);
                 // This runs whatever the language dialog returns. Handlers are removed before
                 // Init2 builds the form again.
                 InitLanguage();
@@ -609,9 +609,7 @@ namespace MinoZo
                 else
                 {
                     Utilities.StartBrowser(uri);
-                    object sender1 = null;
-                    EventArgs e1 = null;
-                    buttonCancel_Click(sender1, e1);
+                    buttonCancel_Click(null, null);
                 }
             }
             catch (Exception ex)
