@@ -149,14 +149,14 @@ namespace MinoZo
                 //
                 // Start with the original type.
 
-                Type t = typeof(Object);
+                Type objectType = typeof(Object);
 
                 // Then set up a relative path to the other assembly we need:
                 // this assumes that the programmer has both managed assemblies
                 // in the same directory.
 
                 String AssemWinForms =
-                    t.Assembly.CodeBase.Replace("mscorlib.dll",
+                    objectType.Assembly.CodeBase.Replace("mscorlib.dll",
                     "System.Windows.Forms.dll");
 
                 // Take the "file:///" prefix off the codebase for LoadFrom
@@ -173,19 +173,19 @@ namespace MinoZo
                 // To use a type for which you do not have a reference, use
                 // Type.GetType, passing in the Qualified Assembly Name.
 
-                Type thetype =
+                Type unsafeNativeMethodsType =
                     Type.GetType(
                     Assembly.CreateQualifiedName(strFullAssemly,
                     "System.Windows.Forms.UnsafeNativeMethods"));
 
                 // Get at the nested object using a Type.GetType with Reflection.
 
-                Type o = (Type)thetype.GetNestedType("IOleObject");
+                Type oleObjectType = unsafeNativeMethodsType.GetNestedType("IOleObject");
 
                 // Have the IOleObject pointer, so now get the ClientSite
                 // property from it.
 
-                MethodInfo miGetClientSite = (MethodInfo)o.GetMethod("GetClientSite");
+                MethodInfo miGetClientSite = oleObjectType.GetMethod("GetClientSite");
 
                 // If found, invoke that method and store the OlePropertyPageSite
                 // object that you get back.
@@ -198,9 +198,9 @@ namespace MinoZo
                         // PropertyPageSite.
                         _site = (AO.PropertyPageSite)miGetClientSite.Invoke(this, null);
                     }
-                    catch (Exception exc1)
+                    catch (Exception ex)
                     {
-                        Logger.LogException(exc1, exc1.Message);
+                        Logger.LogException(ex, ex.Message);
                         _site = null;
                     }
                 }
@@ -214,9 +214,9 @@ namespace MinoZo
                     InitEventHandlers();
                 }
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                Logger.LogException(x, x.Message);
+                Logger.LogException(ex, ex.Message);
                 _site = null;
             }
         }
