@@ -112,9 +112,7 @@ namespace MinoZo
 
                 // TextChanged is not attached yet, so it is called directly. This sets the initial
                 // Send enabled state and copies the box text into _password.
-                object sender = null;
-                EventArgs e = null;
-                textBoxPassword_TextChanged(sender, e);
+                textBoxPassword_TextChanged(null, null);
             }
             catch (Exception ex)
             {
