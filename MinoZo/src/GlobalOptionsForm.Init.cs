@@ -536,11 +536,10 @@ namespace MinoZo
                 checkBoxStandardEncryption.Checked = MinoZoSettingsProvider.SecurMailStandardLocalDefault;
                 checkBoxStandardEncryption.Enabled = MinoZoSettingsProvider.SecurMailStandardLocalEnabled;
                 SetNormalOptions();
-                EventArgs ecargs = new EventArgs();
                 // The handler is called directly with a null sender so the controls that depend on
                 // the encryption radio buttons match the loaded state. It runs only on the normal
                 // path, after SetNormalOptions has set the radio buttons.
-                radioButtonAutomaticEncryption_CheckedChanged(null, ecargs);
+                radioButtonAutomaticEncryption_CheckedChanged(null, new EventArgs());
             }
 
             // digital seal access
