@@ -5,7 +5,7 @@ namespace MinoZo
 {
     internal class MDAO : IDisposable
     {
-        private object _test = null;
+        private object _assistantObject = null;
         private MetadataAssistantOutlook.MAOutlook _asst;
         internal MDAO()
         {
@@ -17,10 +17,10 @@ namespace MinoZo
             try
             {
                 string progID = Properties.Resources.MetadataAssistantSendHandler;
-                this._test = Utilities.CreateObject<MAOutlook>(progID);
-                if (null != _test)
+                this._assistantObject = Utilities.CreateObject<MAOutlook>(progID);
+                if (null != _assistantObject)
                 {
-                    this._asst = _test as MAOutlook;
+                    this._asst = _assistantObject as MAOutlook;
                     if (this._asst != null)
                     {
                         bRet = this._asst.ProcessSendEventOnCurrentItem();
@@ -52,12 +52,12 @@ namespace MinoZo
                         Logger.LogException(ex, new object[] { ex.Message });
                     }
                 }
-                if (_test != null)
+                if (_assistantObject != null)
                 {
                     try
                     {
-                        Utilities.DisposeCOMObject(_test);
-                        _test = null;
+                        Utilities.DisposeCOMObject(_assistantObject);
+                        _assistantObject = null;
                     }
                     catch (Exception ex)
                     {
