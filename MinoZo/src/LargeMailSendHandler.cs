@@ -169,9 +169,9 @@ namespace MinoZo
 					else
 					{
 						// On failure, Yes reopens the original mail so the user can retry it.
-						DialogResult LargeMailFileShareChecker = MessageBox.Show(message, Properties.Resources.LanmeLio, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+						DialogResult reopenResult = MessageBox.Show(message, Properties.Resources.LanmeLio, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-						if(LargeMailFileShareChecker == DialogResult.Yes)
+						if(reopenResult == DialogResult.Yes)
 						{
 							lanmelio = null;
 							lanmelio = Connect.Globals.RDOSession.GetMessageFromID(this._largeMailMessageProps.OriginalMailEntryID);
