@@ -100,7 +100,7 @@ namespace MinoZo
                 {
                     // The close is posted, not sent, so the window closes after this handler
                     // returns instead of during it.
-                    int result = Win32UI.PostMessageSafe(_hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                    Win32UI.PostMessageSafe(_hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                     if (_sentUsingLargeMail)
                     {
                         retVal = true;
@@ -126,7 +126,6 @@ namespace MinoZo
         /// </summary>
         internal SendRegisteredReturn CallSendRegisteredExtended(SendRegisteredOptions sendingOptions)
         {
-            bool retVal = false;
             try
             {
                 // A new return object is built first so the catch block can always write the error
@@ -139,10 +138,10 @@ namespace MinoZo
                 SendRegisteredReturn.Success = DoSendRegistered();
                 if (SendRegisteredReturn.Success)
                 {
-                    int result = Win32UI.PostMessageSafe(_hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                    Win32UI.PostMessageSafe(_hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                     if (_callSendAll)
                     {
-                        retVal = Utilities.SendAll();
+                        Utilities.SendAll();
                     }
                 }
             }
@@ -162,7 +161,6 @@ namespace MinoZo
         /// </summary>
         internal SendRegisteredReturn CallSendRegisteredExtended(SendingOptions sendingOptions)
         {
-            bool retVal = false;
             try
             {
                 SendRegisteredReturn = new SendRegisteredReturn();
@@ -173,10 +171,10 @@ namespace MinoZo
                 SendRegisteredReturn.Success = DoSendRegistered();
                 if (SendRegisteredReturn.Success)
                 {
-                    int result = Win32UI.PostMessageSafe(_hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                    Win32UI.PostMessageSafe(_hWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                     if (_callSendAll)
                     {
-                        retVal = Utilities.SendAll();
+                        Utilities.SendAll();
                     }
                 }
             }
@@ -245,7 +243,6 @@ namespace MinoZo
         // this is called from one of the item events
         protected void OnItem_Send(ref bool Cancel)
         {
-            string recips = "";
             try
             {
                 // While embedded images are being tested, sends pass through with no sealing or
@@ -274,17 +271,17 @@ namespace MinoZo
                             if (origRDOMail != null)
                             {
                                 Redemption.RDORecipients recipients = origRDOMail.Recipients;
-                                string temp = "";
-                                int aSize = 0;
+                                string internalRecips = "";
+                                int internalCount = 0;
                                 if (recipients != null)
                                 {
-                                    if (ExtractInternalRecipsString(recipients, MinoZoSettingsProvider.SendButtonSealDomains, out temp, out aSize))
+                                    if (ExtractInternalRecipsString(recipients, MinoZoSettingsProvider.SendButtonSealDomains, out internalRecips, out internalCount))
                                     {
-                                        // aSize counts recipients that matched the internal
+                                        // internalCount counts recipients that matched the internal
                                         // domains; any surplus means at least one external
                                         // recipient, e.g. 5 recipients with 3 internal gives 5 >
                                         // 3, so the send is cancelled.
-                                        if (recipients.Count > aSize)
+                                        if (recipients.Count > internalCount)
                                         {
                                             Cancel = true;
                                             _sendTimer.Start(); // start the send timer that will close the message and do the re-send seal thing
@@ -316,13 +313,13 @@ namespace MinoZo
                                     if (origRDOMail != null)
                                     {
                                         Redemption.RDORecipients recipients = origRDOMail.Recipients;
-                                        string temp = "";
-                                        int aSize = 0;
+                                        string internalRecips = "";
+                                        int internalCount = 0;
                                         if (recipients != null)
                                         {
-                                            if (ExtractInternalRecipsString(recipients, MinoZoSettingsProvider.SendButtonSealDomains, out temp, out aSize))
+                                            if (ExtractInternalRecipsString(recipients, MinoZoSettingsProvider.SendButtonSealDomains, out internalRecips, out internalCount))
                                             {
-                                                if (recipients.Count > aSize)
+                                                if (recipients.Count > internalCount)
                                                 {
                                                     Cancel = true;
                                                     _sendTimer.Start();
@@ -467,7 +464,6 @@ namespace MinoZo
         // this also involves domain checking, so the domains string to check against is passed in
         protected bool IsInternalRecipsOnly(string domains, out string processingError)
         {
-            string recips = "";
             processingError = "";
             bool retVal = true;
             try
@@ -479,15 +475,15 @@ namespace MinoZo
                     if (origRDOMail != null)
                     {
                         Redemption.RDORecipients recipients = origRDOMail.Recipients;
-                        string temp = "";
-                        int aSize = 0;
+                        string internalRecips = "";
+                        int internalCount = 0;
                         if (recipients != null)
                         {
                             // A false result from the extraction means the recipients could not be
                             // checked, so the message is treated as not internal-only.
-                            if (ExtractInternalRecipsString(recipients, domains, out temp, out aSize))
+                            if (ExtractInternalRecipsString(recipients, domains, out internalRecips, out internalCount))
                             {
-                                if (recipients.Count > aSize)
+                                if (recipients.Count > internalCount)
                                 {
                                     retVal = false;
                                 }
@@ -559,16 +555,16 @@ namespace MinoZo
         {
             try
             {
-                Win32UI.IOleWindow Win32 = null;
+                Win32UI.IOleWindow oleWindow = null;
                 // Inspectors that do not expose IOleWindow leave the existing handle unchanged.
-                Win32 = (object)_insp as Win32UI.IOleWindow;
-                if (Win32 != null)
+                oleWindow = _insp as Win32UI.IOleWindow;
+                if (oleWindow != null)
                 {
-                    IntPtr tempPtr = IntPtr.Zero;
-                    Win32.GetWindow(out tempPtr);
-                    if (tempPtr != IntPtr.Zero)
+                    IntPtr windowHandle = IntPtr.Zero;
+                    oleWindow.GetWindow(out windowHandle);
+                    if (windowHandle != IntPtr.Zero)
                     {
-                        _win = new OutlookWindow32(tempPtr);
+                        _win = new OutlookWindow32(windowHandle);
                         if (_win != null)
                         {
                             _hWnd = _win.Handle;
