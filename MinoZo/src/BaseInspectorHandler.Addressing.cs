@@ -193,12 +193,12 @@ namespace MinoZo
                         try
                         {
                             //if it's null turn it into a current datetime
-                            if (sentMail[0x0E060040] == null)
+                            if (sentMail[RDOUtils.PR_MESSAGE_DELIVERY_TIME] == null)
                             {
                                 // The delivery time is set in UTC only when missing, so a value
                                 // already on the item wins over the local SentOn time written
                                 // above.
-                                sentMail[0x0E060040] = DateTime.Now.ToUniversalTime();
+                                sentMail[RDOUtils.PR_MESSAGE_DELIVERY_TIME] = DateTime.Now.ToUniversalTime();
                             }
                         }
                         catch (Exception ex)
@@ -236,21 +236,21 @@ namespace MinoZo
 
             try
             {
-                RDOAttachments igAtts = largeMail.Attachments;
-                RDOAttachment ig = null;
+                RDOAttachments largeMailAtts = largeMail.Attachments;
+                RDOAttachment att = null;
 
-                if (igAtts.Count > 0)
+                if (largeMailAtts.Count > 0)
                 {
                     string tempPath = Path.GetTempPath();
-                    int acount = igAtts.Count;
+                    int acount = largeMailAtts.Count;
                     // Walks from the last index down to 1 so that Remove(i) never shifts the index
                     // of an attachment still to be visited; walking upwards would skip every other
                     // item.
                     for (int i = acount; i >= 1; i--)
                     {
-                        ig = igAtts[i];
+                        att = largeMailAtts[i];
 
-                        string fileName = ig.FileName;
+                        string fileName = att.FileName;
                         if(!String.IsNullOrEmpty(fileName))
                         {
                             string filePath = Path.Combine(
@@ -262,17 +262,14 @@ namespace MinoZo
                             // receives.
                             if(File.Exists(filePath))
                             {
-                                string newFilePath =
-                                    Utilities.GetUsableFileName(filePath);
-
-                                filePath = newFilePath;
+                                filePath = Utilities.GetUsableFileName(filePath);
                             }
                             
 
-                            ig.SaveAsFile(filePath);
+                            att.SaveAsFile(filePath);
 
                             string ctID =
-                                        (string)ig.ContentID;
+                                        att.ContentID;
 
                             AttachmentProperties props = new AttachmentProperties()
                             {
@@ -285,7 +282,7 @@ namespace MinoZo
 
                         // Every attachment is removed, including ones with no file name, which are
                         // dropped without being saved or returned.
-                        igAtts.Remove(i);
+                        largeMailAtts.Remove(i);
                     }
                 }
             }
@@ -317,8 +314,7 @@ namespace MinoZo
                 {
                     if (!_mail.Mileage.EndsWith(Properties.Resources.Invalid, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        string updatedMileage = _mail.Mileage + Properties.Resources.Invalid;
-                        _mail.Mileage = updatedMileage;
+                        _mail.Mileage = _mail.Mileage + Properties.Resources.Invalid;
                     }
                     
                 }
@@ -405,9 +401,8 @@ namespace MinoZo
                         {
                             // Cuts exactly the suffix length from the end; the case-insensitive
                             // check above ensures the tail really is the suffix.
-                            string updatedMileage = _mail.Mileage.Substring(0, _mail.Mileage.Length -
+                            _mail.Mileage = _mail.Mileage.Substring(0, _mail.Mileage.Length -
                                 Properties.Resources.Invalid.Length);
-                            _mail.Mileage = updatedMileage;
                         }
                     }
                 }
@@ -598,15 +593,15 @@ namespace MinoZo
             bool bRet = true;
             StringBuilder sb = new StringBuilder();
 
-            if (recipType == 1)
+            if (recipType == (int)rdoMailRecipientType.olTo)
             {
                 sb.Append(Properties.Resources.To);
             }
-            else if (recipType ==2)
+            else if (recipType == (int)rdoMailRecipientType.olCC)
             {
                 sb.Append(Properties.Resources.Cc);
             }
-            else if (recipType == 3)
+            else if (recipType == (int)rdoMailRecipientType.olBCC)
             {
                 sb.Append(Properties.Resources.Bcc);
             }
@@ -868,15 +863,15 @@ namespace MinoZo
             bool bRet = true;
             StringBuilder sb = new StringBuilder();
 
-            if (recipType == 1)
+            if (recipType == (int)rdoMailRecipientType.olTo)
             {
                 sb.Append(Properties.Resources.To);
             }
-            else if (recipType == 2)
+            else if (recipType == (int)rdoMailRecipientType.olCC)
             {
                 sb.Append(Properties.Resources.Cc);
             }
-            else if (recipType == 3)
+            else if (recipType == (int)rdoMailRecipientType.olBCC)
             {
                 sb.Append(Properties.Resources.Bcc);
             }
