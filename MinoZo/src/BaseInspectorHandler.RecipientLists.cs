@@ -159,20 +159,17 @@ namespace MinoZo
 				// is empty or built without a leading separator.
 				if (!String.IsNullOrEmpty(strTo) && strTo.StartsWith(separator))
 				{
-					string toStr = strTo.Substring(separator.Length);
-					strTo = toStr;
+					strTo = strTo.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strCC) && strCC.StartsWith(separator))
 				{
-					string CCStr = strCC.Substring(separator.Length);
-					strCC = CCStr;
+					strCC = strCC.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strBCC) && strBCC.StartsWith(separator))
 				{
-					string BCCStr = strBCC.Substring(separator.Length);
-					strBCC = BCCStr;
+					strBCC = strBCC.Substring(separator.Length);
 				}				
 			}
 			catch (Exception ex)
@@ -214,14 +211,14 @@ namespace MinoZo
 
             if (ignoreSpecificDomains && !String.IsNullOrEmpty(MinoZoSettingsProvider.NonRegisterInternalDomains))
             {
-				string[] separator1 = new string[] {","};
-                domainArray = MinoZoSettingsProvider.NonRegisterInternalDomains.Split(separator1, StringSplitOptions.RemoveEmptyEntries);
+				string[] domainSeparators = new string[] {","};
+                domainArray = MinoZoSettingsProvider.NonRegisterInternalDomains.Split(domainSeparators, StringSplitOptions.RemoveEmptyEntries);
                 domainsCnt = domainArray.Length;
             }
             else if (ignoreExtendedSpecificDomains && !String.IsNullOrEmpty(MinoZoSettingsProvider.NonRegisterInternalExtendedDomains))
             {
-				string[] separator2 = new string[] {","};
-				domainArray = MinoZoSettingsProvider.NonRegisterInternalExtendedDomains.Split(separator2, StringSplitOptions.RemoveEmptyEntries);
+				string[] domainSeparators = new string[] {","};
+				domainArray = MinoZoSettingsProvider.NonRegisterInternalExtendedDomains.Split(domainSeparators, StringSplitOptions.RemoveEmptyEntries);
                 domainsCnt = domainArray.Length;
             }
 
@@ -307,8 +304,8 @@ namespace MinoZo
 											{
 												foreach (string splitStr in domainArray)
 												{
-													string toSplit = splitStr.Trim();
-													if (strAddress.ToLower().Contains(toSplit.ToLower()))
+													string domain = splitStr.Trim();
+													if (strAddress.ToLower().Contains(domain.ToLower()))
 													{
 														strInternalTo += separator + strAddress;
 														toIsInternal = true;
@@ -339,8 +336,8 @@ namespace MinoZo
 											{
 												foreach (string splitStr in domainArray)
 												{
-													string ccSplit = splitStr.Trim();
-													if (strAddress.ToLower().Contains(ccSplit.ToLower()))
+													string domain = splitStr.Trim();
+													if (strAddress.ToLower().Contains(domain.ToLower()))
 													{
 														strInternalCc += separator + strAddress;
 														ccIsInternal = true;
@@ -368,8 +365,8 @@ namespace MinoZo
 											{
 												foreach (string splitStr in domainArray)
 												{
-													string bccSplit = splitStr.Trim();
-													if (strAddress.ToLower().Contains(bccSplit.ToLower()))
+													string domain = splitStr.Trim();
+													if (strAddress.ToLower().Contains(domain.ToLower()))
 													{
 														strInternalBcc += separator + strAddress;
 														bccIsInternal = true;
@@ -407,20 +404,17 @@ namespace MinoZo
 
 				if (!String.IsNullOrEmpty(strTo) && strTo.StartsWith(separator))
 				{
-					string toStr = strTo.Substring(separator.Length);
-					strTo = toStr;
+					strTo = strTo.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strCC) && strCC.StartsWith(separator))
 				{
-					string CCStr = strCC.Substring(separator.Length);
-					strCC = CCStr;
+					strCC = strCC.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strBCC) && strBCC.StartsWith(separator))
 				{
-					string BCCStr = strBCC.Substring(separator.Length);
-					strBCC = BCCStr;
+					strBCC = strBCC.Substring(separator.Length);
 				}
 
                 // The leading separator is trimmed from the internal lists only when one of the
@@ -429,20 +423,17 @@ namespace MinoZo
                 {
 					if (!String.IsNullOrEmpty(strInternalTo) && strInternalTo.StartsWith(separator))
 					{
-						string internalToStr = strInternalTo.Substring(separator.Length);
-						strInternalTo = internalToStr;
+						strInternalTo = strInternalTo.Substring(separator.Length);
 					}
 
 					if (!String.IsNullOrEmpty(strInternalCc) && strInternalCc.StartsWith(separator))
 					{
-						string internalCcStr = strInternalCc.Substring(separator.Length);
-						strInternalCc = internalCcStr;
+						strInternalCc = strInternalCc.Substring(separator.Length);
 					}
 
 					if (!String.IsNullOrEmpty(strInternalBcc) && strInternalBcc.StartsWith(separator))
 					{
-						string internalBccStr = strInternalBcc.Substring(separator.Length);
-						strInternalBcc = internalBccStr;
+						strInternalBcc = strInternalBcc.Substring(separator.Length);
 					}
 				}
 			}
@@ -480,8 +471,8 @@ namespace MinoZo
 
             if (!String.IsNullOrEmpty(domainList))
             {
-                string[] separator1 = new string[] { "," };
-                domainArray = domainList.Split(separator1, StringSplitOptions.RemoveEmptyEntries);
+                string[] domainSeparators = new string[] { "," };
+                domainArray = domainList.Split(domainSeparators, StringSplitOptions.RemoveEmptyEntries);
                 domainsCnt = domainArray.Length;
             }
 
@@ -565,8 +556,8 @@ namespace MinoZo
 										{
 											foreach (string splitStr in domainArray)
 											{
-												string toSplit = splitStr.Trim();
-												if (strAddress.ToLower().Contains(toSplit.ToLower()))
+												string domain = splitStr.Trim();
+												if (strAddress.ToLower().Contains(domain.ToLower()))
 												{
 													strInternalTo += separator + strAddress;
 													toIsInternal = true;
@@ -589,8 +580,8 @@ namespace MinoZo
 										{
 											foreach (string splitStr in domainArray)
 											{
-												string ccSplit = splitStr.Trim();
-												if (strAddress.ToLower().Contains(ccSplit.ToLower()))
+												string domain = splitStr.Trim();
+												if (strAddress.ToLower().Contains(domain.ToLower()))
 												{
 													strInternalCc += separator + strAddress;
 													ccIsInternal = true;
@@ -613,8 +604,8 @@ namespace MinoZo
 										{
 											foreach (string splitStr in domainArray)
 											{
-												string bccSplit = splitStr.Trim();
-												if (strAddress.ToLower().Contains(bccSplit.ToLower()))
+												string domain = splitStr.Trim();
+												if (strAddress.ToLower().Contains(domain.ToLower()))
 												{
 													strInternalBcc += separator + strAddress;
 													bccIsInternal = true;
@@ -649,38 +640,32 @@ namespace MinoZo
 
 				if (!String.IsNullOrEmpty(strTo) && strTo.StartsWith(separator))
 				{
-					string toStr = strTo.Substring(separator.Length);
-					strTo = toStr;
+					strTo = strTo.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strCC) && strCC.StartsWith(separator))
 				{
-					string CCStr = strCC.Substring(separator.Length);
-					strCC = CCStr;
+					strCC = strCC.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strBCC) && strBCC.StartsWith(separator))
 				{
-					string BCCStr = strBCC.Substring(separator.Length);
-					strBCC = BCCStr;
+					strBCC = strBCC.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strInternalTo) && strInternalTo.StartsWith(separator))
 				{
-					string internalToStr = strInternalTo.Substring(separator.Length);
-					strInternalTo = internalToStr;
+					strInternalTo = strInternalTo.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strInternalCc) && strInternalCc.StartsWith(separator))
 				{
-					string internalCcStr = strInternalCc.Substring(separator.Length);
-					strInternalCc = internalCcStr;
+					strInternalCc = strInternalCc.Substring(separator.Length);
 				}
 
 				if (!String.IsNullOrEmpty(strInternalBcc) && strInternalBcc.StartsWith(separator))
 				{
-					string internalBccStr = strInternalBcc.Substring(separator.Length);
-					strInternalBcc = internalBccStr;
+					strInternalBcc = strInternalBcc.Substring(separator.Length);
 				}
 			}
 			catch (Exception ex)
@@ -774,8 +759,8 @@ namespace MinoZo
 
 			if (!String.IsNullOrEmpty(internalList))
 			{
-				string[] separator = new string[] {","};
-				splitArray = internalList.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+				string[] domainSeparators = new string[] {","};
+				splitArray = internalList.Split(domainSeparators, StringSplitOptions.RemoveEmptyEntries);
 				splitArrayCnt = splitArray.Length;
 			}
 
@@ -786,7 +771,7 @@ namespace MinoZo
 
 			try
 			{
-				string separator1 = MinoZo.Properties.Resources.RecipientsSeparator;
+				string separator = MinoZo.Properties.Resources.RecipientsSeparator;
 
 				if (recips != null && recips.Count > 0)
 				{
@@ -846,10 +831,10 @@ namespace MinoZo
 							{
 								foreach (string splitStr in splitArray)
 								{
-									string splitIt = splitStr.Trim();
-									if (strAddress.ToLower().Contains(splitIt.ToLower()))
+									string domain = splitStr.Trim();
+									if (strAddress.ToLower().Contains(domain.ToLower()))
 									{
-										strInternal += separator1 + strAddress;
+										strInternal += separator + strAddress;
 										result = true;
 										internalRecipsCount++;
 										break;
@@ -860,10 +845,9 @@ namespace MinoZo
 					}
 				}
 
-				if (!String.IsNullOrEmpty(strInternal) && strInternal.StartsWith(separator1))
+				if (!String.IsNullOrEmpty(strInternal) && strInternal.StartsWith(separator))
 				{
-					string intStr = strInternal.Substring(separator1.Length);
-					strInternal = intStr;
+					strInternal = strInternal.Substring(separator.Length);
 				}
 			}
 			catch (Exception ex)
@@ -974,14 +958,14 @@ namespace MinoZo
 		}
 		private void RunSendRegisteredFromSend(Object State)
 		{
-			bool sendAll = false;
+			bool sent = false;
 			try
 			{
 				Connect.Globals.DLLModeCallerName = "";
                 if (MetaDataAssistantContinue())
                 {
                     _sendButtonClicked = true;
-                    sendAll = DoSendRegistered();
+                    sent = DoSendRegistered();
 				}
 				// The flag is reset right after the send attempt so later sends start from a
 				// cleared state. This happens even when MetaDataAssistantContinue declined.
@@ -990,7 +974,7 @@ namespace MinoZo
 				// After a full send the inspector is closed without saving. A large-mail send
 				// closes it with a save. On any other failure the window stays open and, unless a
 				// specific dialog was already shown, a generic warning appears.
-				if (sendAll)
+				if (sent)
 				{
 					try
 					{
@@ -1031,8 +1015,8 @@ namespace MinoZo
 
 			// Utilities.SendAll runs after the window is closed and outside the try, so its
 			// exceptions are not caught here.
-			if (sendAll && _callSendAll)
-				sendAll = Utilities.SendAll();
+			if (sent && _callSendAll)
+				Utilities.SendAll();
 		}
 	}
 }
