@@ -185,7 +185,7 @@ namespace MinoZo
                     if (returnValue)
                     {
                         originalMail.HTMLBody = Connect.Globals._mailHTML;
-                        Redemption.RDOAttachments sentItemAtts = originalMail.Attachments;
+                        Redemption.RDOAttachments existingAtts = originalMail.Attachments;
                         // An attachment counts as already present when an existing one has the
                         // same DisplayName, or, when display names are missing, the same FileName.
                         // When neither name is available on both sides, it is treated as present
@@ -194,30 +194,30 @@ namespace MinoZo
                         {
                             /* Similar to handling in rules processing on in-line attachment */
                             bool shouldAdd = true;
-                            Redemption.RDOAttachment tempAttach = null;
+                            Redemption.RDOAttachment existingAtt = null;
                             foreach (Redemption.RDOAttachment attach in Connect.Globals._mailAttachments)
                             {
-                                tempAttach = null;
+                                existingAtt = null;
                                 shouldAdd = true;
                                 // A fresh scan of the current attachments runs for each captured
                                 // attachment, so attachments added earlier in this loop also count
                                 // when later duplicates are checked.
-                                if (sentItemAtts.Count > 0)
+                                if (existingAtts.Count > 0)
                                 {
-                                    for (int i = 1; i <= sentItemAtts.Count; i++)
+                                    for (int i = 1; i <= existingAtts.Count; i++)
                                     {
-                                        tempAttach = sentItemAtts.Item(i);
-                                        if (!String.IsNullOrEmpty(tempAttach.DisplayName) && !String.IsNullOrEmpty(attach.DisplayName))
+                                        existingAtt = existingAtts.Item(i);
+                                        if (!String.IsNullOrEmpty(existingAtt.DisplayName) && !String.IsNullOrEmpty(attach.DisplayName))
                                         {
-                                            if (tempAttach.DisplayName == attach.DisplayName)
+                                            if (existingAtt.DisplayName == attach.DisplayName)
                                             {
                                                 shouldAdd = false;
                                                 break;
                                             }
                                         }
-                                        else if (!String.IsNullOrEmpty(tempAttach.FileName) && !String.IsNullOrEmpty(attach.FileName))
+                                        else if (!String.IsNullOrEmpty(existingAtt.FileName) && !String.IsNullOrEmpty(attach.FileName))
                                         {
-                                            if (tempAttach.FileName == attach.FileName)
+                                            if (existingAtt.FileName == attach.FileName)
                                             {
                                                 shouldAdd = false;
                                                 break;
@@ -229,12 +229,12 @@ namespace MinoZo
                                 }
                                 if (shouldAdd)
                                 {
-                                    sentItemAtts.Add(attach);
+                                    existingAtts.Add(attach);
                                 }
                             }
-                            tempAttach = null;
+                            existingAtt = null;
                         }
-                        sentItemAtts = null;
+                        existingAtts = null;
                     }
                 }
             }
@@ -602,7 +602,7 @@ namespace MinoZo
                     {
                         if (hasPriorityEncryption || hasPriorityEmailSignOff || hasPriorityHandSignOff || hasPriorityTagsSignOff || hasPriotityFastTrack || (hasScopeSideNote && loggingOpt != SendingOptions.None))
                         {
-                            bool pdfUnder5MG = false;
+                            bool hasPDFAttachment = false;
                             bool disableRecommendation = false;
                             // The side note uses its own dialog. Combinations with a secondary
                             // e-sign use the dual dialog. Encryption can be upgraded to the
@@ -614,8 +614,8 @@ namespace MinoZo
                                     if (loggingOpt == SendingOptions.Encrypt || loggingOpt == SendingOptions.Encrypt_MessageLevel || loggingOpt == SendingOptions.Encrypt_Transmission)
                                     {
                                         int sz;
-                                        pdfUnder5MG = HasOKPDFAttachment(out sz);
-                                        if (pdfUnder5MG)
+                                        hasPDFAttachment = HasOKPDFAttachment(out sz);
+                                        if (hasPDFAttachment)
                                         {
                                             // The PDF offer needs a PDF attachment larger than 0
                                             // and smaller than 5 * 1024 * 1024 = 5,242,880 bytes,
@@ -640,7 +640,7 @@ namespace MinoZo
                                     }
                                     if (loggingOpt == SendingOptions.EncryptProtect)
                                     {
-                                        LanmeLioRecommendsRDocs lanmelioRecommendsRDocs = new LanmeLioRecommendsRDocs(loggingOpt, pdfUnder5MG);
+                                        LanmeLioRecommendsRDocs lanmelioRecommendsRDocs = new LanmeLioRecommendsRDocs(loggingOpt, hasPDFAttachment);
                                         dialogResult = lanmelioRecommendsRDocs.ShowDialog(_win);
                                         disableRecommendation = lanmelioRecommendsRDocs.DisableRecommendation;
                                         returnValue = lanmelioRecommendsRDocs.SendRecommended || lanmelioRecommendsRDocs.SendOtherFeature;
@@ -702,10 +702,10 @@ namespace MinoZo
                                 disableRecommendation = lanmelioRecommendsSideNote.DisableRecommendation;
                                 returnValue = lanmelioRecommendsSideNote.SendSideNote || lanmelioRecommendsSideNote.SendDisappearingInk || lanmelioRecommendsSideNote.SendOtherFeature;
                                 RulesSendingSendOther = lanmelioRecommendsSideNote.SendOtherFeature;
-                                SendingOptions sentTo = SendingOptions.SideNote;
+                                SendingOptions sideNoteOption = SendingOptions.SideNote;
                                 if (lanmelioRecommendsSideNote.SendDisappearingInk)
                                 {
-                                    sentTo = SendingOptions.DisappearingInk;
+                                    sideNoteOption = SendingOptions.DisappearingInk;
                                 }
                                 SendToSideNote = lanmelioRecommendsSideNote.To;
                                 ccSideNote = lanmelioRecommendsSideNote.CC;
@@ -751,7 +751,7 @@ namespace MinoZo
                                             InkText = inkText;
                                             SendCCSideNote = ccSideNote;
                                             SendBCCSideNote = bccSideNote;
-                                            RulesSendingOptions = sentTo;
+                                            RulesSendingOptions = sideNoteOption;
                                             SecondarySendingOptions = SendingOptions.None;
 
                                         }
@@ -778,18 +778,18 @@ namespace MinoZo
                             }
 
                             //me let's do some logging here.
-                            LanmeLioRecommendsLoggingInfo rmrlinfo = Connect.Globals.LanmeLioRecommendsLoggingInfo;
-                            NormalSends rmrlnormal = rmrlinfo.NormalSummary;
+                            LanmeLioRecommendsLoggingInfo loggingInfo = Connect.Globals.LanmeLioRecommendsLoggingInfo;
+                            NormalSends loggingNormalSummary = loggingInfo.NormalSummary;
                             List<RecommendsRuleResult> ruleResults = null;
                             // The outcome of the dialog decides whether the taken list or the
                             // declined list is counted.
                             if (returnValue)
                             {
-                                ruleResults = rmrlnormal.RuleTaken;
+                                ruleResults = loggingNormalSummary.RuleTaken;
                             }
                             else
                             {
-                                ruleResults = rmrlnormal.RuleDeclined;
+                                ruleResults = loggingNormalSummary.RuleDeclined;
                             }
                             if (AdvancedSendRuleResult != null)
                             {
@@ -807,28 +807,28 @@ namespace MinoZo
                                             {
                                                 if (!returnValue)
                                                 {
-                                                    rmrlnormal.RuleDeclinedTotal += 1;
-                                                    rmrlnormal.RuleDeclined = ruleResults;
+                                                    loggingNormalSummary.RuleDeclinedTotal += 1;
+                                                    loggingNormalSummary.RuleDeclined = ruleResults;
                                                 }
                                                 else
                                                 {
-                                                    rmrlnormal.RuleTakenTotal += 1;
-                                                    rmrlnormal.RuleTaken = ruleResults;
+                                                    loggingNormalSummary.RuleTakenTotal += 1;
+                                                    loggingNormalSummary.RuleTaken = ruleResults;
                                                 }
-                                                rmrlnormal.TotalNormal += 1;
-                                                rmrlinfo.NormalSummary = rmrlnormal;
+                                                loggingNormalSummary.TotalNormal += 1;
+                                                loggingInfo.NormalSummary = loggingNormalSummary;
                                                 // Without "don't remind again", the prompt counts go
                                                 // to taken or declined according to the outcome.
-                                                GranularRuleResults granRules = rmrlinfo.RulePermanentDecline; //default when user selects Don't remind again
+                                                GranularRuleResults granRules = loggingInfo.RulePermanentDecline; //default when user selects Don't remind again
                                                 if (!disableRecommendation)
                                                 {
                                                     if (returnValue)
                                                     {
-                                                        granRules = rmrlinfo.RulePromptTaken;
+                                                        granRules = loggingInfo.RulePromptTaken;
                                                     }
                                                     else
                                                     {
-                                                        granRules = rmrlinfo.RulePromptDeclined;
+                                                        granRules = loggingInfo.RulePromptDeclined;
                                                     }
                                                 }
                                                 List<GranularData> rules = granRules.RulesList;
@@ -841,23 +841,23 @@ namespace MinoZo
                                                         granRules.Total += 1;
                                                         if (disableRecommendation)
                                                         {
-                                                            rmrlinfo.RulePermanentDecline = granRules;
+                                                            loggingInfo.RulePermanentDecline = granRules;
                                                         }
                                                         else
                                                         {
                                                             if (!returnValue)
                                                             {
-                                                                rmrlinfo.RulePromptDeclined = granRules;
+                                                                loggingInfo.RulePromptDeclined = granRules;
                                                             }
                                                             else
                                                             {
-                                                                rmrlinfo.RulePromptTaken = granRules;
+                                                                loggingInfo.RulePromptTaken = granRules;
                                                             }
                                                         }
                                                     }
                                                 }
-                                                Connect.Globals.LanmeLioRecommendsLoggingInfo = rmrlinfo;
-                                                bool fileSaved = LanmeLioRecommendsLogging.SaveLanmeLioRecommendsFile();
+                                                Connect.Globals.LanmeLioRecommendsLoggingInfo = loggingInfo;
+                                                LanmeLioRecommendsLogging.SaveLanmeLioRecommendsFile();
                                             }
                                         }
                                     }
@@ -872,9 +872,9 @@ namespace MinoZo
                     else if (!isPrompt && triggerRecommendation && returnValue)
                     {
                         //let's log an automatic forced send
-                        LanmeLioRecommendsLoggingInfo rmrlinfo = Connect.Globals.LanmeLioRecommendsLoggingInfo;
-                        NormalSends rmrlnormal = rmrlinfo.NormalSummary;
-                        List<RecommendsRuleResult> ruleResults = rmrlnormal.RuleAuto;
+                        LanmeLioRecommendsLoggingInfo loggingInfo = Connect.Globals.LanmeLioRecommendsLoggingInfo;
+                        NormalSends loggingNormalSummary = loggingInfo.NormalSummary;
+                        List<RecommendsRuleResult> ruleResults = loggingNormalSummary.RuleAuto;
                         if (AdvancedSendRuleResult != null)
                         {
                             RuleHandler ruleHandler = LanmeLioRecommendsLogging.MakeRuleHandlerFromRuleResult(AdvancedSendRuleResult);
@@ -889,12 +889,12 @@ namespace MinoZo
                                         bool changed = LanmeLioRecommendsLogging.IncrementNormalSendRuleInList(ref ruleResults, foundListItem);
                                         if (changed)
                                         {
-                                            rmrlnormal.RuleAutoTotal += 1;
-                                            rmrlnormal.RuleAuto = ruleResults;
-                                            rmrlnormal.TotalNormal += 1;
-                                            rmrlinfo.NormalSummary = rmrlnormal;
+                                            loggingNormalSummary.RuleAutoTotal += 1;
+                                            loggingNormalSummary.RuleAuto = ruleResults;
+                                            loggingNormalSummary.TotalNormal += 1;
+                                            loggingInfo.NormalSummary = loggingNormalSummary;
 
-                                            GranularRuleResults granRules = rmrlinfo.RuleAuto;
+                                            GranularRuleResults granRules = loggingInfo.RuleAuto;
                                             List<GranularData> rules = granRules.RulesList;
                                             int foundGranRuleInList = LanmeLioRecommendsLogging.FindGranularRuleInList(rules, ruleHandler.Name);
                                             if (foundGranRuleInList >= 0)
@@ -903,11 +903,11 @@ namespace MinoZo
                                                 if (changed)
                                                 {
                                                     granRules.Total += 1;
-                                                    rmrlinfo.RuleAuto = granRules;
+                                                    loggingInfo.RuleAuto = granRules;
                                                 }
                                             }
-                                            Connect.Globals.LanmeLioRecommendsLoggingInfo = rmrlinfo;
-                                            bool fileSaved = LanmeLioRecommendsLogging.SaveLanmeLioRecommendsFile();
+                                            Connect.Globals.LanmeLioRecommendsLoggingInfo = loggingInfo;
+                                            LanmeLioRecommendsLogging.SaveLanmeLioRecommendsFile();
                                         }
                                     }
                                 }
@@ -1065,8 +1065,8 @@ namespace MinoZo
 
                 Microsoft.Office.Interop.Outlook.Folder eventFolder = null;
                 Microsoft.Office.Interop.Outlook.PropertyAccessor mailPropertyAccessor = _mail.PropertyAccessor;
-                string folderEntryID = mailPropertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x0E1D001F");
-                if (!string.IsNullOrEmpty(folderEntryID))
+                string normalizedSubject = mailPropertyAccessor.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x0E1D001F");
+                if (!string.IsNullOrEmpty(normalizedSubject))
                 {
                     eventFolder = Connect.Globals.OlNameSpace.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderInbox) as Microsoft.Office.Interop.Outlook.Folder;
                     if (eventFolder != null)
@@ -1074,8 +1074,8 @@ namespace MinoZo
                         // The Inbox's parent is read through dynamic and assigned back to a Folder
                         // variable. If the parent is not a Folder, the conversion throws, and the
                         // outer catch logs the error and skips the search.
-                        dynamic temp = eventFolder.Parent;
-                        eventFolder = temp;
+                        dynamic parentFolder = eventFolder.Parent;
+                        eventFolder = parentFolder;
                         if (eventFolder != null && !String.IsNullOrEmpty(eventFolder.FolderPath))
                             inboxFolderPath = "'" + eventFolder.FolderPath + "'";
                     }
@@ -1105,7 +1105,7 @@ namespace MinoZo
                     // The criterion compares the same property on other items with the value read
                     // from this mail. Single quotes in that value are doubled, so the quoted
                     // value stays intact in the criterion text.
-                    string criteria = "http://schemas.microsoft.com/mapi/proptag/0x0E1D001F = '" + folderEntryID.Replace("'", "''") + "'";
+                    string criteria = "http://schemas.microsoft.com/mapi/proptag/0x0E1D001F = '" + normalizedSubject.Replace("'", "''") + "'";
 
                     // Fills in the shared search properties object rather than a new one, so the
                     // values set here replace whatever a previous search left in it before
