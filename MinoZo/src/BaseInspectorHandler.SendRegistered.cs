@@ -141,12 +141,12 @@ namespace MinoZo
                             OLAttachments = _mail.Attachments;
                             if (OLAttachments.Count == 0)
                             {
-                                BlankSubject passwordForm = new BlankSubject(Properties.Resources.ForgotToAttachFile, true);
-                                DialogResult resultABlank = passwordForm.ShowDialog();
-                                MinoZoSettingsProvider.ShowAttachmentWarning = !passwordForm.DoNotShowAgain;
+                                BlankSubject blankSubjectForm = new BlankSubject(Properties.Resources.ForgotToAttachFile, true);
+                                DialogResult blankSubjectResult = blankSubjectForm.ShowDialog();
+                                MinoZoSettingsProvider.ShowAttachmentWarning = !blankSubjectForm.DoNotShowAgain;
                                 if (!MinoZoSettingsProvider.ShowAttachmentWarning)
                                 { MinoZoSettingsProvider.Save(); } //don't remember to save it until it is actually changed
-                                if (resultABlank == DialogResult.Cancel)
+                                if (blankSubjectResult == DialogResult.Cancel)
                                 {
                                     returnValue = false;
                                 }
@@ -163,9 +163,9 @@ namespace MinoZo
                     // appended so the subject is no longer empty.
                     if ((String.IsNullOrEmpty(_mail.ConversationIndex)) && (String.IsNullOrEmpty(_mail.Subject)))
                     {
-                        BlankSubject passwordForm = new BlankSubject(Properties.Resources.LabelBlankSubject, false);
-                        DialogResult resultABlank = passwordForm.ShowDialog();
-                        if (resultABlank == DialogResult.OK)
+                        BlankSubject blankSubjectForm = new BlankSubject(Properties.Resources.LabelBlankSubject, false);
+                        DialogResult blankSubjectResult = blankSubjectForm.ShowDialog();
+                        if (blankSubjectResult == DialogResult.OK)
                         {
                             _mail.Subject = _mail.Subject + " ";
                         }
@@ -484,8 +484,8 @@ namespace MinoZo
                                                 string encryptionPassword = "";
                                                 SendSecureOnlyGetPassword passwordForm = null;
                                                 SecureFull secureFullForm = null;
-                                                SendOptionsRegisteredSecureOnly tertiaryForm = null;
-                                                MarkedUnmarkedSecure tempForm = null;
+                                                SendOptionsRegisteredSecureOnly registeredSecureOnlyForm = null;
+                                                MarkedUnmarkedSecure markedUnmarkedForm = null;
                                                 StringBuilder xRDocsSecurityHeaders = null;
                                                 if ((!ExternalSendOptionsCallMade))
                                                 {//the auto secur registered SendMail method has no access to file paths
@@ -503,16 +503,16 @@ namespace MinoZo
                                                             {
                                                                 defaultSendOptionUsed = RulesSendingOptions;
                                                             }
-                                                            tempForm = new MarkedUnmarkedSecure(defaultSendOptionUsed, isSecure);
-                                                            result = tempForm.ShowDialog(_win);
+                                                            markedUnmarkedForm = new MarkedUnmarkedSecure(defaultSendOptionUsed, isSecure);
+                                                            result = markedUnmarkedForm.ShowDialog(_win);
                                                             if (result == DialogResult.OK)
                                                             {
-                                                                encryptionPassword = tempForm.Password;
+                                                                encryptionPassword = markedUnmarkedForm.Password;
                                                                 if (MinoZoSettingsProvider.RememberPassword)
                                                                 {//if store encryption password, just store it
                                                                     Connect.Globals.Password = encryptionPassword;
                                                                 }
-                                                                mailSendingOption = tempForm.SendOptionSelected;
+                                                                mailSendingOption = markedUnmarkedForm.SendOptionSelected;
 
 
                                                                 // After this dialog, the defaults for auto and
@@ -642,16 +642,16 @@ namespace MinoZo
                                                         }
                                                         else if ((MinoZoSettingsProvider.SendRegisteredSecureOnlyDefault) && !(AdvancedSending))
                                                         {
-                                                            tertiaryForm = new SendOptionsRegisteredSecureOnly();
-                                                            result = tertiaryForm.ShowDialog(_win);
+                                                            registeredSecureOnlyForm = new SendOptionsRegisteredSecureOnly();
+                                                            result = registeredSecureOnlyForm.ShowDialog(_win);
 
                                                             // The option is read even if the dialog was
                                                             // cancelled. result still carries the cancel, and
                                                             // that stops the send later.
-                                                            mailSendingOption = tertiaryForm.SendOptionSelected;
+                                                            mailSendingOption = registeredSecureOnlyForm.SendOptionSelected;
                                                             if (mailSendingOption == SendingOptions.Encrypt)
                                                             {
-                                                                encryptionPassword = tertiaryForm.Password;
+                                                                encryptionPassword = registeredSecureOnlyForm.Password;
                                                                 if ((!MinoZoSettingsProvider.SystemGeneratedPasswordDefault) && (!string.IsNullOrEmpty(encryptionPassword)))
                                                                 { Connect.Globals.Password = encryptionPassword; }
                                                             }
@@ -882,9 +882,9 @@ namespace MinoZo
                                                         // and built from copyMail.
                                                         if ((MinoZoSettingsProvider.BccSender) || ((MinoZoSettingsProvider.NonRegisterInternal) && (hasExternalRecipients)) || ((MinoZoSettingsProvider.NonRegisterInternalExtended) && (hasExternalRecipients)) || ((MinoZoSettingsProvider.SendButtonSealInternal) && (hasExternalRecipients) && (_sendButtonClicked)))
                                                         {
-                                                            Redemption.RDOItems tmpItems = draftsFolder.Items;
-                                                            internalMail = tmpItems.Add();
-                                                            tmpItems = null;
+                                                            Redemption.RDOItems draftsItems = draftsFolder.Items;
+                                                            internalMail = draftsItems.Add();
+                                                            draftsItems = null;
 
                                                             if (internalMail != null)
                                                             {
@@ -1780,9 +1780,9 @@ namespace MinoZo
                                                                         SendBCCSideNote = sideNoteBcc;
                                                                         SideNoteText = sendOptionsForm.SideNoteText;
                                                                     }
-                                                                    else if (tertiaryForm != null)
+                                                                    else if (registeredSecureOnlyForm != null)
                                                                     {
-                                                                        xRDocsSecurityHeaders = Utilities.CreateRegDataFileStream(regdataFilePath, tertiaryForm);
+                                                                        xRDocsSecurityHeaders = Utilities.CreateRegDataFileStream(regdataFilePath, registeredSecureOnlyForm);
                                                                     }
                                                                     else if (passwordForm != null)
                                                                     {
@@ -2215,7 +2215,7 @@ namespace MinoZo
                                                         // copyMail, and their details are kept. Files picked
                                                         // in the dialog are added to the same list without a
                                                         // content ID.
-                                                        List<AttachmentProperties> finalAttachelmentsString = RemoveExistingLargeMailAttachments(ref copyMail);
+                                                        List<AttachmentProperties> largeMailAttachments = RemoveExistingLargeMailAttachments(ref copyMail);
                                                         if ((sendOptionsForm != null) && (sendOptionsForm.LargeMailFiles.Count > 0))
                                                         {
                                                             foreach (string filePath in sendOptionsForm.LargeMailFiles)
@@ -2223,7 +2223,7 @@ namespace MinoZo
                                                                 AttachmentProperties onefile = new AttachmentProperties();
                                                                 onefile.ContentID = "";
                                                                 onefile.FilePath = filePath;
-                                                                finalAttachelmentsString.Add(onefile);
+                                                                largeMailAttachments.Add(onefile);
                                                             }
                                                         }
 
@@ -2231,15 +2231,15 @@ namespace MinoZo
                                                         // stored credentials are decrypted to get a token.
                                                         // The token is saved, so later sends can skip the
                                                         // logon.
-                                                        bool result1 = Utilities.IsLargeMailLoggedOn();
-                                                        if (!result1)
+                                                        bool largeMailLoggedOn = Utilities.IsLargeMailLoggedOn();
+                                                        if (!largeMailLoggedOn)
                                                         {
-                                                            Crypto _crypto = new Crypto();
+                                                            Crypto crypto = new Crypto();
 
-                                                            string UserName = _crypto.RSADecrypt(MinoZoSettingsProvider.LargeMailEmailAddress);
-                                                            string Password = _crypto.RSADecrypt(MinoZoSettingsProvider.LargeMailPassword);
-                                                            result1 = Connect.Globals.LargeMailAPI.GetToken(UserName, Password);
-                                                            if (result1)
+                                                            string userName = crypto.RSADecrypt(MinoZoSettingsProvider.LargeMailEmailAddress);
+                                                            string password = crypto.RSADecrypt(MinoZoSettingsProvider.LargeMailPassword);
+                                                            largeMailLoggedOn = Connect.Globals.LargeMailAPI.GetToken(userName, password);
+                                                            if (largeMailLoggedOn)
                                                             {//save token again intead of login, etc. too expensive otherwise
                                                                 Utilities.SaveLargeMailToken();
                                                             }
@@ -2247,13 +2247,13 @@ namespace MinoZo
 
                                                         bool makeSentItemResult = MakeLargeMailItemLookSent(ref addNote, copyMail); //set COMAddin/Outlook Remote server behaviors
 
-                                                        if ((makeSentItemResult) && (result1))
+                                                        if ((makeSentItemResult) && (largeMailLoggedOn))
                                                         {
-                                                            string finalAttachelmentsForBody = Utilities.BuildLargeMailFileNameAttachmentList(finalAttachelmentsString);
+                                                            string attachmentListForBody = Utilities.BuildLargeMailFileNameAttachmentList(largeMailAttachments);
 
                                                             string replacementString = "";
 
-                                                            string prependHTMLBody = Properties.Resources.HTMLNewline + finalAttachelmentsForBody.Replace(Environment.NewLine, Properties.Resources.HTMLNewline) + Properties.Resources.HTMLNewline;
+                                                            string prependHTMLBody = Properties.Resources.HTMLNewline + attachmentListForBody.Replace(Environment.NewLine, Properties.Resources.HTMLNewline) + Properties.Resources.HTMLNewline;
                                                             bool foundBodyTag = Utilities.InsertStringIntoHTMLBodyEnd(addNote.HTMLBody, prependHTMLBody, out replacementString);
                                                             if (foundBodyTag)
                                                             { addNote.HTMLBody = replacementString; }
@@ -2382,7 +2382,7 @@ namespace MinoZo
                                                                         addNote.Save();
                                                                     }
                                                                 }
-                                                                LargeMailSendHandler lmHandle = new LargeMailSendHandler(lmProps, ref finalAttachelmentsString, signatureFileString);
+                                                                LargeMailSendHandler lmHandle = new LargeMailSendHandler(lmProps, ref largeMailAttachments, signatureFileString);
                                                                 // Handlers are keyed by the hash of the properties.
                                                                 // An existing entry with the same key is replaced,
                                                                 // so Add cannot throw on a duplicate.
@@ -2482,10 +2482,10 @@ namespace MinoZo
                                                     sendOptionsForm.Dispose();
                                                     sendOptionsForm = null;
                                                 }
-                                                if (tertiaryForm != null)
+                                                if (registeredSecureOnlyForm != null)
                                                 {
-                                                    tertiaryForm.Dispose();
-                                                    tertiaryForm = null;
+                                                    registeredSecureOnlyForm.Dispose();
+                                                    registeredSecureOnlyForm = null;
                                                 }
                                                 if (passwordForm != null)
                                                 {
@@ -2497,10 +2497,10 @@ namespace MinoZo
                                                     secureFullForm.Dispose();
                                                     secureFullForm = null;
                                                 }
-                                                if (tempForm != null)
+                                                if (markedUnmarkedForm != null)
                                                 {
-                                                    tempForm.Dispose();
-                                                    tempForm = null;
+                                                    markedUnmarkedForm.Dispose();
+                                                    markedUnmarkedForm = null;
                                                 }
                                             }
                                             else
