@@ -125,7 +125,7 @@ namespace MinoZo
                         if (!returnValue)
                         {
                             PurviewLabelWarning purviewWarning = new PurviewLabelWarning();
-                            DialogResult purviewResult = purviewWarning.ShowDialog();
+                            purviewWarning.ShowDialog();
                             return returnValue;
                         }
                     }
@@ -494,10 +494,10 @@ namespace MinoZo
                                                     {
                                                         if (MinoZoSettingsProvider.MarkedUnmarkedSecureEnabled)
                                                         {
-                                                            // A RulesSendingOptions value of 0 means the rules
+                                                            // A RulesSendingOptions value of None means the rules
                                                             // did not change the option, so the dialog opens as
                                                             // not secure.
-                                                            bool isSecure = RulesSendingOptions != 0; //unchanged by the Rules from the user
+                                                            bool isSecure = RulesSendingOptions != SendingOptions.None; //unchanged by the Rules from the user
                                                             SendingOptions defaultSendOptionUsed = SendingOptions.Registered;
                                                             if (RulesSendingOptions == SendingOptions.Encrypt || RulesSendingOptions == SendingOptions.Encrypt_MessageLevel || RulesSendingOptions == SendingOptions.Encrypt_Transmission || RulesSendingOptions == SendingOptions.Registered || RulesSendingOptions == SendingOptions.Unmarked)
                                                             {
@@ -683,7 +683,7 @@ namespace MinoZo
                                                                     mailSendingOption = RulesSendingOptions;
                                                                     encryptionPassword = Connect.Globals.Password;
                                                                     //set the session variables, for normal/rules sending only
-                                                                    if (ReceiveOption != 0)
+                                                                    if (ReceiveOption != EncryptReceiveOptions.None)
                                                                     {
                                                                         Connect.Globals.EncryptionReceiveOptions = ReceiveOption; //from advanced sending, when Advanced Sending is false, it is set in the "else" block below
                                                                     }
@@ -806,7 +806,7 @@ namespace MinoZo
                                                                 string newInternalToRecips;
                                                                 string newInternalCcRecips;
                                                                 string newInternalBccRecips;
-                                                                bool isSameAsOriginal = MergeInternalAndExternalRecipsStrings(toInternal, ccInternal, bccInternal,
+                                                                MergeInternalAndExternalRecipsStrings(toInternal, ccInternal, bccInternal,
                                                                                                         toExternal, ccExternal, bccExternal,
                                                                                                         out newInternalToRecips, out newInternalCcRecips, out newInternalBccRecips);
                                                                 // In extended mode, the merged lists are not
@@ -1037,7 +1037,7 @@ namespace MinoZo
                                                     try
                                                     {
                                                         //check for embedded images
-                                                        bool embeddedImageFail = FixEmbeddedImages(ref copyMail);
+                                                        FixEmbeddedImages(ref copyMail);
 
                                                         // The registered copy is built in the hidden Drafts
                                                         // items, so it never shows up as a draft.
@@ -1138,8 +1138,8 @@ namespace MinoZo
                                                                                         // These two properties mark the image as inline
                                                                                         // content under the tag that the HTML now
                                                                                         // references.
-                                                                                        attachment[0x370E001E] = Properties.Resources.MIMETag;
-                                                                                        attachment[0x3712001E] = mimeTag;
+                                                                                        attachment[RDOUtils.PR_ATTACH_MIME_TAG] = Properties.Resources.MIMETag;
+                                                                                        attachment[RDOUtils.PR_ATTACH_CONTENT_ID] = mimeTag;
                                                                                         attachment = null;
                                                                                     }
 
@@ -1335,7 +1335,7 @@ namespace MinoZo
                                                                 // Any option other than None adds to the total,
                                                                 // including SideNote, which is also counted on its
                                                                 // own above.
-                                                                if (mailSendingOption != 0)
+                                                                if (mailSendingOption != SendingOptions.None)
                                                                 {
                                                                     loggingRegisteredSummary.TotalRegistered = loggingRegisteredSummary.TotalRegistered + 1;
                                                                 }
@@ -1347,7 +1347,7 @@ namespace MinoZo
 
                                                             if (MinoZoSettingsProvider.FeatureEnableSentItems)
                                                             {
-                                                                bool canCreateSentItem = Utilities.MakeItemLookSent(addNote, mailForOutbox, _mail); //set COMAddin/Outlook Remote server behaviors
+                                                                Utilities.MakeItemLookSent(addNote, mailForOutbox, _mail); //set COMAddin/Outlook Remote server behaviors
                                                                 // When Outlook sends immediately or the session is
                                                                 // Simple MAPI, a send-all is requested so the Outbox
                                                                 // item is not left waiting.
@@ -1450,7 +1450,7 @@ namespace MinoZo
                                                                         // one used on every added data attachment.
                                                                         finalAttachment = finalAttachments.Add(regdataFilePath, _missing, _missing, Properties.Resources.RegistrationDataAttachmentFile);
                                                                         finalAttachment.FileName = Properties.Resources.RegistrationDataAttachmentFile;
-                                                                        finalAttachment[0x7FFE000B] = true;
+                                                                        finalAttachment[RDOUtils.PR_ATTACHMENT_HIDDEN] = true;
                                                                         try
                                                                         {
                                                                             Utilities.ClearFileAttributes(regdataFilePath);
@@ -1492,9 +1492,9 @@ namespace MinoZo
                                                                     { mailForOutbox.Subject = originalSubject; }
                                                                     // If the message has no time set in this property,
                                                                     // the current UTC time is written.
-                                                                    if (mailForOutbox[0x0E060040] == null)
+                                                                    if (mailForOutbox[RDOUtils.PR_MESSAGE_DELIVERY_TIME] == null)
                                                                     {
-                                                                        mailForOutbox[0x0E060040] = DateTime.Now.ToUniversalTime();
+                                                                        mailForOutbox[RDOUtils.PR_MESSAGE_DELIVERY_TIME] = DateTime.Now.ToUniversalTime();
                                                                     }
                                                                     // OSAttachments still points at newMail's
                                                                     // collection, which now holds the data file. When
@@ -1503,7 +1503,7 @@ namespace MinoZo
                                                                     // item.
                                                                     if (OSAttachments.Count == 1)
                                                                     {
-                                                                        int smartNoAttachTag = mailForOutbox.GetIDsFromNames("{00062008-0000-0000-C000-000000000046}", 0x8514) | 11;
+                                                                        int smartNoAttachTag = mailForOutbox.GetIDsFromNames("{00062008-0000-0000-C000-000000000046}", RDOUtils.PR_Hide_Item_Attachments) | RDOUtils.PT_BOOLEAN;
                                                                         mailForOutbox[smartNoAttachTag] = true;
                                                                     }
 
@@ -1537,7 +1537,7 @@ namespace MinoZo
                                                                     Connect.instance.FireEvent2(newMailItem, eventArgs2);
                                                                     if (MinoZoSettingsProvider.FeatureEnableSentItems)
                                                                     {
-                                                                        bool canCreateSentItem = Utilities.MakeItemLookSent(addNote, mailForOutbox, _mail);
+                                                                        Utilities.MakeItemLookSent(addNote, mailForOutbox, _mail);
                                                                         if ((Connect.Globals.OutlookSendImmediate) || (_simpleMAPI))
                                                                         {
                                                                             _callSendAll = true;
@@ -1942,7 +1942,7 @@ namespace MinoZo
                                                                                 finalAttachments = newMail.Attachments;
                                                                                 RemoveDupeAtts(ref finalAttachments, Properties.Resources.SecureExtension);
                                                                                 finalAttachment = finalAttachments.Add(encryptedFilePath, _missing, _missing, Path.GetFileName(encryptedFilePath));
-                                                                                finalAttachment[0x7FFE000B] = true;
+                                                                                finalAttachment[RDOUtils.PR_ATTACHMENT_HIDDEN] = true;
                                                                                 finalAttachment = null;
                                                                                 finalAttachments = null;
                                                                                 xRDocsSecurityHeaders.AppendLine(encryptionHeader);
@@ -1985,7 +1985,7 @@ namespace MinoZo
                                                                             finalAttachments = newMail.Attachments;
                                                                             RemoveDupeAtts(ref finalAttachments, Properties.Resources.SealedExtension);
                                                                             finalAttachment = finalAttachments.Add(sealedFilePath, _missing, _missing, Path.GetFileName(sealedFilePath));
-                                                                            finalAttachment[0x7FFE000B] = true;
+                                                                            finalAttachment[RDOUtils.PR_ATTACHMENT_HIDDEN] = true;
                                                                             finalAttachment = null;
                                                                             finalAttachments = null;
                                                                         }
@@ -2007,7 +2007,7 @@ namespace MinoZo
                                                                                 RemoveRegDataTxtAttachment(ref finalAttachments);
                                                                                 finalAttachment = finalAttachments.Add(regdataFilePath, _missing, _missing, Properties.Resources.RegistrationDataAttachmentFile);
                                                                                 finalAttachment.FileName = Properties.Resources.RegistrationDataAttachmentFile;
-                                                                                finalAttachment[0x7FFE000B] = true;
+                                                                                finalAttachment[RDOUtils.PR_ATTACHMENT_HIDDEN] = true;
                                                                                 try
                                                                                 {
                                                                                     Utilities.ClearFileAttributes(regdataFilePath);
@@ -2047,13 +2047,13 @@ namespace MinoZo
                                                                         if (string.IsNullOrEmpty(mailForOutbox.ConversationIndex)) { mailForOutbox.CreateConversationIndex(); }
                                                                         if (String.IsNullOrEmpty(mailForOutbox.Subject))
                                                                         { mailForOutbox.Subject = originalSubject; }
-                                                                        if (mailForOutbox[0x0E060040] == null)
+                                                                        if (mailForOutbox[RDOUtils.PR_MESSAGE_DELIVERY_TIME] == null)
                                                                         {
-                                                                            mailForOutbox[0x0E060040] = DateTime.Now.ToUniversalTime();
+                                                                            mailForOutbox[RDOUtils.PR_MESSAGE_DELIVERY_TIME] = DateTime.Now.ToUniversalTime();
                                                                         }
                                                                         if (OSAttachments.Count == 1)
                                                                         {
-                                                                            int smartNoAttachTag = mailForOutbox.GetIDsFromNames("{00062008-0000-0000-C000-000000000046}", 0x8514) | 11;
+                                                                            int smartNoAttachTag = mailForOutbox.GetIDsFromNames("{00062008-0000-0000-C000-000000000046}", RDOUtils.PR_Hide_Item_Attachments) | RDOUtils.PT_BOOLEAN;
                                                                             mailForOutbox[smartNoAttachTag] = true;
                                                                         }
 
@@ -2118,7 +2118,7 @@ namespace MinoZo
                                                                         Connect.instance.FireEvent2(newMailItem, eventArgs2);
                                                                         if (MinoZoSettingsProvider.FeatureEnableSentItems)
                                                                         {
-                                                                            bool canCreateSentItem = Utilities.MakeItemLookSent(addNote, mailForOutbox, _mail);
+                                                                            Utilities.MakeItemLookSent(addNote, mailForOutbox, _mail);
                                                                             if ((Connect.Globals.OutlookSendImmediate) || (_simpleMAPI))
                                                                             {
                                                                                 _callSendAll = true;
@@ -2204,11 +2204,11 @@ namespace MinoZo
                                                         AddLargeMailRecipients(ref addNote, copyMail);
 
                                                         LargeMailMessageProperties lmProps = new LargeMailMessageProperties();
-                                                        bool embeddedImageFailure = FixEmbeddedImages(ref addNote, ref copyMail);
+                                                        FixEmbeddedImages(ref addNote, ref copyMail);
                                                         addNote.Sent = true; addNote.UnRead = false; //look sent
-                                                        if (addNote[0x0E060040] == null)
+                                                        if (addNote[RDOUtils.PR_MESSAGE_DELIVERY_TIME] == null)
                                                         {
-                                                            addNote[0x0E060040] = DateTime.Now.ToUniversalTime();
+                                                            addNote[RDOUtils.PR_MESSAGE_DELIVERY_TIME] = DateTime.Now.ToUniversalTime();
                                                         }
 
                                                         // Existing large-file attachments are removed from
@@ -2389,7 +2389,7 @@ namespace MinoZo
                                                                 int hashCodeOfProps = lmProps.GetHashCode();
                                                                 if (Connect.Globals.LargeMailList.ContainsKey(hashCodeOfProps))
                                                                 {
-                                                                    bool removedItem = Connect.Globals.LargeMailList.Remove(hashCodeOfProps);
+                                                                    Connect.Globals.LargeMailList.Remove(hashCodeOfProps);
                                                                 }
                                                                 Connect.Globals.LargeMailList.Add(hashCodeOfProps, lmHandle);
                                                                 _sentUsingLargeMail = lmHandle.StartLargeMailHandler();
