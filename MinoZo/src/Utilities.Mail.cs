@@ -554,9 +554,9 @@ namespace MinoZo
                 sentCopy.Sent = true;
                 sentCopy.UnRead = false;
                 sentCopy.SentOn = DateTime.Now;
-                if (sentCopy[0x0E060040] == null)
+                if (sentCopy[RDOUtils.PR_MESSAGE_DELIVERY_TIME] == null)
                 {
-                    sentCopy[0x0E060040] = DateTime.Now.ToUniversalTime();
+                    sentCopy[RDOUtils.PR_MESSAGE_DELIVERY_TIME] = DateTime.Now.ToUniversalTime();
                 }
                 sentCopy.Save();
                 result = true;
