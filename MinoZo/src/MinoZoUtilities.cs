@@ -86,16 +86,16 @@ namespace MinoZo
             try
             {
                 object[] SendRegisteredStorage = { entryID, storeID, CallerName };
-                SendOrPostCallback SendItemRegistered = new SendOrPostCallback(Connect.instance.DoButtonSendRegistered);
+                SendOrPostCallback sendItemRegisteredDelegate = new SendOrPostCallback(Connect.instance.DoButtonSendRegistered);
 
-                if (SendItemRegistered != null)
+                if (sendItemRegisteredDelegate != null)
                 {
                     var synchronizationContext = Connect.SyncContext;
                     if (synchronizationContext != null)
                     {
                         // Synchronous marshal; SentRegistered is read only after the send has
                         // completed.
-                        synchronizationContext.Send(SendItemRegistered, SendRegisteredStorage);
+                        synchronizationContext.Send(sendItemRegisteredDelegate, SendRegisteredStorage);
                         SentItem = Connect.instance.SentRegistered;
                     }
 
@@ -208,10 +208,9 @@ namespace MinoZo
             {
                 if (index >= 0 && index <= 4)
                 {
-                    Int32 iIndex = (Int32)index;
                     // Example: index 2 and EntryID "abc" give "2:abc"; FireEvent2 reads only the
                     // part before the first ':'.
-                    object sender = iIndex.ToString() + ":" + EntryID;
+                    object sender = index.ToString() + ":" + EntryID;
                     EventArgs e = new EventArgs();
                     FireEvent2(sender, e);
                     bReturn = true;
