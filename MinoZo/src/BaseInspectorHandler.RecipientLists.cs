@@ -60,7 +60,7 @@ namespace MinoZo
 						errorMessage = "";
 
 						string strAddress = "";
-						objRecip = (Redemption.RDORecipient)recips.Item(i);
+						objRecip = recips.Item(i);
 						if ( objRecip != null )
 						{
 							// A failed resolve is logged and the recipient is still processed, so
@@ -102,7 +102,7 @@ namespace MinoZo
 								// recipient Address.
 								if (String.IsNullOrEmpty( strAddress))
 								{
-									objEntry = (Redemption.RDOAddressEntry)objRecip.AddressEntry;
+									objEntry = objRecip.AddressEntry;
 
 									if ( objEntry != null && objEntry.Type.Equals( MinoZo.Properties.Resources.GoogleAppsEmailAddressType, StringComparison.CurrentCultureIgnoreCase) )
 									{
@@ -244,7 +244,7 @@ namespace MinoZo
 					{
 						string strAddress = "";
 						errorMessage = "";
-						objRecip = (Redemption.RDORecipient)recips.Item(i);
+						objRecip = recips.Item(i);
 						if (objRecip != null)
 						{
 							try
@@ -277,7 +277,7 @@ namespace MinoZo
 
 								if (String.IsNullOrEmpty(strAddress))
 								{
-									objEntry = (Redemption.RDOAddressEntry)objRecip.AddressEntry;
+									objEntry = objRecip.AddressEntry;
 									if (objEntry != null && objEntry.Type.Equals(MinoZo.Properties.Resources.GoogleAppsEmailAddressType, StringComparison.CurrentCultureIgnoreCase))
 									{
 										strAddress = objEntry.Address;
@@ -498,7 +498,7 @@ namespace MinoZo
 					{
 						string strAddress = "";
 						errorMessage = "";
-						objRecip = (Redemption.RDORecipient)recips.Item(i);
+						objRecip = recips.Item(i);
 						if (objRecip != null)
 						{
 							try
@@ -531,7 +531,7 @@ namespace MinoZo
 
 								if (String.IsNullOrEmpty(strAddress))
 								{
-									objEntry = (Redemption.RDOAddressEntry)objRecip.AddressEntry;
+									objEntry = objRecip.AddressEntry;
 									if (objEntry != null && objEntry.Type.Equals(MinoZo.Properties.Resources.GoogleAppsEmailAddressType, StringComparison.CurrentCultureIgnoreCase))
 									{
 										strAddress = objEntry.Address;
@@ -778,7 +778,7 @@ namespace MinoZo
 					for (int i = 1; i <= recips.Count; i++)
 					{
 						string strAddress = "";
-						objRecip = (Redemption.RDORecipient)recips[i];
+						objRecip = recips[i];
 						if (objRecip != null)
 						{
 							try
@@ -813,7 +813,7 @@ namespace MinoZo
 
 								if (String.IsNullOrEmpty(strAddress))
 								{
-									objEntry = (Redemption.RDOAddressEntry)objRecip.AddressEntry;
+									objEntry = objRecip.AddressEntry;
 
 									if (objEntry != null && objEntry.Type.Equals(MinoZo.Properties.Resources.GoogleAppsEmailAddressType, StringComparison.CurrentCultureIgnoreCase))
 									{
