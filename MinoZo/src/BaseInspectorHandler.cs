@@ -267,7 +267,7 @@ namespace MinoZo
                         {
                             // The message is reopened through Redemption by EntryID so its
                             // recipients can be read.
-                            Redemption.RDOMail origRDOMail = (Redemption.RDOMail)Connect.Globals.RDOSession.GetMessageFromID(_mail.EntryID, _missing, _missing);
+                            Redemption.RDOMail origRDOMail = Connect.Globals.RDOSession.GetMessageFromID(_mail.EntryID, _missing, _missing);
                             if (origRDOMail != null)
                             {
                                 Redemption.RDORecipients recipients = origRDOMail.Recipients;
@@ -309,7 +309,7 @@ namespace MinoZo
                                 if (MinoZoSettingsProvider.SendButtonSeal)
                                 {
                                     bool test = _mail.Saved;
-                                    Redemption.RDOMail origRDOMail = (Redemption.RDOMail)Connect.Globals.RDOSession.GetMessageFromID(_mail.EntryID, _missing, _missing);
+                                    Redemption.RDOMail origRDOMail = Connect.Globals.RDOSession.GetMessageFromID(_mail.EntryID, _missing, _missing);
                                     if (origRDOMail != null)
                                     {
                                         Redemption.RDORecipients recipients = origRDOMail.Recipients;
@@ -471,7 +471,7 @@ namespace MinoZo
                 if (!string.IsNullOrEmpty(domains))
                 {
                     bool saved = _mail.Saved;
-                    Redemption.RDOMail origRDOMail = (Redemption.RDOMail)Connect.Globals.RDOSession.GetMessageFromID(_mail.EntryID, _missing, _missing);
+                    Redemption.RDOMail origRDOMail = Connect.Globals.RDOSession.GetMessageFromID(_mail.EntryID, _missing, _missing);
                     if (origRDOMail != null)
                     {
                         Redemption.RDORecipients recipients = origRDOMail.Recipients;
