@@ -132,17 +132,17 @@ namespace MinoZo
 			{
 				this.progressBar1.Visible = false;
 				Crypto crypto = new Crypto();
-				string FirstName = MinoZoSettingsProvider.LargeMailFirstName;
+				string encryptedFirstName = MinoZoSettingsProvider.LargeMailFirstName;
 				// Empty stored values are skipped instead of decrypted. SaveSettings writes "" for
 				// an empty last name, so the two must stay in step.
-				if (!string.IsNullOrEmpty(FirstName))
+				if (!string.IsNullOrEmpty(encryptedFirstName))
 				{
-					this.textBoxFirstName.Text = crypto.RSADecrypt(FirstName);
+					this.textBoxFirstName.Text = crypto.RSADecrypt(encryptedFirstName);
 				}
-				string LastName = MinoZoSettingsProvider.LargeMailLastName;
-				if (!string.IsNullOrEmpty(LastName))
+				string encryptedLastName = MinoZoSettingsProvider.LargeMailLastName;
+				if (!string.IsNullOrEmpty(encryptedLastName))
 				{
-					this.textBoxLastName.Text = crypto.RSADecrypt(LastName);
+					this.textBoxLastName.Text = crypto.RSADecrypt(encryptedLastName);
 				}
 				this.backgroundWorker1.WorkerSupportsCancellation = true;
 				this.backgroundWorker1.WorkerReportsProgress = false;
