@@ -80,21 +80,21 @@ namespace MinoZo
                 // Rows keep the order of the stored list.
                 listViewRecipientsList.Sorting = SortOrder.None;
 
-                ColumnHeader ch1 = new ColumnHeader();
-                ColumnHeader ch2 = new ColumnHeader();
+                ColumnHeader recipientColumn = new ColumnHeader();
+                ColumnHeader refreshColumn = new ColumnHeader();
 
-                ch1.Text = Properties.Resources.RecipientCapitalized;
-                ch1.TextAlign = HorizontalAlignment.Center;
-                ch1.Width = 200;
+                recipientColumn.Text = Properties.Resources.RecipientCapitalized;
+                recipientColumn.TextAlign = HorizontalAlignment.Center;
+                recipientColumn.Width = 200;
 
-                ch2.Text = Properties.Resources.RefreshCapitalized;
-                ch2.TextAlign = HorizontalAlignment.Center;
-                ch2.Width = 80;
+                refreshColumn.Text = Properties.Resources.RefreshCapitalized;
+                refreshColumn.TextAlign = HorizontalAlignment.Center;
+                refreshColumn.Width = 80;
 
                 // ListView stuff
                 listViewRecipientsList.Columns.Clear();
-                listViewRecipientsList.Columns.Add(ch1);
-                listViewRecipientsList.Columns.Add(ch2);
+                listViewRecipientsList.Columns.Add(recipientColumn);
+                listViewRecipientsList.Columns.Add(refreshColumn);
 
                 // columns to bold
                 listViewRecipientsList.Columns[0].ListView.Font = new Font(listViewRecipientsList.Columns[0].ListView.Font, FontStyle.Bold);
@@ -164,32 +164,32 @@ namespace MinoZo
             try
             {
                 // create a temp variable to store new list
-                List<VerifiedRecipient> _temp = new List<VerifiedRecipient>();
+                List<VerifiedRecipient> newList = new List<VerifiedRecipient>();
                 foreach (ListViewItem item in listViewRecipientsList.Items)
                 {
                     VerifiedRecipient v = new VerifiedRecipient();
                     string email = item.SubItems[0].Text;
-                    DateTime newD;
+                    DateTime parsedDate;
 
                     // Rows whose second column does not parse as a date are dropped from the saved
                     // list.
-                    bool success = DateTime.TryParse(item.SubItems[1].Text, out newD);
+                    bool success = DateTime.TryParse(item.SubItems[1].Text, out parsedDate);
                     if (success)
                     {
                         // create VerifiedRecipient
                         v.InitRecipient(email, item.SubItems[1].Text);
                         // add VerifiedRecipient to list
-                        _temp.Add(v);
+                        newList.Add(v);
                     }
                 }
                 //write settings
-                bool _write = Utilities.WriteVerifiedRecipients(_temp);
+                bool saved = Utilities.WriteVerifiedRecipients(newList);
 
                 // If the write fails, the current list stays unchanged, but the dialog still
                 // returns OK.
-                if (_write)
+                if (saved)
                 {
-                    Connect.Globals.VerifiedRecipientsList = _temp;
+                    Connect.Globals.VerifiedRecipientsList = newList;
                 }
                 _result = DialogResult.OK;
                 DialogResult = DialogResult.OK;
@@ -256,8 +256,8 @@ namespace MinoZo
                 // valid email
                 if (Utilities.IsValidEmailFormat(email))
                 {
-                    ListViewItem i = new ListViewItem(new string[] { email, date });
-                    listViewRecipientsList.Items.Add(i);
+                    ListViewItem row = new ListViewItem(new string[] { email, date });
+                    listViewRecipientsList.Items.Add(row);
                     textBoxAddEmail.Text = "";
                     buttonRemove.Enabled = true;
                     listViewRecipientsList.Enabled = true;
