@@ -278,9 +278,9 @@ namespace MinoZo
 
                 int top = pictureBoxSignaturePad.Location.Y;
                 int height = pictureBoxSignaturePad.Height;
-                int btmobelow = (top) + (height);
+                int bottom = (top) + (height);
 
-                buttonCancel.Top = btmobelow + 10;
+                buttonCancel.Top = bottom + 10;
                 buttonClearSignature.Top = buttonCancel.Top;
                 buttonSaveSignature.Top = buttonCancel.Top;
 
