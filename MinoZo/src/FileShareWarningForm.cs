@@ -38,7 +38,7 @@ namespace MinoZo
             {
                 webBrowser1.DocumentCompleted += webBrowser1_DocumentCompleted;
                 webBrowser1.PreviewKeyDown += webBrowser1_PreviewKeyDown;
-                PreviewKeyDown += PKIWarningForm_PreviewKeyDown;
+                PreviewKeyDown += FileShareWarningForm_PreviewKeyDown;
                 buttonYes.Click += buttonYes_Click;
                 buttonNo.Click += buttonNo_Click;
             }
@@ -82,7 +82,7 @@ namespace MinoZo
             CloseMeOnEscape(e);
         }
 
-        private void PKIWarningForm_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        private void FileShareWarningForm_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             CloseMeOnEscape(e);
         }
