@@ -65,7 +65,7 @@ namespace MinoZo
             // then comes from LanguageEnabled.
             comboBoxLanguageSelection.Enabled = false; // will be reenabled
             InitLanguagesCombo();
-            bool result = InitServiceLanguage();
+            InitServiceLanguage();
         }
 
         private void InitEventHandlers()
@@ -183,13 +183,13 @@ namespace MinoZo
         /// </summary>
         private void SaveLanguages()
         {
-            string key = comboBoxLanguageSelection.Text;
+            string displayName = comboBoxLanguageSelection.Text;
             // get the name of the selcted language
-            if (_languagesList.ContainsValue(key))
+            if (_languagesList.ContainsValue(displayName))
             {
                 foreach (var item in _languagesList)
                 {
-                    if (item.Value.Equals(key, StringComparison.CurrentCultureIgnoreCase))
+                    if (item.Value.Equals(displayName, StringComparison.CurrentCultureIgnoreCase))
                     {
                         if (!item.Key.Equals(MinoZoSettingsProvider.LanguageString, StringComparison.CurrentCultureIgnoreCase))
                         {
@@ -202,7 +202,7 @@ namespace MinoZo
                 }
             }
             // next the language of the service
-            bool succeeded = InitServiceLanguage();
+            InitServiceLanguage();
 
             MinoZoSettingsProvider.Save();
         }
