@@ -141,7 +141,7 @@ namespace MinoZo
                                     // if now is after periodend, then upload
                                     if (System.DateTime.Compare(end, System.DateTime.Now.ToUniversalTime()) < 0)
                                     {
-                                        bool UploadResult = UploadLanmeLioRecommendsLogFile();
+                                        UploadLanmeLioRecommendsLogFile();
                                     }
                                 } else {
                                     // The old file is deleted, and the new data is not saved here.
@@ -700,8 +700,8 @@ namespace MinoZo
             {
                 // These are references rather than copies, so the counters in the global change
                 // directly; the assignments back at the end do not alter anything.
-                LanmeLioRecommendsLoggingInfo copy = Connect.Globals.LanmeLioRecommendsLoggingInfo;
-                RegisteredSends value = copy.RegisteredSummary;
+                LanmeLioRecommendsLoggingInfo loggingInfo = Connect.Globals.LanmeLioRecommendsLoggingInfo;
+                RegisteredSends summary = loggingInfo.RegisteredSummary;
 
                 try
                 {
@@ -710,28 +710,28 @@ namespace MinoZo
                     switch (action.ToLower())
                     {
                         case "registered":
-                            value.Registered = value.Registered += 1;
+                            summary.Registered = summary.Registered += 1;
                             incrementMaster = true;
                             break;
                         case "message encryption":
-                            value.MessageEncryption = value.MessageEncryption += 1;
+                            summary.MessageEncryption = summary.MessageEncryption += 1;
                             incrementMaster = true;
                             break;
                         case "transmission encryption":
-                            value.TransmissionEncryption = value.TransmissionEncryption += 1;
+                            summary.TransmissionEncryption = summary.TransmissionEncryption += 1;
                             incrementMaster = true;
                             break;
                         case "esign":
-                            value.Esign = value.Esign += 1;
+                            summary.Esign = summary.Esign += 1;
                             incrementMaster = true;
                             break;
                         case "sidenote":
                         case "disappearing ink":
-                            value.SideNote = value.SideNote += 1;
+                            summary.SideNote = summary.SideNote += 1;
                             incrementMaster = true;
                             break;
                         case "fileshare":
-                            value.FileShare = value.FileShare += 1;
+                            summary.FileShare = summary.FileShare += 1;
                             incrementMaster = true;
                             break;
                     }
@@ -741,11 +741,11 @@ namespace MinoZo
                     // give a total of 3.
                     if (incrementMaster)
                     {
-                        value.TotalRegistered = value.TotalRegistered += 1;
+                        summary.TotalRegistered = summary.TotalRegistered += 1;
 
-                        copy.RegisteredSummary = value;
+                        loggingInfo.RegisteredSummary = summary;
 
-                        Connect.Globals.LanmeLioRecommendsLoggingInfo = copy;
+                        Connect.Globals.LanmeLioRecommendsLoggingInfo = loggingInfo;
                     }
                 }
                 catch (Exception ex)
