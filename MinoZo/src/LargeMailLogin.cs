@@ -231,9 +231,9 @@ namespace MinoZo
           pictureBoxEncryptionEye.Image = Properties.Resources.password_eye_icon_8___Strikethrough;
         }
       }
-      catch (Exception f) {
-        _ex = f;
-        _errorMessage = f.Message;
+      catch (Exception ex) {
+        _ex = ex;
+        _errorMessage = ex.Message;
         if (this.InvokeRequired) {
           this.Invoke(myErrorLogger);
         }
