@@ -314,10 +314,10 @@ namespace MinoZo
                 {
                     Connect.Globals.Password = _password; // store pwd in session
 
-                    Crypto cryppy = new Crypto();
+                    Crypto crypto = new Crypto();
                     // The session copy stays plain text. Only the value written to the settings
                     // file is RSA-encrypted.
-                    MinoZoSettingsProvider.SecurMailCustomPassword = cryppy.RSAEncrypt(Connect.Globals.Password); // save encrypted pwd to config file
+                    MinoZoSettingsProvider.SecurMailCustomPassword = crypto.RSAEncrypt(Connect.Globals.Password); // save encrypted pwd to config file
                     MinoZoSettingsProvider.Save();
                 }
 
