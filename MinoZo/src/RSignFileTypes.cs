@@ -13,7 +13,7 @@ namespace MinoZo
     internal class RSignFileTypes : Form
     {
         private readonly Bitmap image;
-        private readonly Bitmap image2;
+        private readonly Bitmap logoImage;
 
         private bool _messageTypeRSign;
         private string caption = "";
@@ -25,14 +25,14 @@ namespace MinoZo
         private PictureBox pictureBox1;
         private PictureBox pictureBoxLogo;
 
-        internal RSignFileTypes(Bitmap _image, string _message, string _caption, Bitmap _image2)
+        internal RSignFileTypes(Bitmap _image, string _message, string _caption, Bitmap _logoImage)
         {
             InitializeComponent();
             // Font auto-scaling measures against this 6x13 base. It is set after
             // InitializeComponent so that it is the value in force.
             AutoScaleDimensions = new SizeF(6F, 13F);
             image = _image;
-            image2 = _image2;
+            logoImage = _logoImage;
             message = _message;
             caption = _caption;
 
@@ -66,8 +66,8 @@ namespace MinoZo
                 pictureBox1.Image = image;
                 pictureBox1.Size = new Size(64, 64);
                 pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-                pictureBoxLogo.Image = image2;
-                pictureBoxLogo.InitialImage = image2;
+                pictureBoxLogo.Image = logoImage;
+                pictureBoxLogo.InitialImage = logoImage;
                 pictureBoxLogo.Size = new Size(64, 64);
                 pictureBoxLogo.SizeMode = PictureBoxSizeMode.Zoom;
                 pictureBoxLogo.SizeMode = PictureBoxSizeMode.Zoom;
