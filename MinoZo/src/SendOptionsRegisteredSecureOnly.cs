@@ -213,10 +213,10 @@ namespace MinoZo
         void buttonOptions_Click(object sender, EventArgs e)
         {
             // The result is read before the dialog is disposed. Settings are reloaded only on OK.
-            var g = new GlobalOptionsForm(true);
-            DialogResult result = g.ShowDialog(this);
-            g.Dispose();
-            g = null;
+            var optionsForm = new GlobalOptionsForm(true);
+            DialogResult result = optionsForm.ShowDialog(this);
+            optionsForm.Dispose();
+            optionsForm = null;
 
             if (result == DialogResult.OK)
             {
