@@ -54,25 +54,25 @@ namespace MinoZo
 				//set the document text with the submit button
 
                 var advancedUrlObjects = new object[] { _uri, _email, _token };
-                var advancedUrl = string.Format(Properties.Resources.AdvancedRSignLinkText, advancedUrlObjects);
+                var formHtml = string.Format(Properties.Resources.AdvancedRSignLinkText, advancedUrlObjects);
 
                 webBrowser.Navigate("about:blank");
 
                 webBrowser.Document.OpenNew(true);
 
                 //write the form markup
-                webBrowser.Document.Write(advancedUrl);
+                webBrowser.Document.Write(formHtml);
 
                 //auto-submit the form after a little bit of a delay to let the webcontrol and screen catch up
 
                 Task.Factory.StartNew(() => { System.Threading.Thread.Sleep(100); })
                     .ContinueWith(prev =>
                     {
-                        var docBtn = webBrowser.Document.GetElementById("rSignAdvancedForm");
-                        if (docBtn != null)
+                        var formElement = webBrowser.Document.GetElementById("rSignAdvancedForm");
+                        if (formElement != null)
                         {
-                            docBtn.Style = "display:none";
-                            docBtn.InvokeMember("submit");
+                            formElement.Style = "display:none";
+                            formElement.InvokeMember("submit");
                         }
                     }, TaskScheduler.FromCurrentSynchronizationContext());
 
