@@ -42,7 +42,7 @@ namespace MinoZo
                 if (result == DialogResult.OK)
                 {
                     RemoveEventHandlers();
-                    Init2();
+                    InitForm();
                 }
             }
             catch (Exception ex)

@@ -1094,7 +1094,7 @@ namespace MinoZo
             }
         }
 
-        private void InitThreatIntelligence2() 
+        private void InitThreatIntelligenceFromService() 
         {
             try
             {

@@ -254,7 +254,7 @@ namespace MinoZo
                 // initialising is slow.
                 _timer.Stop();
                 InitLanguage();
-                InitThreatIntelligence2();
+                InitThreatIntelligenceFromService();
                 try
                 {
                     // Unhooking and disposing have their own try. A failure here is logged after
@@ -528,10 +528,10 @@ namespace MinoZo
                 LanguageSetter languageSetter = new LanguageSetter();
                 languageSetter.ShowDialog(this);
                 // This runs whatever the language dialog returns. Handlers are removed before
-                // Init2 builds the form again.
+                // InitForm builds the form again.
                 InitLanguage();
                 RemoveEventHandlers();
-                Init2();
+                InitForm();
             }
             catch (Exception ex)
             {

@@ -372,16 +372,16 @@ namespace MinoZo
 				_fullPage = MinoZoSettingsProvider.SendOptionsExpanded;
 			}
 
-			// _startup stays true while Init2 runs and is cleared only after it returns, so code
+			// _startup stays true while InitForm runs and is cleared only after it returns, so code
 			// running during setup can tell it apart from user changes.
-			Init2();
+			InitForm();
 			// The cursor is captured after setup, so it can be restored later to the form's normal
 			// cursor.
 			_cursor = Cursor;
 			_startup = false;
 		}
 
-		private void Init2()
+		private void InitForm()
 		{
 			// Any exception stops the remaining setup steps and is only logged. The form is still
 			// constructed, with whatever was set up before the failure.

@@ -38,7 +38,7 @@ namespace MinoZo
                 sweepEnd = handlerDelegate;
                 if (_backWorker == null)
                 {
-                    _backWorker = new Thread(_worker_DoWork1);
+                    _backWorker = new Thread(_worker_DoWork);
                     _backWorker.IsBackground = true;
                     _backWorker.SetApartmentState(ApartmentState.STA);
                 }
@@ -301,7 +301,7 @@ namespace MinoZo
             return ret;
         }
 		
-		private void _worker_DoWork1()
+		private void _worker_DoWork()
         {
             while (true)
             {
