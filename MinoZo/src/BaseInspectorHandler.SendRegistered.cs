@@ -508,7 +508,7 @@ namespace MinoZo
                                                             if (result == DialogResult.OK)
                                                             {
                                                                 encryptionPassword = markedUnmarkedForm.Password;
-                                                                if (MinoZoSettingsProvider.RememberPassword)
+                                                                if (MinoZoSettingsProvider.RememberPassword && !string.IsNullOrEmpty(encryptionPassword))
                                                                 {//if store encryption password, just store it
                                                                     Connect.Globals.Password = encryptionPassword;
                                                                 }

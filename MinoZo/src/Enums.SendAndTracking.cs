@@ -63,7 +63,7 @@ namespace MinoZo
 
 	/// <summary>
 	/// The active tracking settings hold these codes (GlobalOptionsForm.TrackingRDocsLanguages.cs): alert colours 0-6
-	/// with 6 for green, yellow and red; notification and throttle as combo box indexes.
+	/// with 6 for green, yellow and red and -1 for none; notification and throttle as combo box indexes.
 	/// </summary>
 	internal enum ActiveTrackingIncludeAlert : int
 	{

@@ -86,10 +86,16 @@ namespace MinoZo
         {
             try
             {
-                // Codes 0-6 each stand for one mix of green, yellow and red. Any other stored
-                // value shows all three as checked.
+                // Codes 0-6 each stand for one mix of green, yellow and red, and -1 for none. Any
+                // other stored value shows all three as checked.
                 switch (MinoZoSettingsProvider.ActiveTrackingIncludeAlert)
                 {
+                    case -1:
+                        checkBoxGreen.Checked = false;
+                        checkBoxYellow.Checked = false;
+                        checkBoxRed.Checked = false;
+                        break;
+
                     case 0:
                         checkBoxGreen.Checked = true;
                         checkBoxYellow.Checked = false;
@@ -312,8 +318,8 @@ namespace MinoZo
                     MinoZoSettingsProvider.ActiveTrackingNotification = comboBoxNotificationOption.SelectedIndex;
                 }
                 // Yellow adds 1, red adds 2, and green adds 3 only when yellow or red is also set.
-                // For example, green+red gives 2+3=5.
-                int includeAlert = 0;
+                // For example, green+red gives 2+3=5. No colour at all is stored as -1.
+                int includeAlert = (checkBoxGreen.Checked || checkBoxYellow.Checked || checkBoxRed.Checked) ? 0 : -1;
                 if (checkBoxYellow.Checked)
                 {
                     includeAlert++;

@@ -307,10 +307,9 @@ namespace MinoZo
             // no result set.
             if (_sendingOptions != SendingOptions.None)
             {
-                // This block runs for every choice, not only Encrypt. For marked or unmarked sends
-                // _password was set to empty by SetSendingOptions, so the session and saved
-                // password become the encrypted form of an empty string.
-                if (MinoZoSettingsProvider.RememberPassword)
+                // Only an Encrypt send has a password to remember. For marked or unmarked sends
+                // _password was set to empty by SetSendingOptions, and the remembered one is kept.
+                if (MinoZoSettingsProvider.RememberPassword && _sendingOptions == SendingOptions.Encrypt)
                 {
                     Connect.Globals.Password = _password; // store pwd in session
 

@@ -58,22 +58,19 @@ namespace MinoZo
         }
 
         /// <summary>
-        /// The file is deleted only when a document was cached. If nothing was loaded yet, a stale
-        /// file on disk stays, and the next read loads it again. Failures are logged and not
-        /// thrown, so a caller cannot tell whether the delete worked.
+        /// Drops the cached document and deletes the file, whether or not a document was loaded
+        /// yet. Failures are logged and not thrown, so a caller cannot tell whether the delete
+        /// worked.
         /// </summary>
         internal static void ClearUserSettings()
         {
             try
             {
-                if (_xmlDocument != null)
-                {
-                    _xmlDocument = null;
+                _xmlDocument = null;
 
-                    if (File.Exists(_filePath))
-                    {
-                        File.Delete(_filePath);
-                    }
+                if (File.Exists(_filePath))
+                {
+                    File.Delete(_filePath);
                 }
             }
             catch(Exception ex)

@@ -170,6 +170,24 @@ namespace MinoZo.Tests
             }
         }
 
+        [Fact]
+        public void UnmarkedSendKeepsTheRememberedPassword()
+        {
+            string remembered = new Crypto().RSAEncrypt("Sup3rSecret!");
+            using (_d.Settings("MarkedUnmarkedSecureEnabled", true, "RememberPassword", true, "SecurMailCustomPassword", remembered))
+            {
+                SendDriver.Globals("Password", "Sup3rSecret!");
+                Assert.Single(_f.Delivered(() =>
+                {
+                    _d.ComposeAndClick("to=bob@example.org;subject=Unmarked;body=Plain text");
+                    _d.Run("press Track  Prove, unmarked");
+                    _d.Press("Send");
+                }));
+                Assert.Equal("Sup3rSecret!", SendDriver.Globals("Password"));
+                Assert.Equal(remembered, MinoZoSettingsProvider.SecurMailCustomPassword);
+            }
+        }
+
         [Theory]
         [InlineData("short", false)]
         [InlineData("exactly8", true)]

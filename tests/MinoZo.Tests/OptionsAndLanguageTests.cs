@@ -151,6 +151,23 @@ namespace MinoZo.Tests
         }
 
         [Fact]
+        public void ActiveTrackerAlertsSavedWithNoColourComeBackUnchecked()
+        {
+            using (KeepSettings())
+                try
+                {
+                    OpenOptions();
+                    Page(8);
+                    foreach (string box in new[] { "checkBoxGreen", "checkBoxYellow", "checkBoxRed" })
+                        if (Control<CheckBox>(box).Checked) Run("press " + box);
+                    Run("press OK");
+                    OpenOptions();
+                    Assert.Contains("checkbox \"Red\" [ ]\n   checkbox \"Yellow\" [ ]\n   checkbox \"Green\" [ ]", Page(8));
+                }
+                finally { CleanUp(); }
+        }
+
+        [Fact]
         public void ListEntriesAreAddedAndRemovedAndOkWritesTheirFiles()
         {
             string rules = (string)AddinFixture.Static("Utilities", "GetDefaultRulesPath");
